@@ -1,0 +1,63 @@
+using com.mivenia.family.businessobjects.assertions.errors;
+using com.mivenia.framework.common.logging;
+using com.mivenia.framework.common.services.interfaces;
+using com.mivenia.framework.common.validation;
+using com.mivenia.framework.gui.service;
+
+
+namespace com.mivenia.family.businessobjects.assertions
+{
+	public abstract class Assertion<T> : IAssertion <T> where T : class
+	{
+		// --- members ---
+
+		public static ILogAdapter Logger;
+		/// <summary>
+		/// Shared by all assertions and taken once from the resource service singleton when the
+		/// type is first used.
+		/// </summary>
+		protected static readonly IResourceManager ResourceManager = ResourceService.Instance;
+
+		private readonly string _name;
+		private readonly string _description;
+		private readonly string _aspectName;
+		private bool _enabled;
+		private Severity _severity;
+
+		// --- properties (IAssertion) ---
+
+		public string Name
+		{
+			get { return _name; }
+		}
+
+		public string Description
+		{
+			get { return _description; }
+		}
+
+		protected bool Enabled
+		{
+			get { return _enabled; }
+			set { _enabled = value; }
+		}
+
+		protected Severity Severity
+		{
+			get { return _severity; }
+			set { _severity = value; }
+		}
+
+		/// <summary>
+		/// Subclasses decide here whether a given object takes part in the check at all.
+		/// </summary>
+		protected abstract bool HasToAssert(T objectToAssert);
+
+		/// <summary>
+		/// Builds the message shown for a violation from its description and the object checked.
+		/// </summary>
+		protected abstract string MessageFormat(string violationDescr, T objectToAssert);
+
+	}
+
+}

@@ -1,0 +1,15 @@
+namespace com.mivenia.family.businessobjects.assertions
+{
+    /// <summary>
+    /// Generic contract for a named plausibility check run against one object.
+    /// </summary>
+    public interface IAssertion<T> where T : class
+    {
+        string Name { get; }
+        /// <summary>
+        /// Reports findings rather than throwing; the implementations shown record messages
+        /// instead.
+        /// </summary>
+        void Assert(T objectToAssert);
+    }
+}

@@ -1,0 +1,93 @@
+using System.Linq;
+using com.mivenia.family.businessobjects.person;
+using com.mivenia.family.businessobjects.person.interfaces;
+using com.mivenia.family.businessobjects.person.verwandschaft;
+using com.mivenia.framework.common.validation;
+
+namespace com.mivenia.family.businessobjects.assertions.person
+{
+    public partial class BackLinks : Assertion<IPerson>
+    {
+        private readonly Person.RelationEngine relationEngine;
+        private string description;
+
+        /// <summary>
+        /// Checks that every relative this person points to links back with the matching role.
+        /// </summary>
+        public override void Assert(IPerson objectToAssert)
+        {
+            // A DummyPerson is tested first and cast separately, so both kinds end up in the same
+            // Person variable.
+            Person person;
+
+            if (objectToAssert is DummyPerson)
+            {
+                person = objectToAssert as DummyPerson;
+            }
+            else
+            {
+                person = objectToAssert as Person;
+            }
+
+            // An empty Guid means no parent is set, so no back-link is expected.
+            if (person.MotherId != System.Guid.Empty)
+            {
+                AssertLink(person, person.MotherId, RoleOfRelationship.Occupant, "mother");
+            }
+
+            if (person.FatherId != System.Guid.Empty)
+            {
+                AssertLink(person, person.FatherId, RoleOfRelationship.Occupant, "father");
+            }
+
+            // Partnerships may be null here, unlike Friends, which is enumerated without a null
+            // check.
+            if (person.Partnerships != null)
+            {
+                foreach (var partner in person.Partnerships)
+                {
+                    if (partner.PartnerId != System.Guid.Empty)
+                    {
+                        AssertLink(person, partner.PartnerId, RoleOfRelationship.Partner, partner.Name);
+                    }
+                }
+            }
+
+            if (person.Children != null)
+            {
+                foreach (Relationship child in person.Children)
+                {
+                    // Children with no resolved related person are skipped rather than reported.
+                    if (child.RelatedPerson != null)
+                    {
+                        IPerson children = child.RelatedPerson;
+
+                        // Only male and female children are checked; a child of Unknown gender
+                        // gets no back-link check at all.
+                        switch (children.Geschlecht)
+                        {
+                            case com.mivenia.family.businessobjects.person.enums.Gender.Male:
+                                description = "son: " + children.Name;
+                                AssertLink(person, children.Id, RoleOfRelationship.Child, description);
+                                break;
+                            case com.mivenia.family.businessobjects.person.enums.Gender.Female:
+                                description = "daughter: " + children.Name;
+                                AssertLink(person, children.Id, RoleOfRelationship.Child, description);
+                                break;
+                        }
+                    }
+                }
+            }
+
+            // Friends links are checked with the Friend role, using the friend's name in the
+            // message.
+            if (person.Friends.Any())
+            {
+                foreach (var friend in person.Friends)
+                {
+                    AssertLink(person, friend.Id, RoleOfRelationship.Friend, "friend: " + friend.Name);
+                }
+            }
+        }
+    }
+}

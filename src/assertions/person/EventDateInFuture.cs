@@ -1,0 +1,25 @@
+using System;
+using com.mivenia.family.businessobjects.common;
+using com.mivenia.family.businessobjects.person.ereignis;
+using com.mivenia.family.businessobjects.person.interfaces;
+using com.mivenia.framework.common.validation;
+
+namespace com.mivenia.family.businessobjects.assertions.person
+{
+    public class EventDateInFuture : Assertion<IPerson>
+    {
+        private PersonEvent currentEvent;
+
+        /// <summary>
+        /// Flags every event dated after the current local time.
+        /// </summary>
+        public override void Assert(IPerson objectToAssert)
+        {
+            // Events with no time, no value or no timestamp pass, so only a concrete future
+            // timestamp is reported.
+            objectToAssert.PersonEvents.ForEachDo(personEvent =>
+                Check(objectToAssert, objectToAssert.Name + ": " + personEvent.Describe(), personEvent.EventTime,
+                    a => a == null || !a.HasValue || !a.TimeStamp.HasValue || a.TimeStamp <= DateTime.Now));
+        }
+    }
+}

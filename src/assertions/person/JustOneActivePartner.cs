@@ -1,0 +1,30 @@
+using com.mivenia.family.businessobjects.common;
+using com.mivenia.family.businessobjects.person.interfaces;
+using com.mivenia.framework.common.validation;
+
+namespace com.mivenia.family.businessobjects.assertions.person
+{
+    public class JustOneActivePartner : Assertion<IPerson>
+    {
+        private int activePartnerCount;
+
+        /// <summary>
+        /// Reports an error when a partner of this person has more than one active partner.
+        /// </summary>
+        public override void Assert(IPerson objectToAssert)
+        {
+            objectToAssert.Partnerships.ForEachDo(p =>
+            {
+                // The count comes from the partner's side, so a person with two active partners is
+                // reported once per partnership.
+                activePartnerCount = p.Partner.NumberOfActivePartners;
+
+                if (activePartnerCount > 1)
+                {
+                    AddMessage(objectToAssert, objectToAssert.Name + ": " + p.PartnerDisplaying + ", #partners: " + activePartnerCount,
+                            Severity.Error);
+                }
+            });
+        }
+    }
+}

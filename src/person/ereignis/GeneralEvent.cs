@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using com.mivenia.framework.common.serializing;
+using com.mivenia.framework.gui.utils;
+
+namespace com.mivenia.family.businessobjects.person.ereignis
+{
+    /// <summary>
+    /// Ereignis/ HIstorische Info
+    /// </summary>
+    public class GeneralEvent : PersonEvent
+    {
+        /// <summary>
+        /// Initialised to General and never reassigned in this class, so EventType always reports
+        /// General.
+        /// </summary>
+        private EventType eventType = EventType.General;
+
+        /// <summary>
+        /// Ist löschbar
+        /// </summary>
+        public override bool CanBeDeleted
+        {
+            get
+            {
+                // Unlike BirthOfChild, a general event may always be removed by the user.
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Typ des Ereignisses
+        /// </summary>
+        public override EventType EventType
+        {
+            get
+            {
+                return this.eventType;
+            }
+        }
+
+        /// <summary>
+        /// Serialisierbare Attribute
+        /// </summary>
+        public override IEnumerable<IAttribute> Attributes
+        {
+            get
+            {
+                // Base attributes are emitted before EventType; the persisted type value is the
+                // one reported by EventType.
+                foreach (var attribute in base.Attributes)
+                {
+                    yield return attribute;
+                }
+                yield return new Attribute<EventType>("EventType", this.EventType);
+            }
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+
+using com.mivenia.framework.common.serializing;
+using com.mivenia.family.businessobjects.person.ereignis;
+using com.mivenia.family.businessobjects.person.interfaces;
+
+namespace com.mivenia.family.businessobjects.person.ereignis
+{
+	public abstract partial class PromiseOfPartnership : PersonEvent
+	{
+
+		/// <summary>
+		/// Gets or sets the male <see cref="IPartner"/>
+		/// </summary>
+		/// <value>The male partner.</value>
+		public IPerson MalePartner { get; set;}
+		/// <summary>
+		/// Gets or sets the female <see cref="IPartner"/>
+		/// </summary>
+		/// <value>The female partner.</value>
+		public IPerson FemalePartner { get; set; }
+
+
+		#region Serializing
+			private Person malePartnerToBe;
+			private Person femalePartnerToBe;
+		/// <summary>
+		/// The base nodes come first; when there is no actual partner, a placeholder person is
+		/// written so the event still has a partner node.
+		/// </summary>
+		public override IEnumerable<ISerializable> Nodes
+		{
+			get
+			{
+				foreach (var node in base.Nodes)
+				{
+					yield return node;
+				}
+				if (ActualPartner == null)
+				{
+					var partner = new Person();
+					if (!this.WithClassName)
+					{
+						// The placeholder gets the sex opposite to this person's.
+						partner.Sex = IsMale(null) ? "F" : "M";
+					}
+					// I am not female, because I have no
+					// femalePartner --> I need to have a male
+					// partner - to match the evenType <Engagement>
+					else
+					{
+						partner.Sex = "M";
+					}
+
+
+					// Marks the placeholder as one whose partner details are unknown.
+					partner.Vorname = "Partnerdaten unbekannt";
+					yield return new XmlNode<Person>
+					{
+						Value = partner,
+					};
+				}
+				foreach (var node in AllEmptySerializableObjects)
+				{
+					yield return node;
+				}
+			}
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,14 @@
+using com.mivenia.family.businessobjects.person.interfaces;
+using com.mivenia.family.businessobjects.person.verwandschaft;
+using com.mivenia.family.businessobjects.rules.interfaces;
+
+namespace com.mivenia.family.businessobjects.person.relationcheck
+{
+    /// <summary>
+    /// Check for the partner role, backed by a rules engine.
+    /// </summary>
+    internal class PartnerShip : RelationCheck
+    {
+        private readonly IRulesEngine<IPerson> rulesEngine;
+    }
+}

@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+using System.Windows.Forms;
+using com.mivenia.framework.common.exceptions;
+using com.mivenia.framework.common.utils;
+using com.mivenia.framework.common.serializing;
+
+namespace com.mivenia.family.businessobjects.person.routing
+{
+    /// <summary>
+    /// Eigenschaften einer Beziehung
+    /// </summary>
+    public class RelationAttributes : SerializableObject
+    {
+        /// <summary>
+        /// These three flags have no setter in this class, so they keep their default of false
+        /// unless assigned elsewhere in it.
+        /// </summary>
+        private bool bHalf;
+        private bool bStep;
+        private bool bEx;
+
+        /// <summary>
+        /// Getter Half
+        /// </summary>
+        public bool IsHalf
+        {
+            get { return this.bHalf; }
+        }
+
+        /// <summary>
+        /// Getter Step
+        /// </summary>
+        public bool IsStep
+        {
+            get { return this.bStep; }
+        }
+
+        /// <summary>
+        /// Getter Ex
+        /// </summary>
+        public bool IsEx
+        {
+            get { return this.bEx; }
+        }
+
+        /// <summary>
+        /// Versionsgetter
+        /// </summary>
+        public override ObjectVersion Version
+        {
+            // Version 1.0.1 is written with each serialised instance.
+            get { return new ObjectVersion(1, 0, 1); }
+        }
+
+        /// <summary>
+        /// Attributsgetter
+        /// </summary>
+        public override IEnumerable<IAttribute> Attributes
+        {
+            get
+            {
+                // All three flags are emitted in a fixed order, and the two trailing false
+                // arguments are the same for each flag.
+                yield return new Attribute<bool>("Half", this.IsHalf, false, false);
+                yield return new Attribute<bool>("Step", this.IsStep, false, false);
+                yield return new Attribute<bool>("Ex", this.IsEx, false, false);
+            }
+        }
+
+        /// <summary>
+        /// Knotengetter
+        /// </summary>
+        public override IEnumerable<ISerializable> Nodes
+        {
+            // A relation attribute set has no child nodes.
+            get { yield break; }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using com.mivenia.family.businessobjects.person.interfaces;
+using com.mivenia.family.businessobjects.person.verwandschaft;
+
+namespace com.mivenia.family.businessobjects.person.routing.descriptions
+{
+    internal partial class ChildDescription : ITypeDescription
+    {
+        /// <summary>
+        /// Gender flags are independent; both false means the gender is unknown.
+        /// </summary>
+        private readonly bool isMale;
+        private readonly bool isFemale;
+        /// <summary>
+        /// Generation counts how many steps down from the reference person.
+        /// </summary>
+        private readonly int generation;
+    }
+}

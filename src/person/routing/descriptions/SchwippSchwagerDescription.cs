@@ -1,0 +1,15 @@
+using com.mivenia.family.businessobjects.person.verwandschaft;
+using com.mivenia.family.businessobjects.person.interfaces;
+
+namespace com.mivenia.family.businessobjects.person.routing.descriptions
+{
+    internal partial class SchwippSchwagerDescription : ITypeDescription
+    {
+        /// <summary>
+        /// Both flags false leaves the description gender neutral.
+        /// </summary>
+        private readonly bool isMale;
+
+        private readonly bool isFemale;
+    }
+}

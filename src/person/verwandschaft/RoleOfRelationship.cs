@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using com.mivenia.family.businessobjects.person.enums;
+using com.mivenia.family.businessobjects.person.routing;
+using com.mivenia.family.businessobjects.person.verwandschaft.eltern;
+using com.mivenia.family.businessobjects.person.verwandschaft.geschwister;
+using com.mivenia.family.businessobjects.person.verwandschaft.kinder;
+using com.mivenia.family.businessobjects.person.verwandschaft.partner;
+using com.mivenia.framework.common.serializing;
+using com.mivenia.framework.common.validation;
+
+namespace com.mivenia.family.businessobjects.person.verwandschaft
+{
+    /// <summary>
+    /// Base of every kinship role. The attribute flags describe the role itself, not a particular
+    /// pair of people.
+    /// </summary>
+    public abstract class RoleOfRelationship : SerializableObject
+    {
+        /// <summary>
+        /// Registry of role instances, shared by all subclasses and looked up by string key.
+        /// </summary>
+        private static readonly Dictionary<string, RoleOfRelationship> KnownRoles;
+        /// <summary>
+        /// Starts as Empty rather than null, so the serialized node is always present.
+        /// </summary>
+        private RelationAttributes _roleAttributes = RelationAttributes.Empty;
+
+        /// <summary>
+        /// Short keys for the basic role families; each concrete role exposes its own Key.
+        /// </summary>
+        public const string RoleKeyChild = "CHLD";
+        public const string RoleKeyParent = "PRNT";
+        public const string RoleKeySibling = "SIBL";
+        public const string RoleKeyPartner = "PART";
+        public const string RoleKeyOther = "OTHR";
+
+        public abstract string Key { get; }
+
+        public abstract int Degree { get; }
+
+        public abstract bool Consanguine { get; }
+
+        public abstract bool Step { get; }
+
+        public abstract bool Half { get; }
+
+        public abstract bool Ex { get; }
+
+
+        /// <summary>
+        /// The name depends on gender, so one role object serves both male and female relatives.
+        /// </summary>
+        public abstract string Nominativ(Gender gender);
+
+        public abstract string Genitiv(Gender gender);
+
+        public RelationAttributes RoleAttributes => _roleAttributes;
+
+
+        public override ObjectVersion Version { get; }
+
+        public override IEnumerable<IAttribute> Attributes { get; }
+
+        /// <summary>
+        /// The role attributes are serialized as the only child node.
+        /// </summary>
+        public override IEnumerable<ISerializable> Nodes
+        {
+            get
+            {
+                yield return RoleAttributes;
+            }
+        }
+    }
+}

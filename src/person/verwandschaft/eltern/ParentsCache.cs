@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using com.mivenia.family.businessobjects.person.interfaces;
+
+namespace com.mivenia.family.businessobjects.person.verwandschaft.eltern
+{
+    public partial class ParentsCache : IDisposable
+    {
+        /// <summary>
+        /// Static state, so it is shared by every instance in the process.
+        /// </summary>
+        private static bool isActive;
+
+        /// <summary>
+        /// Parent relationships per person; shared by all instances because it is static.
+        /// </summary>
+        private static readonly IDictionary<IPersonData, List<Relationship>> cache;
+    }
+}

@@ -1,0 +1,31 @@
+using com.mivenia.family.businessobjects.person.enums;
+
+namespace com.mivenia.family.businessobjects.person.verwandschaft.eltern.grosseltern
+{
+    /// <summary>
+    /// Grandparent role, one shared instance exposed through Objekt.
+    /// </summary>
+    public class Grosseltern : RoleOfRelationship
+    {
+        public const string RoleId = "Grosseltern";
+
+        /// <summary>
+        /// A single instance; callers use Objekt.
+        /// </summary>
+        private static readonly Grosseltern Geschwister = new Grosseltern();
+
+        public override string Key { get; }
+
+        public override int Degree { get; }
+
+        public override bool Consanguine { get; }
+
+        public override bool Step { get; }
+
+        public override bool Half { get; }
+
+        public override bool Ex { get; }
+
+        public static Grosseltern Objekt { get; }
+    }
+}

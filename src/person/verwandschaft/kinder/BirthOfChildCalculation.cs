@@ -1,0 +1,12 @@
+using com.mivenia.family.businessobjects.ereignis.geburt;
+using com.mivenia.framework.common;
+
+namespace com.mivenia.family.businessobjects.person.verwandschaft.kinder
+{
+    /// <summary>
+    /// Static helper that keeps no instance state.
+    /// </summary>
+    internal static class BirthOfChildCalculation
+    {
+    }
+}

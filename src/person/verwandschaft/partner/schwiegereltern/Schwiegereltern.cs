@@ -1,0 +1,31 @@
+using com.mivenia.family.businessobjects.person.enums;
+
+namespace com.mivenia.family.businessobjects.person.verwandschaft.partner.schwiegereltern
+{
+    /// <summary>
+    /// Parent-in-law role, one shared instance exposed through Objekt.
+    /// </summary>
+    public class Schwiegereltern : RoleOfRelationship
+    {
+        public const string RoleId = "Schwiegereltern";
+
+        /// <summary>
+        /// A single instance; callers use Objekt.
+        /// </summary>
+        private static readonly Schwiegereltern Eltern = new Schwiegereltern();
+
+        public override string Key { get; }
+
+        public override int Degree { get; }
+
+        public override bool Consanguine { get; }
+
+        public override bool Step { get; }
+
+        public override bool Half { get; }
+
+        public override bool Ex { get; }
+
+        public static Schwiegereltern Objekt { get; }
+    }
+}

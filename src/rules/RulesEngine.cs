@@ -1,0 +1,51 @@
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using com.mivenia.family.businessobjects.interfaces;
+using com.mivenia.family.businessobjects.rules.interfaces;
+using com.mivenia.framework.common.logging;
+using com.mivenia.framework.common.services;
+using com.mivenia.framework.common.services.interfaces;
+using com.mivenia.framework.common.validation;
+using com.mivenia.framework.gui.windows.dialogs.admin;
+
+namespace com.mivenia.family.businessobjects.rules
+{
+    /// <summary>
+    /// Holds the rules keyed by name, so each name maps to only one rule.
+    /// </summary>
+    public class RulesEngine<T> : IRulesEngine<T>, IBusinessService, IApplicationService
+    {
+        private readonly Dictionary<string, IRule<T>> _rulebase;
+
+        private bool _enabled;
+        /// <summary>
+        /// Switches the whole engine; each rule also has its own Enabled flag.
+        /// </summary>
+        public bool EngineEnabled
+        {
+            get
+            {
+                return _enabled;
+            }
+            set
+            {
+                _enabled = value;
+            }
+        }
+
+        /// <summary>
+        /// Lazy enumeration over the dictionary values; adding rules while a caller is still
+        /// enumerating throws.
+        /// </summary>
+        public IEnumerable<IRule<T>> Rules
+        {
+            get
+            {
+                foreach (var value in _rulebase.Values)
+                {
+                    yield return value;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using com.mivenia.family.businessobjects.person.ereignis;
+using com.mivenia.family.businessobjects.person.interfaces;
+
+namespace com.mivenia.family.businessobjects.rules.person
+{
+    /// <summary>
+    /// Checks a person for dates that lie in the future; it takes no limit and no counter object.
+    /// </summary>
+    public class NoFutureDates : Rule<IPerson>
+    {
+        public override bool HasIntLimit => false;
+
+        public override bool HasCounterObject => false;
+    }
+}

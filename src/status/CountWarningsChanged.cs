@@ -1,0 +1,7 @@
+namespace com.mivenia.family.businessobjects.status
+{
+    /// <summary>
+    /// Receives the current count of warnings.
+    /// </summary>
+    public delegate void CountWarningsChanged(int count);
+}

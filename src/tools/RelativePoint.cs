@@ -1,0 +1,53 @@
+using System.Globalization;
+using com.mivenia.family.businessobjects.interfaces;
+
+namespace com.mivenia.family.businessobjects.tools
+{
+    /// <summary>
+    /// This class represents a point within a graphic.
+    /// Since this point may refer to a picture, some cut outs or movements within the picture may also
+    /// affect the point. This effect is handled inside the relative point functionality.
+    /// </summary>
+    public class RelativePoint : IRelativePoint
+    {
+        private readonly bool _valid;
+        private readonly double _x;
+        private readonly double _y;
+
+        public bool Valid
+        {
+            get { return _valid; }
+        }
+
+        /// <summary>
+        /// Percent text such as "12.5%/40%"; invariant culture keeps the decimal point the same in
+        /// every locale.
+        /// </summary>
+        public string Description
+        {
+            get
+            {
+                return
+                    RelativeX.ToString(CultureInfo.InvariantCulture) +
+                    "%/" +
+                    RelativeY.ToString(CultureInfo.InvariantCulture) + "%";
+            }
+        }
+
+        /// <summary>
+        /// Position in percent of the picture width, so 50 means the horizontal middle.
+        /// </summary>
+        public double RelativeX
+        {
+            get { return _x; }
+        }
+
+        /// <summary>
+        /// Position in percent of the picture height, measured from the top.
+        /// </summary>
+        public double RelativeY
+        {
+            get { return _y; }
+        }
+    }
+}
