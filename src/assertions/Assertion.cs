@@ -1,4 +1,6 @@
-using com.mivenia.family.businessobjects.assertions.errors;
+using System;
+using com.mivenia.family.businessobjects.person.ereignis;
+using com.mivenia.family.businessobjects.person.interfaces;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.services.interfaces;
 using com.mivenia.framework.common.validation;
@@ -58,6 +60,33 @@ namespace com.mivenia.family.businessobjects.assertions
 		/// </summary>
 		protected abstract string MessageFormat(string violationDescr, T objectToAssert);
 
+		protected void AddMessage(T objectToAssert, string message, Severity severity, IPersonEvent personEvent = null)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		protected void Check(T objectToAssert, string message, IEventTime eventTime, Func<IEventTime, bool> predicate)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		protected PersonAtEvent ProducedPerson(IPerson person, IEventTime time)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
+		/// A person as it stood at the date of an event.
+		/// </summary>
+		protected class PersonAtEvent
+		{
+			public int? AgeAtEvent(IEventTime time)
+			{
+				throw new System.NotImplementedException();
+			}
+		}
+
+		public abstract void Assert(T objectToAssert);
 	}
 
 }

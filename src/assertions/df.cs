@@ -570,6 +570,11 @@ namespace com.mivenia.family.businessobjects.assertions
     {
         private static AssertionContext<T> current;
         private readonly System.Collections.Generic.HashSet<string> assertionNames;
+
+        public void Dispose()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 
     public static class Assertions

@@ -27,6 +27,8 @@ namespace com.mivenia.family.businessobjects.enumerations
         MaleSeniorUnknown = 18,
         FemaleSenior = 19,
         FemaleSeniorDead = 20,
-        FemaleSeniorUnknown = 21
+        FemaleSeniorUnknown = 21,
+        Child = 22,
+        Grave = 23
     }
 }

@@ -173,6 +173,16 @@ namespace com.mivenia.family.businessobjects.location
 
 		#endregion
 
+		private static int GetGridInt(double value, out int status, out int gridValue)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		private static void Warnings(int expected, int status, string text)
+		{
+			throw new System.NotImplementedException();
+		}
+
 
 		#region Constructor(s)
 
@@ -263,6 +273,25 @@ namespace com.mivenia.family.businessobjects.location
 		}
 		#endregion
 
+		public double DistanceInMeter(GeoCoordinate other)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void GetDegree(out double latitudeDegree, out double longitudeDegree)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void GetDegreeMinute(out double latitudeDegree, out double latitudeMinute, out bool north, out double longitudeDegree, out double longitudeMinute, out bool east)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void GetDegreeMinuteSecond(out double latitudeDegree, out double latitudeMinute, out double latitudeSecond, out bool north, out double longitudeDegree, out double longitudeMinute, out double longitudeSecond, out bool east)
+		{
+			throw new System.NotImplementedException();
+		}
 	}
 
 }

@@ -69,6 +69,31 @@ namespace com.mivenia.family.businessobjects.location
 			}
 		}
 		#endregion
+
+		public bool Contains(GeoCoordinate coordinate)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool EastOf(GeoCoordinate coordinate)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool NorthOf(GeoCoordinate coordinate)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool SouthOf(GeoCoordinate coordinate)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool WestOf(GeoCoordinate coordinate)
+		{
+			throw new System.NotImplementedException();
+		}
 	}
 
 }

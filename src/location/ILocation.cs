@@ -9,6 +9,8 @@ namespace com.mivenia.family.businessobjects.location
     /// </summary>
     public interface ILocation : IImageProvider, IShortDisplay
     {
+        string Name { get; }
+
         string CustomName { get; set; }
 
         GeoCoordinate CenterCoordinate { get; }

@@ -371,6 +371,31 @@ namespace com.mivenia.family.businessobjects.location
 
 
 		#endregion Internal Behaviour
+
+		public BoSnapshot CreateSnapshot()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void RestoreFromSnapshot(BoSnapshot snapshot)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public int CompareTo(object obj)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void AddComponent(LocationComponent locationComponent)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void CopyGeocoded(Location geoCoded)
+		{
+			throw new System.NotImplementedException();
+		}
 	}
 
 

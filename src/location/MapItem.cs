@@ -59,7 +59,25 @@ namespace com.mivenia.family.businessobjects.location
 
 		#endregion
 
+		public bool CanGotoItem()
+		{
+			throw new System.NotImplementedException();
+		}
 
+		public void GotoItem()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public LocatedImage LocatedImage(string id)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void UpdateLocation(Location location)
+		{
+			throw new System.NotImplementedException();
+		}
 	}
 
 }

@@ -25,6 +25,8 @@ namespace com.mivenia.family.businessobjects.location
 		#endregion
 
 		#region ILocation
+		public string Name { get { return null; } }
+
 		public string CustomName { get; set; }
 
 		public GeoCoordinate CenterCoordinate { get; private set; }
@@ -49,6 +51,16 @@ namespace com.mivenia.family.businessobjects.location
 		public string ShortDisplay { get { return Short; } }
 
 		public bool IsNotNull { get { return false; } }
+
+		public void AddComponent(LocationComponent locationComponent)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void CopyGeocoded(Location geoCoded)
+		{
+			throw new System.NotImplementedException();
+		}
 	}
 
 }

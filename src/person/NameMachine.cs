@@ -9,6 +9,7 @@ using System.ComponentModel;
 using com.mivenia.framework.common.services.interfaces;
 using com.mivenia.framework.common.serializing;
 using System.Diagnostics.CodeAnalysis;
+using com.mivenia.family.businessobjects.person.enums;
 
 namespace com.mivenia.family.businessobjects.person
 {
@@ -311,6 +312,11 @@ namespace com.mivenia.family.businessobjects.person
             private bool anIsPronounceLang;
             private int aGlobalFrequency;
             private bool aMarked;
+
+            public bool BelongsToRegion(Country? country)
+            {
+                throw new System.NotImplementedException();
+            }
 
             public IEnumerable<string> ShortNames
             {

@@ -29,8 +29,8 @@ namespace com.mivenia.family.businessobjects.person
 	using verwandschaft.partner;
 	using routing;
 
-	using rules;
-	using rules.interfaces;
+	using com.mivenia.family.businessobjects.rules;
+	using com.mivenia.family.businessobjects.rules.interfaces;
 using Properties;
 
 
@@ -38,7 +38,7 @@ using Properties;
 	/// <summary>
 	/// A person of a family tree. Exists in Realtion to another person in the tree.
 	/// </summary>
-	public class Person : SerializableObject, IComparable, IPerson, IPersonData, IImageProvider, INullable, ISerializable, IPersonRouting, IShortDisplay
+	public partial class Person : SerializableObject, IComparable, IPerson, IPersonData, IImageProvider, INullable, ISerializable, IPersonRouting, IShortDisplay
 	{
 		/// <summary>
 		/// Context key that marks relation check operations.
@@ -236,53 +236,11 @@ using Properties;
 		/// </value>
 		public bool IstVerstorben { get; set; }
 		public int? Age { get; }
-		public string KinderAngabe { get; }
-		public string GeschwisterAngabe { get; }
-		public string PartnerDescription { get; }
-		public string BestPartner { get; }
-		public IPerson CurrentPartner { get; }
 		public string LebensDaten { get; }
 		public string Altersangabe { get; }
 		public string GrundUnbekanntesAlter { get; }
-		public int NumberOfActivePartners { get; }
 		#endregion
 
-		#region Eltern (Abstammung)
-
-		public IPerson BiologicalMother { get; }
-		public string BiologicalMotherDescription { get; }
-
-
-
-		public IPerson BiologicalFather { get; }
-		public string BiologicalFatherDescription { get; }
-
-		public List<Relationship> Muetter { get; }
-		public List<Relationship> Vaeter { get; }
-		public List<Relationship> Eltern { get; }
-
-		public IEnumerable<Relationship> Relationships { get; }
-
-		public List<Relationship> Blutsverwandte { get; }
-		public List<Relationship> DirekteVerwandte { get; }
-		public List<Relationship> CloseRelatives { get; }
-		public List<Relationship> NaheVerwandte { get; }
-		public List<Relationship> Vorfahren { get; }
-		public List<Relationship> VorfahrenVaeterlicherseits { get; }
-		public List<Relationship> VorfahrenMuetterlicherseits { get; }
-		public List<IPerson> Freunde { get; }
-		public List<PartnerRelationship> Partner { get; }
-		public List<Relationship> AllSiblings { get; }
-
-		public List<Relationship> Kinder { get; }
-
-		public List<Relationship> StiefKinder { get; }
-
-		public List<Relationship> LeiblicheKinder { get; }
-
-		public List<Relationship> Nachkommen { get; }
-
-		#endregion
 
 		#region Ereignisse
 
@@ -409,30 +367,6 @@ using Properties;
 		/// </value>
 		public bool IsMale { get; }
 
-		/// <summary>
-		/// Gibt ein Role Dictionary mit allen Eltern zurück.
-		/// </summary>
-		public IDictionary<IPersonRouting, RelationAttributes> Parents { get; }
-
-		/// <summary>
-		/// Gibt ein Role Dicitonary mit allen Kindern zurück.
-		/// </summary>
-		public IDictionary<IPersonRouting, RelationAttributes> Children { get; }
-
-		/// <summary>
-		/// Gibt ein RoleDictionary mit allen Geschwister zurück.
-		/// </summary>
-		public IDictionary<IPersonRouting, RelationAttributes> Siblings { get; }
-
-		/// <summary>
-		/// Gibt ein IRoleDictionary mit allen Partnern zurück.
-		/// </summary>
-		public IDictionary<IPersonRouting, RelationAttributes> Partners { get; }
-
-		/// <summary>
-		/// Gibt ein IRoleDictionary mit allen Freunden zurück.
-		/// </summary>
-		public IEnumerable<IPersonRouting> Friends { get; }
 
 		#endregion
 
@@ -521,7 +455,7 @@ using Properties;
 		/// Represents the Realation engine
 		/// </summary>
 
-		public class RelationEngine
+		public partial class RelationEngine
 		{
 			#region private
 
@@ -746,6 +680,106 @@ using Properties;
 			TakeMother,
 			TakeFather,
 			TakeNone
+		}
+
+		public int CompareTo(object obj)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void AddAddressLocation(Guid locationId, string dateMovedIn)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool AddPersonEvent(PersonEvent personEvent)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public PersonAddress AddressAt(int idx)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public int AddressIndexOf(PersonAddress address)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool CanBeSaved()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool CanBeSaved(out string message)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void Delete()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public IEnumerable<IPersonEvent> EventsOfType(EventType type)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void ExchangeAddressId(Guid removeGuid, Guid addGuid, string dateMovedIn)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool HasEmail(string mail)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool HasNextAddress(PersonAddress personAddress)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool HasPhone(string number)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool HasPrevAddress(PersonAddress personAddress)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void PlausibilityChecks(IBusinessobjectStatusFacility<IPerson> bosf)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void RemoveAddressLocationId(Guid locationId)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool RemovePersonEvent(IPersonEvent personEvent)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void Update()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool UpdatePersonEvent(IPersonEvent personEvent, IEventTime fromDate, IEventTime toDate)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public void AddNote(string note)
+		{
+			throw new System.NotImplementedException();
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using com.mivenia.family.businessobjects.interfaces;
 using com.mivenia.family.businessobjects.rules.interfaces;
 using com.mivenia.framework.common.services;
 using com.mivenia.framework.common.services.interfaces;
@@ -104,6 +105,11 @@ namespace com.mivenia.family.businessobjects.rules
             {
                 _severity = value;
             }
+        }
+
+        public void Validate(IBusinessobjectStatusFacility<T> bosf, T objectToValidate)
+        {
+            throw new System.NotImplementedException();
         }
     }
 }

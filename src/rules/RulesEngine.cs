@@ -47,5 +47,35 @@ namespace com.mivenia.family.businessobjects.rules
                 }
             }
         }
+
+        public bool Add(IRule<T> rule)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public void Enable(string name, bool enabled)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public void EnableAll()
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public bool Enabled(string name)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public void Remove(string name)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public IRule<T> Rule(string name)
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

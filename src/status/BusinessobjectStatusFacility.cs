@@ -85,5 +85,30 @@ namespace com.mivenia.family.businessobjects.status
                 }
             }
         }
+
+        public void AddState(T obj, IRule<T> rule, object memberToCheck)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public void RemoveAll()
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public bool RemoveState(T obj, Severity severity, string description)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public bool RemoveStates(T obj)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public bool RemoveStates(T obj, Severity severity)
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System.Drawing;
 using com.mivenia.family.businessobjects.interfaces;
 
 namespace com.mivenia.family.businessobjects.tools
@@ -17,6 +18,13 @@ namespace com.mivenia.family.businessobjects.tools
         private readonly bool _valid;
         private readonly IRelativePoint _topLeft;
         private readonly IRelativePoint _bottomRight;
+
+        public RelativeFrame(IRelativePoint topLeft, IRelativePoint bottomRight)
+        {
+            _topLeft = topLeft;
+            _bottomRight = bottomRight;
+            _valid = topLeft.Valid && bottomRight.Valid;
+        }
 
         /// <summary>
         /// Returns a new frame on each call, covering 0% to 100% on both axes.
@@ -64,6 +72,11 @@ namespace com.mivenia.family.businessobjects.tools
         public IRelativePoint BottomRight
         {
             get { return _bottomRight; }
+        }
+
+        public Rectangle ToRectangle(Size scaleTo)
+        {
+            throw new System.NotImplementedException();
         }
     }
 }

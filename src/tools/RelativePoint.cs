@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Globalization;
 using com.mivenia.family.businessobjects.interfaces;
 
@@ -13,6 +14,13 @@ namespace com.mivenia.family.businessobjects.tools
         private readonly bool _valid;
         private readonly double _x;
         private readonly double _y;
+
+        public RelativePoint(double x, double y, bool valid)
+        {
+            _x = x;
+            _y = y;
+            _valid = valid;
+        }
 
         public bool Valid
         {
@@ -48,6 +56,11 @@ namespace com.mivenia.family.businessobjects.tools
         public double RelativeY
         {
             get { return _y; }
+        }
+
+        public Point ToAbsolute(Size size, double imageRatio)
+        {
+            throw new System.NotImplementedException();
         }
     }
 }

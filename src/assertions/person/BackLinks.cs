@@ -14,6 +14,11 @@ namespace com.mivenia.family.businessobjects.assertions.person
         /// <summary>
         /// Checks that every relative this person points to links back with the matching role.
         /// </summary>
+        private void AssertLink(Person person, System.Guid relativeId, RoleOfRelationship role, string description)
+        {
+            throw new System.NotImplementedException();
+        }
+
         public override void Assert(IPerson objectToAssert)
         {
             // A DummyPerson is tested first and cast separately, so both kinds end up in the same
@@ -53,14 +58,14 @@ namespace com.mivenia.family.businessobjects.assertions.person
                 }
             }
 
-            if (person.Children != null)
+            if (person.Kinder != null)
             {
-                foreach (Relationship child in person.Children)
+                foreach (Relationship child in person.Kinder)
                 {
                     // Children with no resolved related person are skipped rather than reported.
-                    if (child.RelatedPerson != null)
+                    if (child.Relative != null)
                     {
-                        IPerson children = child.RelatedPerson;
+                        IPerson children = child.Relative;
 
                         // Only male and female children are checked; a child of Unknown gender
                         // gets no back-link check at all.
@@ -81,13 +86,23 @@ namespace com.mivenia.family.businessobjects.assertions.person
 
             // Friends links are checked with the Friend role, using the friend's name in the
             // message.
-            if (person.Friends.Any())
+            if (person.Freunde.Any())
             {
-                foreach (var friend in person.Friends)
+                foreach (var friend in person.Freunde)
                 {
                     AssertLink(person, friend.Id, RoleOfRelationship.Friend, "friend: " + friend.Name);
                 }
             }
+        }
+
+        protected override bool HasToAssert(IPerson objectToAssert)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        protected override string MessageFormat(string violationDescr, IPerson objectToAssert)
+        {
+            throw new System.NotImplementedException();
         }
     }
 }

@@ -21,5 +21,15 @@ namespace com.mivenia.family.businessobjects.assertions.person
                 Check(objectToAssert, objectToAssert.Name + ": " + personEvent.Describe(), personEvent.EventTime,
                     a => a == null || !a.HasValue || !a.TimeStamp.HasValue || a.TimeStamp <= DateTime.Now));
         }
+
+        protected override bool HasToAssert(IPerson objectToAssert)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        protected override string MessageFormat(string violationDescr, IPerson objectToAssert)
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

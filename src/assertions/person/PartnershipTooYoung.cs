@@ -32,5 +32,15 @@ namespace com.mivenia.family.businessobjects.assertions.person
                 }
             });
         }
+
+        protected override bool HasToAssert(IPerson objectToAssert)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        protected override string MessageFormat(string violationDescr, IPerson objectToAssert)
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

@@ -17,7 +17,7 @@ namespace com.mivenia.family.businessobjects.person.addresses
 		/// <summary>
 		/// Fixed, so an EmailAddress always reports itself as an e-mail contact.
 		/// </summary>
-		public TypeOfContact Type { get { return TypeOfContact.EmailAddress; } }
+		public TypeOfContact Type { get { return TypeOfContact.Email; } }
 
 		public bool Valid { get { return _isValid; } set { _isValid = value; } }
 

@@ -6,7 +6,7 @@ using com.mivenia.family.businessobjects.person.enums;
 namespace com.mivenia.family.businessobjects.person.addresses
 {
 	/// <summary>
-	/// A website is always reported as a private contact, and its Type is fixed rather than stored.
+	/// A website is always reported as a website contact, and its Type is fixed rather than stored.
 	/// </summary>
 	public class Website :  SerializableObject, IContact, ISerializable
 	{
@@ -17,7 +17,7 @@ namespace com.mivenia.family.businessobjects.person.addresses
 		{
 			get
 			{
-				return TypeOfContact.Private;
+				return TypeOfContact.Website;
 			}
 		}
 		public bool Valid

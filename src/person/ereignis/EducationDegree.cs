@@ -18,6 +18,11 @@ namespace com.mivenia.family.businessobjects.person.ereignis
         private string fachrichtung;
 
         /// <summary>
+        /// Longest Fachrichtung and remark that is stored.
+        /// </summary>
+        public const int MaxLengthFachrichtung = 100;
+
+        /// <summary>
         /// Verständliche Bezeichnung des Ereignisses.
         /// </summary>
         public string Fachrichtung

@@ -32,5 +32,65 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 		{
 			get { return false; }
 		}
+
+		public void Copy(out DateTime? timeStamp, out string technicalDate)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public string DateDisplay()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool EarlierThan(IEventTime thanTime)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public string GedcomDisplay()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool LaterThan(IEventTime thanTime)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public int? MinimumDaysBetween(IEventTime otherTime)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool MorePreciseThan(IEventTime thanTime)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool NotEarlierThan(IEventTime thanTime)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool NotLaterThan(IEventTime thanTime)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public int? YearsBetween(IEventTime otherTime)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public int? YearsSince()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public int CompareTo(object obj)
+		{
+			throw new System.NotImplementedException();
+		}
 	}
 }

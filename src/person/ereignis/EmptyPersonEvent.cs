@@ -81,5 +81,40 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 			get;
 		}
 		#endregion
+
+		public bool AfterAdd(IPerson ego)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool AfterRemove(IPerson ego)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool AfterUpdate(IPerson ego, IEventTime fromDate)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public IPersonEvent CreateOppositeEvent()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public string Describe()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool LookupOppositeEvent(IPerson ego, IEventTime date, out IPerson otherPerson, out IPersonEvent otherEvent)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public IPerson OtherPerson(IPerson ego, out string role)
+		{
+			throw new System.NotImplementedException();
+		}
 	}
 }

@@ -23,7 +23,7 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 				{
 					var variableText = new VariableText(base.Bemerkung ?? "");
 					// MalePartner and FemalePartner must both be set here, or this line throws.
-					var names = new[] { MalePartner.PartnerName, FemalePartner.PartnerName };
+					var names = new[] { MalePartner.Name, FemalePartner.Name };
 					base.Bemerkung = variableText.RelationshipBerarbeiten(TypeOfPartnership.Partnership, "Engagement", names);
 				}
 				return base.Bemerkung;

@@ -1,11 +1,19 @@
 using System;
+using System.Collections.Generic;
+using com.mivenia.framework.common.serializing;
 
 namespace com.mivenia.family.businessobjects.person.ereignis
 {
-	public partial class EventTime : IEventTime, IComparable
+	public partial class EventTime : SerializableObject, IEventTime, IComparable
 	{
 		private readonly DateTime? timeStamp;
 		private readonly string technicalDate;
+
+		public EventTime(DateTime? timeStamp, string technicalDate)
+		{
+			this.timeStamp = timeStamp;
+			this.technicalDate = technicalDate;
+		}
 
 		/// <summary>
 		/// Now has a timestamp but no technical date.
@@ -44,6 +52,25 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 			get { return timeStamp.HasValue ? new DateTime(timeStamp.Value.Year, 1, 1) : (DateTime?)null; }
 		}
 
+		public override ObjectVersion Version
+		{
+			get { return new ObjectVersion(1, 0); }
+		}
+
+		public override IEnumerable<IAttribute> Attributes
+		{
+			get
+			{
+				yield return new Attribute<DateTime?>("TimeStamp", timeStamp);
+				yield return new Attribute<string>("TechnicalDate", technicalDate);
+			}
+		}
+
+		public override IEnumerable<ISerializable> Nodes
+		{
+			get { yield break; }
+		}
+
 		public bool HasValue 
 		{
 			get 
@@ -70,6 +97,66 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 				}
 
 			}
+		}
+
+		public void Copy(out DateTime? timeStamp, out string technicalDate)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public string DateDisplay()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool EarlierThan(IEventTime thanTime)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public string GedcomDisplay()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool LaterThan(IEventTime thanTime)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public int? MinimumDaysBetween(IEventTime otherTime)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool MorePreciseThan(IEventTime thanTime)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool NotEarlierThan(IEventTime thanTime)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool NotLaterThan(IEventTime thanTime)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public int? YearsBetween(IEventTime otherTime)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public int? YearsSince()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public int CompareTo(object obj)
+		{
+			throw new System.NotImplementedException();
 		}
 	}
 }

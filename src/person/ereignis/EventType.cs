@@ -25,6 +25,7 @@ namespace com.mivenia.family.businessobjects.person.ereignis
         StartOfOccupation,
         Immigration,
         Burial,
-        Death
+        Death,
+        General
     }
 }

@@ -23,11 +23,11 @@ namespace com.mivenia.family.businessobjects.person.ereignis
             // Husband is only an alias for PartnerA; both names read and write the same slot.
             get
             {
-                return base.PartnerA;
+                return base.MalePartner;
             }
             set
             {
-                base.PartnerA = value;
+                base.MalePartner = value;
             }
         }
 
@@ -39,11 +39,11 @@ namespace com.mivenia.family.businessobjects.person.ereignis
             // Wife is only an alias for PartnerB.
             get
             {
-                return base.PartnerB;
+                return base.FemalePartner;
             }
             set
             {
-                base.PartnerB = value;
+                base.FemalePartner = value;
             }
         }
 

@@ -5,6 +5,7 @@ using com.mivenia.framework.common.serializing;
 using System.Resources;
 using com.mivenia.framework.common.services.interfaces;
 using com.mivenia.framework.common.languages;
+using com.mivenia.family.businessobjects.person.enums;
 
 namespace com.mivenia.family.businessobjects.person.ereignis
 {
@@ -42,6 +43,41 @@ namespace com.mivenia.family.businessobjects.person.ereignis
             }
         }
 
+        public bool IsPartnershipTerminatedByDeath
+        {
+            get { throw new System.NotImplementedException(); }
+        }
+
+        public bool IsPartnershipNormal
+        {
+            get { throw new System.NotImplementedException(); }
+        }
+
+        public bool IsPartnershipExpired
+        {
+            get { throw new System.NotImplementedException(); }
+        }
+
+        public Person Partner
+        {
+            get { throw new System.NotImplementedException(); }
+        }
+
+        public string PartnerDisplaying
+        {
+            get { throw new System.NotImplementedException(); }
+        }
+
+        public Guid PartnerId
+        {
+            get { throw new System.NotImplementedException(); }
+        }
+
+        public string Name
+        {
+            get { throw new System.NotImplementedException(); }
+        }
+
         /// <summary>
         /// Beziehung
         /// </summary>
@@ -52,22 +88,22 @@ namespace com.mivenia.family.businessobjects.person.ereignis
                 // The checks run in order and the first match wins, so the death check always
                 // comes before the normal-partnership label. PartnerB must not be null when either
                 // state applies.
-                if (this.IsPartnershipTerminatedByDeath && this.PartnerB.GenderOfHim == HeWasGender.Male)
+                if (this.IsPartnershipTerminatedByDeath && this.PartnerB.Geschlecht == Gender.Male)
                 {
                     return Utils.ResourceManager.GetString("Widower");
                 }
 
-                if (this.IsPartnershipTerminatedByDeath && this.PartnerB.GenderOfHim == HeWasGender.Female)
+                if (this.IsPartnershipTerminatedByDeath && this.PartnerB.Geschlecht == Gender.Female)
                 {
                     return Utils.ResourceManager.GetString("Widow");
                 }
 
-                if (this.IsPartnershipNormal && this.PartnerB.GenderOfHim == HeWasGender.Male)
+                if (this.IsPartnershipNormal && this.PartnerB.Geschlecht == Gender.Male)
                 {
                     return Utils.ResourceManager.GetString("Husband");
                 }
 
-                if (this.IsPartnershipNormal &&  this.PartnerB.GenderOfHim == HeWasGender.Female)
+                if (this.IsPartnershipNormal &&  this.PartnerB.Geschlecht == Gender.Female)
                 {
                     return Utils.ResourceManager.GetString("Wife");
                 }

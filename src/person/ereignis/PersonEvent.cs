@@ -9,7 +9,6 @@ using com.mivenia.framework.common.services;
 using com.mivenia.framework.common.services.interfaces;
 using com.mivenia.family.businessobjects.person.interfaces;
 using com.mivenia.family.businessobjects.location;
-using com.mivenia.family.businessobjects.person.utils;
 using com.mivenia.family.businessobjects.enumerations;
 
 namespace com.mivenia.family.businessobjects.person.ereignis
@@ -87,7 +86,7 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 		{
 			get
 			{
-				return EventTime.Display();
+				return EventTime.DateDisplay();
 			}
 		}
 
@@ -125,7 +124,7 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 					TypeDisplay + "\n" +
 					ClassName ?? "";
 				tit = tit.Trim();
-				// DateDisplay calls EventTime.Display() again on each read, and EventTime builds a
+				// DateDisplay calls EventTime.DateDisplay() again on each read, and EventTime builds a
 				// new object every time.
 				if (!string.IsNullOrEmpty(DateDisplay))
 				{
@@ -393,7 +392,7 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 		}
 		public static bool IsWedding(PersonEvent personEvent)
 		{
-			return PersonEvent.IsType(personEvent, EventType.Wedding);
+			return PersonEvent.IsType(personEvent, EventType.Marriage);
 		}
 		public static bool IsDivorce(PersonEvent personEvent)
 		{
@@ -413,22 +412,64 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 				return 0;
 			if (!compObject.IsNotNull)
 				return 0;
-			if (this.EventType == EventType.Unknown)
+			if (this.EventType == EventType.NotDefined)
 				return 0;
 			// Nullable.Compare puts events without a timestamp before events that have one.
 			return Nullable.Compare(this.EventTime.TimeStamp, compObject.EventTime.TimeStamp);
 		}
 		#endregion
+		public virtual bool WithBothPartner
+		{
+			get { throw new System.NotImplementedException(); }
+		}
+
+		internal bool IsMale(Person person)
+		{
+			throw new System.NotImplementedException();
+		}
+
 		public bool IsNotNull
 		{
 			get
 			{
 				// An event counts as real when its type is anything other than Unknown.
-				return EventType != EventType.Unknown;
+				return EventType != EventType.NotDefined;
 			}
 		}
 
+		public bool AfterAdd(IPerson ego)
+		{
+			throw new System.NotImplementedException();
+		}
 
+		public bool AfterRemove(IPerson ego)
+		{
+			throw new System.NotImplementedException();
+		}
 
+		public bool AfterUpdate(IPerson ego, IEventTime fromDate)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public IPersonEvent CreateOppositeEvent()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public string Describe()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public bool LookupOppositeEvent(IPerson ego, IEventTime date, out IPerson otherPerson, out IPersonEvent otherEvent)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public IPerson OtherPerson(IPerson ego, out string role)
+		{
+			throw new System.NotImplementedException();
+		}
 	}
 }

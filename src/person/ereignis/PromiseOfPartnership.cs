@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using com.mivenia.framework.common.serializing;
 using com.mivenia.family.businessobjects.person.ereignis;
 using com.mivenia.family.businessobjects.person.interfaces;
+using com.mivenia.family.businessobjects.person.enums;
 
 namespace com.mivenia.family.businessobjects.person.ereignis
 {
@@ -20,6 +21,16 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 		/// <value>The female partner.</value>
 		public IPerson FemalePartner { get; set; }
 
+
+		public IPerson ActualPartner
+		{
+			get { throw new System.NotImplementedException(); }
+		}
+
+		public bool IsPartnershipTerminatedByDeath
+		{
+			get { throw new System.NotImplementedException(); }
+		}
 
 		#region Serializing
 			private Person malePartnerToBe;
@@ -42,19 +53,19 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 					if (!this.WithClassName)
 					{
 						// The placeholder gets the sex opposite to this person's.
-						partner.Sex = IsMale(null) ? "F" : "M";
+						partner.Geschlecht = IsMale(null) ? Gender.Female : Gender.Male;
 					}
 					// I am not female, because I have no
 					// femalePartner --> I need to have a male
 					// partner - to match the evenType <Engagement>
 					else
 					{
-						partner.Sex = "M";
+						partner.Geschlecht = Gender.Male;
 					}
 
 
 					// Marks the placeholder as one whose partner details are unknown.
-					partner.Vorname = "Partnerdaten unbekannt";
+					partner.Vornamen = "Partnerdaten unbekannt";
 					yield return new XmlNode<Person>
 					{
 						Value = partner,
@@ -65,6 +76,11 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 					yield return node;
 				}
 			}
+		}
+
+		private IEnumerable<ISerializable> AllEmptySerializableObjects
+		{
+			get { throw new System.NotImplementedException(); }
 		}
 
 		#endregion

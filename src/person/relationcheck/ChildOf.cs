@@ -32,6 +32,11 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
         /// <summary>
         /// Null when either age is unknown, because subtraction of nullable ints propagates null.
         /// </summary>
+        private IRulesEngine<IPerson> GetRulesEngine()
+        {
+            throw new System.NotImplementedException();
+        }
+
         int? AgeDelta
         {
             get
@@ -55,6 +60,11 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
             {
                 return this.Ego.Age;
             }
+        }
+
+        internal override bool IsRelation()
+        {
+            throw new System.NotImplementedException();
         }
     }
 }

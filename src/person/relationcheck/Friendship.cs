@@ -10,5 +10,15 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
     internal class Friendship : RelationCheck
     {
         private readonly Func<IPerson, IPerson, RoleOfRelationship> roleOf;
+
+        public Friendship(Func<IPerson, IPerson, RoleOfRelationship> roleOf, IPerson ego, IPerson related) : base(ego, related)
+        {
+            this.roleOf = roleOf;
+        }
+
+        internal override bool IsRelation()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

@@ -10,5 +10,15 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
     class ParentOf : RelationCheck
     {
         private readonly RelationRoleContext context;
+
+        public ParentOf(RelationRoleContext context, IPerson ego, IPerson related) : base(ego, related)
+        {
+            this.context = context;
+        }
+
+        internal override bool IsRelation()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

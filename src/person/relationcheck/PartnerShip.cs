@@ -10,5 +10,15 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
     internal class PartnerShip : RelationCheck
     {
         private readonly IRulesEngine<IPerson> rulesEngine;
+
+        public PartnerShip(IRulesEngine<IPerson> rulesEngine, IPerson ego, IPerson related) : base(ego, related)
+        {
+            this.rulesEngine = rulesEngine;
+        }
+
+        internal override bool IsRelation()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

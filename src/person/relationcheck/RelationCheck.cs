@@ -17,6 +17,12 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
         /// </summary>
         protected readonly IResourceManager resourceManager; 
 
+        protected RelationCheck(IPerson ego, IPerson related)
+        {
+            this.ego = ego;
+            this.related = related;
+        }
+
         protected IPerson Ego
         {
             get { return this.ego; }

@@ -10,5 +10,15 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
     class SiblingOf : RelationCheck
     {
         private readonly IRulesEngine<IPerson> rulesEngine;
+
+        public SiblingOf(IRulesEngine<IPerson> rulesEngine, IPerson ego, IPerson related) : base(ego, related)
+        {
+            this.rulesEngine = rulesEngine;
+        }
+
+        internal override bool IsRelation()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

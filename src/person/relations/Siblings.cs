@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using com.mivenia.family.businessobjects.person.interfaces;
 using com.mivenia.family.businessobjects.person.routing;
 
@@ -10,5 +11,15 @@ namespace com.mivenia.family.businessobjects.person.relations
         /// </summary>
         private readonly IPerson person;
         private readonly RelationAttributes attributes;
+
+        public bool Link(IPerson relative)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public IEnumerable<IPerson> Lookup()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

@@ -36,5 +36,10 @@ namespace com.mivenia.family.businessobjects.person.routing
             WithoutFriendships,
             Consanguine,
         }
+
+        public IRelation Analyze(IPersonRouting fromPerson, IPersonRouting toPerson)
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

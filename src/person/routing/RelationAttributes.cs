@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using System.Windows.Forms;
 using com.mivenia.framework.common.exceptions;
 using com.mivenia.framework.common.utils;
 using com.mivenia.framework.common.serializing;
@@ -20,6 +19,25 @@ namespace com.mivenia.family.businessobjects.person.routing
         private bool bHalf;
         private bool bStep;
         private bool bEx;
+
+        public RelationAttributes()
+        {
+        }
+
+        public RelationAttributes(bool half, bool step, bool ex)
+        {
+            this.bHalf = half;
+            this.bStep = step;
+            this.bEx = ex;
+        }
+
+        /// <summary>
+        /// Attributes of a plain relation: not half, not step, not ex.
+        /// </summary>
+        public static RelationAttributes Empty
+        {
+            get { return new RelationAttributes(); }
+        }
 
         /// <summary>
         /// Getter Half

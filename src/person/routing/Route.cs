@@ -22,5 +22,10 @@ namespace com.mivenia.family.businessobjects.person.routing
         public string Detailed { get; }
 
         public bool Consanguine { get; }
+
+        public IRelation Shorten()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.mivenia.family.businessobjects.ereignis.types;
 using com.mivenia.family.businessobjects.person.verwandschaft;
 
 namespace com.mivenia.family.businessobjects.person.routing

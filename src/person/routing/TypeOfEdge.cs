@@ -1,5 +1,3 @@
-using com.mivenia.family.businessobjects.ereignis.types;
-
 namespace com.mivenia.family.businessobjects.person.routing
 {
     /// <summary>

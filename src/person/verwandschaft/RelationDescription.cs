@@ -1,14 +1,24 @@
+using System.Collections.Generic;
+using com.mivenia.framework.common.serializing;
+
 namespace com.mivenia.family.businessobjects.person.verwandschaft
 {
     /// <summary>
     /// A relation text in short and detailed form, plus whether the relation is by blood. The
     /// values cannot be changed from outside once set.
     /// </summary>
-    public class RelationDescription
+    public class RelationDescription : SerializableObject
     {
         private string _short;
         private string _detailed;
         private bool _consanguine;
+
+        public RelationDescription(string shortDescription, string detailed, bool consanguine)
+        {
+            _short = shortDescription;
+            _detailed = detailed;
+            _consanguine = consanguine;
+        }
 
         public string Short
         {
@@ -47,6 +57,26 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft
             {
                 _consanguine = value;
             }
+        }
+
+        public override ObjectVersion Version
+        {
+            get { return new ObjectVersion(1, 0); }
+        }
+
+        public override IEnumerable<IAttribute> Attributes
+        {
+            get
+            {
+                yield return new Attribute<string>("Short", Short);
+                yield return new Attribute<string>("Detailed", Detailed);
+                yield return new Attribute<bool>("Consanguine", Consanguine);
+            }
+        }
+
+        public override IEnumerable<ISerializable> Nodes
+        {
+            get { yield break; }
         }
     }
 }

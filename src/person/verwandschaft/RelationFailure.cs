@@ -1,5 +1,4 @@
 using com.mivenia.framework.common.logging;
-using com.mivenia.family.businessobjects.ereignis.geburt;
 using com.mivenia.family.businessobjects.organisation;
 
 namespace com.mivenia.family.businessobjects.person.verwandschaft

@@ -40,7 +40,7 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft
         /// </summary>
         public string RelativeAsString
         {
-            get { return string.IsNullOrEmpty(Relative.FullName) ? Relative.Id.ToString() : Relative.FullName; }
+            get { return string.IsNullOrEmpty(Relative.Name) ? Relative.Id.ToString() : Relative.Name; }
         }
 
         public RelationDescription RelationDescription
@@ -53,7 +53,7 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft
         /// </summary>
         public string RelationDescriptionShort
         {
-            get { return _relationDescription.LastRelation.DescriptionShort; }
+            get { return _relationDescription.Short; }
         }
 
         /// <summary>
@@ -61,7 +61,7 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft
         /// </summary>
         public bool? Alive
         {
-            get { return Relative.IsAlive; }
+            get { return Relative.Lebt; }
         }
 
         public int? Age

@@ -34,6 +34,20 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft
         public const string RoleKeyPartner = "PART";
         public const string RoleKeyOther = "OTHR";
 
+        /// <summary>
+        /// The roles a back-link is checked for: a parent holds its child's parent slot.
+        /// </summary>
+        public static RoleOfRelationship Occupant => Eltern.Objekt;
+
+        public static RoleOfRelationship Child => Kind.Objekt;
+
+        public static RoleOfRelationship Partner => PartnerBase.PartnerObjekt;
+
+        /// <summary>
+        /// Friends hold no role: their link is the friend list of both persons.
+        /// </summary>
+        public static RoleOfRelationship Friend => null;
+
         public abstract string Key { get; }
 
         public abstract int Degree { get; }

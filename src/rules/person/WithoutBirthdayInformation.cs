@@ -10,5 +10,30 @@ namespace com.mivenia.family.businessobjects.rules.person
         public override bool HasIntLimit => false;
 
         public override bool HasCounterObject => false;
+
+        public override IPerson CounterObject(IPerson thisObject)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        protected override object CurrentValue(IPerson objectToValidate)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public override int? GetIntLimit()
+        {
+            throw new System.NotImplementedException();
+        }
+
+        protected override bool IsValid(IPerson objectToValidate)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public override void SetIntLimit(int i)
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

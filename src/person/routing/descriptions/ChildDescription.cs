@@ -14,5 +14,10 @@ namespace com.mivenia.family.businessobjects.person.routing.descriptions
         /// Generation counts how many steps down from the reference person.
         /// </summary>
         private readonly int generation;
+
+        public string GetDescription()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

@@ -11,5 +11,10 @@ namespace com.mivenia.family.businessobjects.person.routing.descriptions
         private readonly bool isMale;
 
         private readonly bool isFemale;
+
+        public string GetDescription()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

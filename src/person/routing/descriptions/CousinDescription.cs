@@ -16,5 +16,10 @@ namespace com.mivenia.family.businessobjects.person.routing.descriptions
         /// Degree tells how distant the cousin is, kept apart from gender.
         /// </summary>
         private readonly int degree;
+
+        public string GetDescription()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

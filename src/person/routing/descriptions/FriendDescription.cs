@@ -9,5 +9,10 @@ namespace com.mivenia.family.businessobjects.person.routing.descriptions
         /// </summary>
         private readonly bool isMale;
         private readonly bool isFemale;
+
+        public string GetDescription()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

@@ -18,5 +18,10 @@ namespace com.mivenia.family.businessobjects.person.routing.descriptions
         private readonly int generation;
 
         private readonly int degree;
+
+        public string GetDescription()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

@@ -16,5 +16,10 @@ namespace com.mivenia.family.businessobjects.person.routing.descriptions
         /// Generation counts how many steps up from the reference person.
         /// </summary>
         private readonly int generation;
+
+        public string GetDescription()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

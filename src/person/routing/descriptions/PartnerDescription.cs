@@ -10,5 +10,10 @@ namespace com.mivenia.family.businessobjects.person.routing.descriptions
         /// </summary>
         private readonly bool isMale;
         private readonly bool isFemale;
+
+        public string GetDescription()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

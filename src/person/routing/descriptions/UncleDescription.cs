@@ -15,5 +15,10 @@ namespace com.mivenia.family.businessobjects.person.routing.descriptions
         /// Degree and generation vary independently in the wording.
         /// </summary>
         private readonly int degree;
+
+        public string GetDescription()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

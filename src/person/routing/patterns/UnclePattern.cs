@@ -1,6 +1,3 @@
-using com.mivenia.family.businessobjects.ereignis.types;
-using com.mivenia.family.businessobjects.exceptions;
-
 namespace com.mivenia.family.businessobjects.person.routing.patterns
 {
     /// <summary>
@@ -8,5 +5,15 @@ namespace com.mivenia.family.businessobjects.person.routing.patterns
     /// </summary>
     internal class UnclePattern : RelationPattern
     {
+
+        public override Edge DecisiveEdge()
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public override bool IsMatch()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

@@ -34,5 +34,15 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.eltern
         public override bool Half { get; }
 
         public override bool Ex { get; }
+
+        public override string Genitiv(Gender gender)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public override string Nominativ(Gender gender)
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

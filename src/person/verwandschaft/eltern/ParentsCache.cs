@@ -15,5 +15,10 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.eltern
         /// Parent relationships per person; shared by all instances because it is static.
         /// </summary>
         private static readonly IDictionary<IPersonData, List<Relationship>> cache;
+
+        public void Dispose()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

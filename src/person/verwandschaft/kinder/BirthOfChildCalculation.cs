@@ -1,4 +1,3 @@
-using com.mivenia.family.businessobjects.ereignis.geburt;
 using com.mivenia.framework.common;
 
 namespace com.mivenia.family.businessobjects.person.verwandschaft.kinder

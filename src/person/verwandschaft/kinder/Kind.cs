@@ -33,5 +33,15 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.kinder
         /// Tells the two instances apart, since they share one type.
         /// </summary>
         public bool IstStiefKind { get; }
+
+        public override string Genitiv(Gender gender)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public override string Nominativ(Gender gender)
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

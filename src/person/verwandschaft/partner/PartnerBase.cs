@@ -31,5 +31,15 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.partner
         public static PartnerBase ExPartnerObjekt { get; }
 
         public bool IstExPartner { get; }
+
+        public override string Genitiv(Gender gender)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public override string Nominativ(Gender gender)
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

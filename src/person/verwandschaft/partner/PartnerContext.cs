@@ -19,5 +19,10 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.partner
         private bool? valid;
         private IEventTime time;
         private bool? current;
+
+        public void Dispose()
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

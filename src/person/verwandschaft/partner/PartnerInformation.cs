@@ -32,6 +32,11 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.partner
 
         public override ObjectVersion Version { get; }
 
+        private static EventTime DetermineEventTime(DateTime? eventDateTime)
+        {
+            throw new System.NotImplementedException();
+        }
+
         /// <summary>
         /// The attribute names are the serialized keys. Renaming any of them, including
         /// "IsActActive", breaks reading of data already saved.

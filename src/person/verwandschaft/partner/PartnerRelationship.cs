@@ -23,7 +23,7 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.partner
         /// <summary>
         /// Read through the family's partner information, so it reflects the current active flag.
         /// </summary>
-        public bool IsActive => _rel.RelFamily.Partner.IsActive;
+        public bool IsActive => _rel.Ego.IsActivePartner(_rel.Relative);
 
         public int? Age => _rel.Age;
     }

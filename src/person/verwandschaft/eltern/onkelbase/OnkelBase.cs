@@ -27,5 +27,15 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.eltern.onkelba
         public override bool Ex { get; }
 
         public static OnkelBase Objekt { get; }
+
+        public override string Genitiv(Gender gender)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public override string Nominativ(Gender gender)
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

@@ -27,5 +27,15 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.geschwister.ne
         public override bool Ex { get; }
 
         public static NeffeBase Objekt { get; }
+
+        public override string Genitiv(Gender gender)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public override string Nominativ(Gender gender)
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }

@@ -27,5 +27,15 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.geschwister.sc
         public override bool Ex { get; }
 
         public static SchwagerBase Objekt { get; }
+
+        public override string Genitiv(Gender gender)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public override string Nominativ(Gender gender)
+        {
+            throw new System.NotImplementedException();
+        }
     }
 }
