@@ -26,6 +26,15 @@ namespace com.mivenia.family.businessobjects.assertions
 		private bool _enabled;
 		private Severity _severity;
 
+		protected Assertion(string name, string description, string aspectName, Severity severity)
+		{
+			_name = name;
+			_description = description;
+			_aspectName = aspectName;
+			_severity = severity;
+			_enabled = true;
+		}
+
 		// --- properties (IAssertion) ---
 
 		public string Name
@@ -60,19 +69,36 @@ namespace com.mivenia.family.businessobjects.assertions
 		/// </summary>
 		protected abstract string MessageFormat(string violationDescr, T objectToAssert);
 
+		public abstract void Assert(T objectToAssert);
+
 		protected void AddMessage(T objectToAssert, string message, Severity severity, IPersonEvent personEvent = null)
 		{
-			throw new System.NotImplementedException();
+			if (!Enabled || !HasToAssert(objectToAssert))
+				return;
+			var text = MessageFormat(message, objectToAssert);
+			var context = AssertionContext<T>.Current;
+			if (context != null && context.Gathers(Name))
+			{
+				context.Add(new AssertionContext<T>.Message { Assertion = Name, Text = text, Severity = severity, Object = objectToAssert, Event = personEvent });
+			}
+			else
+			{
+				((ILog)Logger ?? LoggingService.Log).DebugFormat("{0} {1}: {2}", severity, Name, text);
+			}
 		}
 
+		/// <summary>
+		/// Reports the message with the assertion's severity where the event time fails the predicate.
+		/// </summary>
 		protected void Check(T objectToAssert, string message, IEventTime eventTime, Func<IEventTime, bool> predicate)
 		{
-			throw new System.NotImplementedException();
+			if (!predicate(eventTime))
+				AddMessage(objectToAssert, message, Severity);
 		}
 
 		protected PersonAtEvent ProducedPerson(IPerson person, IEventTime time)
 		{
-			throw new System.NotImplementedException();
+			return new PersonAtEvent(person);
 		}
 
 		/// <summary>
@@ -80,13 +106,21 @@ namespace com.mivenia.family.businessobjects.assertions
 		/// </summary>
 		protected class PersonAtEvent
 		{
+			private readonly IPerson person;
+
+			public PersonAtEvent(IPerson person)
+			{
+				this.person = person;
+			}
+
+			/// <summary>
+			/// Whole years from the birth to the date; null where either is unknown.
+			/// </summary>
 			public int? AgeAtEvent(IEventTime time)
 			{
-				throw new System.NotImplementedException();
+				return person.Birth.EventTime.YearsBetween(time);
 			}
 		}
-
-		public abstract void Assert(T objectToAssert);
 	}
 
 }

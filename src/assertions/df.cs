@@ -570,11 +570,6 @@ namespace com.mivenia.family.businessobjects.assertions
     {
         private static AssertionContext<T> current;
         private readonly System.Collections.Generic.HashSet<string> assertionNames;
-
-        public void Dispose()
-        {
-            throw new System.NotImplementedException();
-        }
     }
 
     public static class Assertions
@@ -598,6 +593,16 @@ namespace com.mivenia.family.businessobjects.assertions
         public static string EducationLaterThanDeath;
         public static string JustOneActivePartner;
         private static readonly com.mivenia.framework.common.services.interfaces.IResourceManager resourceManager;
+
+        static Assertions()
+        {
+            // Each name is the text of the resource key named like the field.
+            resourceManager = com.mivenia.framework.common.services.ResourceManagerSupport.CreateResourceManager(Properties.Resources.ResourceManager, true);
+            foreach (var field in typeof(Assertions).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+            {
+                field.SetValue(null, resourceManager.GetString(field.Name));
+            }
+        }
     }
 
     public abstract class ComparingEventDatesAssertion<T> : Assertion<T> where T : class
@@ -605,6 +610,32 @@ namespace com.mivenia.family.businessobjects.assertions
         private readonly System.Func<T, System.Collections.Generic.IEnumerable<com.mivenia.family.businessobjects.person.ereignis.IPersonEvent>> comparedEventsSelector;
         private readonly System.Func<T, com.mivenia.family.businessobjects.person.ereignis.IPersonEvent> assertedEventSelector;
         private com.mivenia.family.businessobjects.person.ereignis.IPersonEvent assertedEvent;
+
+        protected ComparingEventDatesAssertion(string name, string description, string aspectName, com.mivenia.framework.common.validation.Severity severity,
+            System.Func<T, com.mivenia.family.businessobjects.person.ereignis.IPersonEvent> assertedEventSelector,
+            System.Func<T, System.Collections.Generic.IEnumerable<com.mivenia.family.businessobjects.person.ereignis.IPersonEvent>> comparedEventsSelector)
+            : base(name, description, aspectName, severity)
+        {
+            this.assertedEventSelector = assertedEventSelector;
+            this.comparedEventsSelector = comparedEventsSelector;
+        }
+
+        /// <summary>
+        /// Reports each compared event that the selected event does not stand in the right order to.
+        /// </summary>
+        public override void Assert(T objectToAssert)
+        {
+            assertedEvent = assertedEventSelector(objectToAssert);
+            if (assertedEvent == null || !assertedEvent.EventTime.HasValue)
+                return;
+            foreach (var comparedEvent in comparedEventsSelector(objectToAssert))
+            {
+                if (comparedEvent.EventTime.HasValue && !CompareEvents(assertedEvent, comparedEvent))
+                {
+                    AddMessage(objectToAssert, assertedEvent.Describe() + " / " + comparedEvent.Describe(), Severity, assertedEvent);
+                }
+            }
+        }
 
         protected abstract bool CompareEvents(com.mivenia.family.businessobjects.person.ereignis.IPersonEvent assertedEvent, com.mivenia.family.businessobjects.person.ereignis.IPersonEvent comparedEvent);
 

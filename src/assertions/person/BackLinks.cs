@@ -11,14 +11,14 @@ namespace com.mivenia.family.businessobjects.assertions.person
         private readonly Person.RelationEngine relationEngine;
         private string description;
 
+        public BackLinks()
+            : base(Assertions.BackLinks, ResourceManager.GetString("BackLinksDescription"), "Person", Severity.Error)
+        {
+        }
+
         /// <summary>
         /// Checks that every relative this person points to links back with the matching role.
         /// </summary>
-        private void AssertLink(Person person, System.Guid relativeId, RoleOfRelationship role, string description)
-        {
-            throw new System.NotImplementedException();
-        }
-
         public override void Assert(IPerson objectToAssert)
         {
             // A DummyPerson is tested first and cast separately, so both kinds end up in the same
@@ -97,12 +97,31 @@ namespace com.mivenia.family.businessobjects.assertions.person
 
         protected override bool HasToAssert(IPerson objectToAssert)
         {
-            throw new System.NotImplementedException();
+            return objectToAssert.IsNotNull;
         }
 
         protected override string MessageFormat(string violationDescr, IPerson objectToAssert)
         {
-            throw new System.NotImplementedException();
+            return violationDescr;
+        }
+
+        /// <summary>
+        /// The relative with the id must link back to the person: a parent (Occupant) with the
+        /// person as its child, a child with the person as its parent, partners and friends mutually.
+        /// </summary>
+        private void AssertLink(Person person, System.Guid relativeId, RoleOfRelationship role, string description)
+        {
+            var relative = person.Relationships.Select(r => (IPerson)r.Relative).Concat(person.Freunde)
+                .FirstOrDefault(r => r.Id == relativeId);
+            var linked = relative != null &&
+                (role == RoleOfRelationship.Occupant ? relative.IsParentOf(person) :
+                 role == RoleOfRelationship.Child ? relative.IsChildOf(person) :
+                 role == RoleOfRelationship.Partner ? relative.IsPartnerOf(person) :
+                 relative.IsFriendOf(person));
+            if (!linked)
+            {
+                AddMessage(person, person.Name + ": no back-link from " + description, Severity);
+            }
         }
     }
 }

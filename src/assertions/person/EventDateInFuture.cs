@@ -10,6 +10,11 @@ namespace com.mivenia.family.businessobjects.assertions.person
     {
         private PersonEvent currentEvent;
 
+        public EventDateInFuture()
+            : base(Assertions.NoFutureEventTime, ResourceManager.GetString("NoFutureEventTimeDescription"), "Person", Severity.Warning)
+        {
+        }
+
         /// <summary>
         /// Flags every event dated after the current local time.
         /// </summary>
@@ -24,12 +29,12 @@ namespace com.mivenia.family.businessobjects.assertions.person
 
         protected override bool HasToAssert(IPerson objectToAssert)
         {
-            throw new System.NotImplementedException();
+            return objectToAssert.IsNotNull;
         }
 
         protected override string MessageFormat(string violationDescr, IPerson objectToAssert)
         {
-            throw new System.NotImplementedException();
+            return violationDescr;
         }
     }
 }

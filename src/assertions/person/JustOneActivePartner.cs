@@ -8,6 +8,11 @@ namespace com.mivenia.family.businessobjects.assertions.person
     {
         private int activePartnerCount;
 
+        public JustOneActivePartner()
+            : base(Assertions.JustOneActivePartner, ResourceManager.GetString("JustOneActivePartnerDescription"), "Person", Severity.Error)
+        {
+        }
+
         /// <summary>
         /// Reports an error when a partner of this person has more than one active partner.
         /// </summary>
@@ -29,12 +34,12 @@ namespace com.mivenia.family.businessobjects.assertions.person
 
         protected override bool HasToAssert(IPerson objectToAssert)
         {
-            throw new System.NotImplementedException();
+            return objectToAssert.IsNotNull;
         }
 
         protected override string MessageFormat(string violationDescr, IPerson objectToAssert)
         {
-            throw new System.NotImplementedException();
+            return violationDescr;
         }
     }
 }

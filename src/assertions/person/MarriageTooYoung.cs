@@ -12,6 +12,11 @@ namespace com.mivenia.family.businessobjects.assertions.person
         private IPersonEvent marriage;
         private int? ageAtMarriage;
 
+        public MarriageTooYoung()
+            : base(Assertions.MarriageTooYoung, ResourceManager.GetString("MarriageTooYoungDescription"), "Person", Severity.Error)
+        {
+        }
+
         /// <summary>
         /// Reports each marriage at which the person was younger than the marriage minimum age.
         /// </summary>
@@ -35,12 +40,12 @@ namespace com.mivenia.family.businessobjects.assertions.person
 
         protected override bool HasToAssert(IPerson objectToAssert)
         {
-            throw new System.NotImplementedException();
+            return objectToAssert.Birth.EventTime.HasValue;
         }
 
         protected override string MessageFormat(string violationDescr, IPerson objectToAssert)
         {
-            throw new System.NotImplementedException();
+            return violationDescr + " < " + MarriageMinimumAgeAssertion.MINIMUM_AGE;
         }
     }
 }

@@ -9,6 +9,11 @@ namespace com.mivenia.family.businessobjects.assertions.person
         private int? age;
         private int? ageFromBirth;
 
+        public MaximumReasonableAge()
+            : base(Assertions.MaxReasonableAge, ResourceManager.GetString("MaxReasonableAgeDescription"), "Person", Severity.Warning)
+        {
+        }
+
         /// <summary>
         /// Compares the stored age with the age derived from the birth date and checks the range 0
         /// to 114.
@@ -64,12 +69,12 @@ namespace com.mivenia.family.businessobjects.assertions.person
 
         protected override bool HasToAssert(IPerson objectToAssert)
         {
-            throw new System.NotImplementedException();
+            return objectToAssert.IsNotNull;
         }
 
         protected override string MessageFormat(string violationDescr, IPerson objectToAssert)
         {
-            throw new System.NotImplementedException();
+            return violationDescr;
         }
     }
 }

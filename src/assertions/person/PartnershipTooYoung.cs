@@ -12,6 +12,11 @@ namespace com.mivenia.family.businessobjects.assertions.person
         private IPersonEvent partnership;
         private int? ageAtPartnership;
 
+        public PartnershipTooYoung()
+            : base(Assertions.PartnershipTooYoung, ResourceManager.GetString("PartnershipTooYoungDescription"), "Person", Severity.Error)
+        {
+        }
+
         /// <summary>
         /// Reports each partnership at which the person was younger than the partnership minimum
         /// age.
@@ -35,12 +40,12 @@ namespace com.mivenia.family.businessobjects.assertions.person
 
         protected override bool HasToAssert(IPerson objectToAssert)
         {
-            throw new System.NotImplementedException();
+            return objectToAssert.Birth.EventTime.HasValue;
         }
 
         protected override string MessageFormat(string violationDescr, IPerson objectToAssert)
         {
-            throw new System.NotImplementedException();
+            return violationDescr + " < " + PartnershipMinimumAgeAssertion.MINIMUM_AGE;
         }
     }
 }
