@@ -9,6 +9,8 @@ using System.ComponentModel;
 using com.mivenia.framework.common.services.interfaces;
 using com.mivenia.framework.common.serializing;
 using System.Diagnostics.CodeAnalysis;
+using System.Globalization;
+using System.Text;
 using com.mivenia.family.businessobjects.person.enums;
 
 namespace com.mivenia.family.businessobjects.person
@@ -42,6 +44,23 @@ namespace com.mivenia.family.businessobjects.person
         /// Null means no country filter is active.
         /// </summary>
         private Country? aCountryFilter = null;
+
+        /// <summary>
+        /// Lädt die Dictionary-Dateien aus dem gefundenen Verzeichnis (Marker: aktuelles Verzeichnis)
+        /// </summary>
+        private NameMachine()
+            : this(NameMachine.FilePathUserDatabase == "useCurrentDirectory" ? string.Empty : NameMachine.FilePathUserDatabase)
+        {
+        }
+
+        /// <summary>
+        /// Lädt die globale Datei und die Benutzerdatei aus dem angegebenen Verzeichnis
+        /// </summary>
+        internal NameMachine(string directory)
+        {
+            this.Load(Path.Combine(directory, NameMachine.globalDbFilename), null);
+            this.Load(Path.Combine(directory, NameMachine.userDbFilename), "EXT");
+        }
 
         /// <summary>
         /// Instance for singleton pattern
@@ -292,6 +311,44 @@ namespace com.mivenia.family.businessobjects.person
         }
 
         /// <summary>
+        /// Liest eine Dictionary-Datei. Eine Zeile je Name, feste Spalten (ab 1 gezählt):
+        ///   1-2   Geschlechtscode: M, 1M, ?M, F, 1F, ?F, ? (die ersten Werte von Gender in dieser Reihenfolge)
+        ///   4-23  der Name (rechts mit Leerzeichen aufgefüllt)
+        ///   24-78 ein Häufigkeitszeichen je Land in der Reihenfolge von Country: Leerzeichen keine,
+        ///         1-9 und A-D steigend; fehlende Spalten am Zeilenende gelten als Leerzeichen
+        /// Zeilen, die mit # beginnen, sind Kommentare. Die Namen kommen unter den Schlüssel key, ohne
+        /// key unter das Land, in dem sie am häufigsten sind (Others, wenn keins angegeben ist).
+        /// </summary>
+        private void Load(string file, string key)
+        {
+            // A missing file has already been logged by FilePathUserDatabase.
+            if (!File.Exists(file))
+            {
+                return;
+            }
+            foreach (string line in File.ReadAllLines(file))
+            {
+                if (line.Trim().Length == 0 || line.StartsWith("#", StringComparison.Ordinal))
+                {
+                    continue;
+                }
+                NameInfo info = new NameInfo(line, false);
+                string region = key ?? info.MostFrequentCountry.ToString();
+                NameMachine.Add(this.namesOrd, region, info);
+                NameMachine.Add(this.namesUni, region, new NameInfo(line, true));
+            }
+        }
+
+        private static void Add(Dictionary<string, List<NameInfo>> names, string key, NameInfo info)
+        {
+            if (!names.TryGetValue(key, out List<NameInfo> list))
+            {
+                names[key] = list = new List<NameInfo>();
+            }
+            list.Add(info);
+        }
+
+        /// <summary>
         /// A frequency in worldwide spoken names (given names)
         /// </summary>
         [SuppressMessage("Microsoft.Performance", "CA1812:AvoidUninstantiatedInternalClasses", Justification = "will be user in future")]
@@ -313,9 +370,54 @@ namespace com.mivenia.family.businessobjects.person
             private int aGlobalFrequency;
             private bool aMarked;
 
+            private const int NameWidth = 20;
+            private static readonly string[] GenderCodes = new string[] { "M", "1M", "?M", "F", "1F", "?F", "?" };
+            private const string FrequencyChars = " 123456789ABCD";
+
+            /// <summary>
+            /// Liest eine Zeile der Dictionary-Datei (Format siehe NameMachine.Load); mit unicode
+            /// wird Name die normalisierte Form ohne Sonderzeichen.
+            /// </summary>
+            internal NameInfo(string line, bool unicode)
+            {
+                string name = line.Substring(3, Math.Min(NameInfo.NameWidth, line.Length - 3)).Trim();
+                int gender = Array.IndexOf(NameInfo.GenderCodes, line.Substring(0, 2).Trim());
+                this.GenderOfName = gender < 0 ? Gender.Unknown : (Gender)gender;
+                this.aRegionProbability = new int[Enum.GetValues(typeof(Country)).Length];
+                for (int i = 0; i < this.aRegionProbability.Length && 3 + NameInfo.NameWidth + i < line.Length; i++)
+                {
+                    this.aRegionProbability[i] = NameInfo.FrequencyChars.IndexOf(line[3 + NameInfo.NameWidth + i]);
+                }
+                this.GlobalFrequency = this.aRegionProbability.Max();
+                this.HasSpecialChars = NameInfo.SpecialChars.Any(name.Contains);
+                this.NameNormalized = new string(name.Normalize(NormalizationForm.FormD)
+                    .Where(c => CharUnicodeInfo.GetUnicodeCategory(c) != UnicodeCategory.NonSpacingMark && !NameInfo.SpecialChars.Contains(c.ToString()))
+                    .ToArray());
+                this.aName = unicode ? this.NameNormalized : name;
+            }
+
+            /// <summary>
+            /// Null: der Name gilt für jede Region (er hat in keinem Land eine Häufigkeit);
+            /// ein Land: der Name hat dort eine Häufigkeit.
+            /// </summary>
             public bool BelongsToRegion(Country? country)
             {
-                throw new System.NotImplementedException();
+                if (country == null)
+                {
+                    return this.GlobalFrequency == 0;
+                }
+                return this.aRegionProbability[(int)country.Value] > 0;
+            }
+
+            /// <summary>
+            /// Das Land mit der höchsten Häufigkeit (das erste bei Gleichstand), Others ohne Häufigkeit
+            /// </summary>
+            internal Country MostFrequentCountry
+            {
+                get
+                {
+                    return this.GlobalFrequency == 0 ? Country.Others : (Country)Array.IndexOf(this.aRegionProbability, this.GlobalFrequency);
+                }
             }
 
             public IEnumerable<string> ShortNames
