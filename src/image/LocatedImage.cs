@@ -30,6 +30,14 @@ namespace com.mivenia.family.businessobjects.image
 	    string mThumbnailPath;
 	    int mRanking;
 
+	    public LocatedImage()
+	    {
+	        mKeywords = new List<string>();
+	        mCategories = new List<string>();
+	        mLocationNames = new List<string>();
+	        mPicturedPersonNames = new List<PersonName>();
+	    }
+
 		#region Properties
 	    public GetImageDelegate RetrieveImageDelegate
 	    {

@@ -173,14 +173,26 @@ namespace com.mivenia.family.businessobjects.location
 
 		#endregion
 
+		/// <summary>
+		/// Grid value in millionths of a degree; the status is 0 within -180..180 degrees and
+		/// 1 outside (then the grid value is 0). Returns the status.
+		/// </summary>
 		private static int GetGridInt(double value, out int status, out int gridValue)
 		{
-			throw new System.NotImplementedException();
+			status = Math.Abs(value) <= 180.0 ? 0 : 1;
+			gridValue = status == 0 ? (int)Math.Round(value * 1000000.0) : 0;
+			return status;
 		}
 
+		/// <summary>
+		/// Logs the text when the status differs from the expected one.
+		/// </summary>
 		private static void Warnings(int expected, int status, string text)
 		{
-			throw new System.NotImplementedException();
+			if (status != expected)
+			{
+				_log.DebugFormat("{0}: {1} is out of range (status {2})", _assemblyName, text, status);
+			}
 		}
 
 
@@ -273,24 +285,83 @@ namespace com.mivenia.family.businessobjects.location
 		}
 		#endregion
 
+		/// <summary>
+		/// Haversine form of the great-circle distance, with the ellipsoid's radius of curvature
+		/// at the middle latitude (Gaussian radius a * sqrt(1 - e²) / (1 - e² * sin²φ)).
+		/// </summary>
 		public double DistanceInMeter(GeoCoordinate other)
 		{
-			throw new System.NotImplementedException();
+			var ellipsoid = _ellipsoids[Elipsoid];
+			double lat1 = Latitude * _degreeToRadiantConstant;
+			double lat2 = other.Latitude * _degreeToRadiantConstant;
+			double sinMiddle = Math.Sin((lat1 + lat2) / 2.0);
+			double radius = ellipsoid.EquatorialRadius * Math.Sqrt(1.0 - ellipsoid.Ecc) /
+			                (1.0 - ellipsoid.Ecc * sinMiddle * sinMiddle);
+			double sinLat = Math.Sin((lat2 - lat1) / 2.0);
+			double sinLon = Math.Sin((other.Longitude - Longitude) * _degreeToRadiantConstant / 2.0);
+			double h = sinLat * sinLat + Math.Cos(lat1) * Math.Cos(lat2) * sinLon * sinLon;
+			return 2.0 * radius * Math.Asin(Math.Sqrt(h));
 		}
 
+		/// <summary>
+		/// Decimal degrees, signed (south and west negative).
+		/// </summary>
 		public void GetDegree(out double latitudeDegree, out double longitudeDegree)
 		{
-			throw new System.NotImplementedException();
+			latitudeDegree = Latitude;
+			longitudeDegree = Longitude;
 		}
 
+		/// <summary>
+		/// Whole degrees and decimal minutes, both unsigned; the flags carry the hemisphere.
+		/// </summary>
 		public void GetDegreeMinute(out double latitudeDegree, out double latitudeMinute, out bool north, out double longitudeDegree, out double longitudeMinute, out bool east)
 		{
-			throw new System.NotImplementedException();
+			north = Latitude >= 0;
+			east = Longitude >= 0;
+			latitudeMinute = Sixtieths(Latitude, out latitudeDegree);
+			longitudeMinute = Sixtieths(Longitude, out longitudeDegree);
 		}
 
+		/// <summary>
+		/// Whole degrees, whole minutes and decimal seconds, all unsigned.
+		/// </summary>
 		public void GetDegreeMinuteSecond(out double latitudeDegree, out double latitudeMinute, out double latitudeSecond, out bool north, out double longitudeDegree, out double longitudeMinute, out double longitudeSecond, out bool east)
 		{
-			throw new System.NotImplementedException();
+			GetDegreeMinute(out latitudeDegree, out latitudeMinute, out north, out longitudeDegree, out longitudeMinute, out east);
+			latitudeSecond = Sixtieths(latitudeMinute, out latitudeMinute);
+			longitudeSecond = Sixtieths(longitudeMinute, out longitudeMinute);
+		}
+
+		/// <summary>
+		/// Splits the unsigned value into its whole part and its fraction in sixtieths.
+		/// </summary>
+		private static double Sixtieths(double value, out double whole)
+		{
+			whole = Math.Floor(Math.Abs(value));
+			return (Math.Abs(value) - whole) * 60.0;
+		}
+
+		/// <summary>
+		/// Equal when latitude and longitude are the same; altitude is not compared.
+		/// </summary>
+		public override bool Equals(object obj)
+		{
+			var other = obj as GeoCoordinate;
+			return other != null && Latitude == other.Latitude && Longitude == other.Longitude;
+		}
+
+		public override int GetHashCode()
+		{
+			return HashCode.Combine(Latitude, Longitude);
+		}
+
+		/// <summary>
+		/// E.g. "52.52, 13.405" (invariant culture).
+		/// </summary>
+		public override string ToString()
+		{
+			return String.Concat(LatitudeForLog, ", ", LongitudeForLog);
 		}
 	}
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 #region usings
 
@@ -44,6 +45,22 @@ namespace com.mivenia.family.businessobjects.location
 		}
 		#endregion
 
+		#region Constructor(s)
+
+		/// <summary>
+		/// The extension is the distance from corner to corner; the zoom is the Google Maps level
+		/// (0: 360 degrees across, each level halves it, at most 21) at which it fits.
+		/// </summary>
+		public GeoRange(GeoCoordinate southWest, GeoCoordinate northEast)
+		{
+			_southWest = southWest;
+			_northEast = northEast;
+			_extension = new Distance(southWest.DistanceInMeter(northEast));
+			_googleMapsZoom = (int)Math.Clamp(Math.Floor(Math.Log(360.0 / _extension.Degrees, 2.0)), 0.0, 21.0);
+		}
+
+		#endregion
+
 
 		#region Serialization Members
 		public override ObjectVersion Version { get { return Serialization.LowSwampVersion; } }
@@ -70,29 +87,35 @@ namespace com.mivenia.family.businessobjects.location
 		}
 		#endregion
 
+		/// <summary>
+		/// Edges count as inside.
+		/// </summary>
 		public bool Contains(GeoCoordinate coordinate)
 		{
-			throw new System.NotImplementedException();
+			return !(SouthOf(coordinate) || NorthOf(coordinate) || WestOf(coordinate) || EastOf(coordinate));
 		}
 
+		/// <summary>
+		/// The whole range lies east of the coordinate.
+		/// </summary>
 		public bool EastOf(GeoCoordinate coordinate)
 		{
-			throw new System.NotImplementedException();
+			return SouthWest.Longitude > coordinate.Longitude;
 		}
 
 		public bool NorthOf(GeoCoordinate coordinate)
 		{
-			throw new System.NotImplementedException();
+			return SouthWest.Latitude > coordinate.Latitude;
 		}
 
 		public bool SouthOf(GeoCoordinate coordinate)
 		{
-			throw new System.NotImplementedException();
+			return NorthEast.Latitude < coordinate.Latitude;
 		}
 
 		public bool WestOf(GeoCoordinate coordinate)
 		{
-			throw new System.NotImplementedException();
+			return NorthEast.Longitude < coordinate.Longitude;
 		}
 	}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using com.mivenia.family.businessobjects.common;
 using com.mivenia.family.businessobjects.enumerations;
 using com.mivenia.family.businessobjects.interfaces;
@@ -372,29 +373,78 @@ namespace com.mivenia.family.businessobjects.location
 
 		#endregion Internal Behaviour
 
+		/// <summary>
+		/// Keeps the values of the settable properties (address parts, custom name, note, paths,
+		/// photos, and the geocoded name, coordinate and range), so an edit can be undone.
+		/// </summary>
 		public BoSnapshot CreateSnapshot()
 		{
-			throw new System.NotImplementedException();
+			return new BoSnapshot(this);
 		}
 
 		public void RestoreFromSnapshot(BoSnapshot snapshot)
 		{
-			throw new System.NotImplementedException();
+			snapshot.RestoreTo(this);
+			NotifyChanged();
 		}
 
+		/// <summary>
+		/// Orders by name in the current culture; null and a location without name come first.
+		/// </summary>
 		public int CompareTo(object obj)
 		{
-			throw new System.NotImplementedException();
+			var other = obj as ILocation;
+			return string.Compare(Name, other == null ? null : other.Name, StringComparison.CurrentCulture);
 		}
 
+		/// <summary>
+		/// Adds the component and fills the address part of its granularity (street and house
+		/// number are joined in the order added). The name lists all components from the finest
+		/// to the coarsest, e.g. "Berlin, Deutschland"; the short form is the city, or else the
+		/// finest component.
+		/// </summary>
 		public void AddComponent(LocationComponent locationComponent)
 		{
-			throw new System.NotImplementedException();
+			_locationComponents.Add(locationComponent);
+			switch (locationComponent.Granularity)
+			{
+				case Granularity.Housenumber:
+				case Granularity.Route:
+					_streetHnr = (_streetHnr + " " + locationComponent.Name).Trim();
+					break;
+				case Granularity.PostalCode:
+					_postCode = locationComponent.Name;
+					break;
+				case Granularity.Locality:
+					_city = locationComponent.Name;
+					break;
+				case Granularity.Admin1:
+					_state = locationComponent.Name;
+					break;
+				case Granularity.Country:
+					_country = locationComponent.Name;
+					break;
+			}
+			var names = _locationComponents.OrderBy(component => component.Granularity).Select(component => component.Name);
+			_name = _imageTitle = string.Join(", ", names);
+			_shortString = string.IsNullOrEmpty(_city) ? names.First() : _city;
+			NotifyChanged();
 		}
 
+		/// <summary>
+		/// Takes over the geocoded location's name (also as GeocodedName), components, coordinate
+		/// and range; the address parts stay as they are.
+		/// </summary>
 		public void CopyGeocoded(Location geoCoded)
 		{
-			throw new System.NotImplementedException();
+			GeocodedName = _name = geoCoded.Name;
+			_shortString = geoCoded.Short;
+			_imageTitle = geoCoded.ImageTitle;
+			_locationComponents.Clear();
+			_locationComponents.AddRange(geoCoded.LocationComponents);
+			PreciseCoordinate = geoCoded.PreciseCoordinate;
+			Range = geoCoded.Range;
+			NotifyChanged();
 		}
 	}
 

@@ -28,6 +28,13 @@ namespace com.mivenia.family.businessobjects.location
 		public string Name { get { return _name; } }
 
 
+		public LocationComponent(Granularity granularity, string name)
+		{
+			_granularity = granularity;
+			_name = name;
+		}
+
+
 		public override ObjectVersion Version { get { return Serialization.LowSwampVersion; } }
 
 

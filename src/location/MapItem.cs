@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using com.mivenia.family.businessobjects.image;
 using com.mivenia.family.businessobjects.person.interfaces;
 
@@ -19,6 +20,11 @@ namespace com.mivenia.family.businessobjects.location
 		readonly string _title;
 
 		GeoCoordinate _coordinate;
+
+		/// <summary>
+		/// Moves the map to the item; GotoItem calls it, CanGotoItem tells whether it is set.
+		/// </summary>
+		public static Action<IMapItem> Goto;
 
 		#region Properties
 
@@ -59,24 +65,69 @@ namespace com.mivenia.family.businessobjects.location
 
 		#endregion
 
+		#region Constructor(s)
+
+		/// <summary>
+		/// Collections left out are empty.
+		/// </summary>
+		public MapItem(Guid id, string title, GeoCoordinate coordinate, string dateLine = null, string lifeLine = null,
+		               string icon = null, string variable = null, GeoRange range = null,
+		               IEnumerable<Location> addresses = null, IEnumerable<LocatedImage> locatedImages = null,
+		               IEnumerable<LinkableContent> extraContent = null, IEnumerable<IPerson> personsAffected = null)
+		{
+			_id = id;
+			_title = title;
+			DateLine = dateLine;
+			LifeLine = lifeLine;
+			Icon = icon;
+			Variable = variable;
+			Range = range;
+			Addresses = addresses ?? new Location[0];
+			LocatedImages = locatedImages ?? new LocatedImage[0];
+			ExtraContent = extraContent ?? new LinkableContent[0];
+			PersonsAffected = personsAffected ?? new IPerson[0];
+			SetCoordinate(coordinate);
+		}
+
+		#endregion
+
+		/// <summary>
+		/// The coordinate with its invariant texts.
+		/// </summary>
+		private void SetCoordinate(GeoCoordinate coordinate)
+		{
+			Coordinate = coordinate;
+			LatitudeAsString = coordinate == null ? null : coordinate.LatitudeForLog;
+			LongitudeAsString = coordinate == null ? null : coordinate.LongitudeForLog;
+		}
+
+		/// <summary>
+		/// True when the item has a coordinate and a Goto handler is set.
+		/// </summary>
 		public bool CanGotoItem()
 		{
-			throw new System.NotImplementedException();
+			return Coordinate != null && Goto != null;
 		}
 
 		public void GotoItem()
 		{
-			throw new System.NotImplementedException();
+			Goto(this);
 		}
 
+		/// <summary>
+		/// The located image with this id, or null.
+		/// </summary>
 		public LocatedImage LocatedImage(string id)
 		{
-			throw new System.NotImplementedException();
+			return LocatedImages.FirstOrDefault(image => image.Id == id);
 		}
 
+		/// <summary>
+		/// The item moves to the location's coordinate; nothing else changes.
+		/// </summary>
 		public void UpdateLocation(Location location)
 		{
-			throw new System.NotImplementedException();
+			SetCoordinate(location.CenterCoordinate);
 		}
 	}
 

@@ -52,14 +52,18 @@ namespace com.mivenia.family.businessobjects.location
 
 		public bool IsNotNull { get { return false; } }
 
+		/// <summary>
+		/// Does nothing: a null location takes no components.
+		/// </summary>
 		public void AddComponent(LocationComponent locationComponent)
 		{
-			throw new System.NotImplementedException();
 		}
 
+		/// <summary>
+		/// Does nothing: a null location takes no geocoded data.
+		/// </summary>
 		public void CopyGeocoded(Location geoCoded)
 		{
-			throw new System.NotImplementedException();
 		}
 	}
 

@@ -74,9 +74,15 @@ namespace com.mivenia.family.businessobjects.tools
             get { return _bottomRight; }
         }
 
+        /// <summary>
+        /// E.g. 10%/20%-90%/80% on 200x100 pixels gives the rectangle at 20/20 of 160x60.
+        /// </summary>
         public Rectangle ToRectangle(Size scaleTo)
         {
-            throw new System.NotImplementedException();
+            double ratio = (double)scaleTo.Width / scaleTo.Height;
+            Point topLeft = TopLeft.ToAbsolute(scaleTo, ratio);
+            Point bottomRight = BottomRight.ToAbsolute(scaleTo, ratio);
+            return Rectangle.FromLTRB(topLeft.X, topLeft.Y, bottomRight.X, bottomRight.Y);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Globalization;
 using com.mivenia.family.businessobjects.interfaces;
@@ -58,9 +59,16 @@ namespace com.mivenia.family.businessobjects.tools
             get { return _y; }
         }
 
+        /// <summary>
+        /// Pixel position within the size, where the picture (width / height = imageRatio) is
+        /// fitted in whole and centered; with the size's own ratio it fills the size.
+        /// </summary>
         public Point ToAbsolute(Size size, double imageRatio)
         {
-            throw new System.NotImplementedException();
+            double width = Math.Min(size.Width, size.Height * imageRatio);
+            double height = width / imageRatio;
+            return new Point((int)Math.Round((size.Width - width) / 2 + RelativeX * width / 100.0),
+                             (int)Math.Round((size.Height - height) / 2 + RelativeY * height / 100.0));
         }
     }
 }

@@ -1,0 +1,103 @@
+using System;
+using System.Drawing;
+using com.mivenia.family.businessobjects.location;
+using com.mivenia.family.businessobjects.tools;
+using Xunit;
+
+namespace Tests
+{
+	public class PlacesTests
+	{
+		[Fact]
+		public void DistanceBetweenCitiesAndPictureFrameInPixels()
+		{
+			var berlin = new GeoCoordinate(52.5200, 13.4050);
+			var hamburg = new GeoCoordinate(53.5511, 9.9937);
+			Assert.InRange(berlin.DistanceInMeter(hamburg) / 1000.0, 252.0, 258.0);
+
+			var frame = new RelativeFrame(new RelativePoint(10, 20, true), new RelativePoint(90, 80, true));
+			Assert.Equal(new Rectangle(20, 20, 160, 60), frame.ToRectangle(new Size(200, 100)));
+			var origin = new PictureOrigin { FileName = "bilder/img.jpg", Frame = frame, RotationAngle = 90, Downsized = true };
+			Assert.Equal("img;10%/20%-90%/80%;90;True", origin.Describe);
+		}
+
+		[Fact]
+		public void SouthernAndWesternHemisphereGiveUnsignedPartsAndFlags()
+		{
+			var santiago = new GeoCoordinate(-33.8675, -70.5125);
+			santiago.GetDegreeMinuteSecond(out var latD, out var latM, out var latS, out var north,
+			                               out var lonD, out var lonM, out var lonS, out var east);
+			Assert.False(north);
+			Assert.False(east);
+			Assert.Equal(new double[] { 33, 52, 3 }, new[] { latD, latM, Math.Round(latS, 6) });
+			Assert.Equal(new double[] { 70, 30, 45 }, new[] { lonD, lonM, Math.Round(lonS, 6) });
+
+			santiago.GetDegreeMinute(out latD, out latM, out north, out lonD, out lonM, out east);
+			Assert.Equal(52.05, latM, 6);
+			Assert.Equal(30.75, lonM, 6);
+			Assert.Equal(new GeoCoordinate(-33.8675, -70.5125), santiago);
+			Assert.Equal(0.0, santiago.DistanceInMeter(santiago));
+		}
+
+		[Fact]
+		public void RangeContainsItsEdgesAndTellsTheDirection()
+		{
+			var range = new GeoRange(new GeoCoordinate(50, 10), new GeoCoordinate(54, 14));
+			Assert.True(range.Contains(new GeoCoordinate(50, 10)));
+			Assert.True(range.Contains(new GeoCoordinate(54, 14)));
+			Assert.True(range.NorthOf(new GeoCoordinate(49.9, 12)));
+			Assert.True(range.SouthOf(new GeoCoordinate(54.1, 12)));
+			Assert.True(range.EastOf(new GeoCoordinate(52, 9.9)));
+			Assert.True(range.WestOf(new GeoCoordinate(52, 14.1)));
+			Assert.False(range.Contains(new GeoCoordinate(52, 14.1)));
+
+			Assert.Equal(6, range.GoogleMapsZoom);
+			var point = new GeoRange(new GeoCoordinate(50, 10), new GeoCoordinate(50, 10));
+			Assert.Equal(21, point.GoogleMapsZoom);
+		}
+
+		[Fact]
+		public void LocationIsBuiltFromComponentsAndRestoredAfterAnEdit()
+		{
+			var location = new Location();
+			location.AddComponent(new LocationComponent(Granularity.Country, "Deutschland"));
+			location.AddComponent(new LocationComponent(Granularity.Locality, "Berlin"));
+			Assert.Equal("Berlin, Deutschland", location.Name);
+			Assert.Equal("Berlin", location.Short);
+			Assert.Equal("Deutschland", location.Country);
+
+			var other = new Location();
+			other.CopyGeocoded(location);
+			Assert.Equal("Berlin, Deutschland", other.GeocodedName);
+			Assert.Equal(0, other.CompareTo(location));
+			var hamburg = new Location();
+			hamburg.AddComponent(new LocationComponent(Granularity.Locality, "Hamburg"));
+			Assert.True(location.CompareTo(hamburg) < 0);
+
+			location.Note = "Geburtsort";
+			var snapshot = location.CreateSnapshot();
+			int changes = 0;
+			location.Changed += changed => changes++;
+			location.City = "Potsdam";
+			location.Note = null;
+			location.RestoreFromSnapshot(snapshot);
+			Assert.Equal("Berlin", location.City);
+			Assert.Equal("Geburtsort", location.Note);
+			Assert.Equal(1, changes);
+		}
+
+		[Fact]
+		public void NullLocationDoesNothing()
+		{
+			var berlin = new Location();
+			berlin.AddComponent(new LocationComponent(Granularity.Locality, "Berlin"));
+			ILocation location = new NullLocation();
+			location.AddComponent(new LocationComponent(Granularity.Locality, "Berlin"));
+			location.CopyGeocoded(berlin);
+			Assert.Null(location.Name);
+			Assert.Null(location.City);
+			Assert.Null(location.ShortDisplay);
+			Assert.False(((NullLocation)location).IsNotNull);
+		}
+	}
+}
