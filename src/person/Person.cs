@@ -752,9 +752,36 @@ using Properties;
 			throw new System.NotImplementedException();
 		}
 
+		/// <summary>
+		/// Registers the person rules in PersonRulesEngine once, before Person is first used.
+		/// </summary>
+		static Person()
+		{
+			if (!initialized)
+			{
+				PersonRulesEngine.Add(new businessobjects.rules.person.WithoutBirthdayInformation());
+				PersonRulesEngine.Add(new businessobjects.rules.person.WithoutGenderInformation());
+				PersonRulesEngine.Add(new businessobjects.rules.person.WithoutPortrait());
+				PersonRulesEngine.Add(new businessobjects.rules.person.MissingDateOfDeath());
+				PersonRulesEngine.Add(new businessobjects.rules.person.NoFutureDates());
+				PersonRulesEngine.Add(new businessobjects.rules.person.EachEventWithDateInformation());
+				initialized = true;
+			}
+		}
+
+		/// <summary>
+		/// Runs the enabled rules of the enabled PersonRulesEngine on this person.
+		/// </summary>
 		public void PlausibilityChecks(IBusinessobjectStatusFacility<IPerson> bosf)
 		{
-			throw new System.NotImplementedException();
+			if (PersonRulesEngine.EngineEnabled)
+			{
+				// Validate checks the rule's own Enabled flag.
+				foreach (var rule in PersonRulesEngine.Rules)
+				{
+					rule.Validate(bosf, this);
+				}
+			}
 		}
 
 		public void RemoveAddressLocationId(Guid locationId)

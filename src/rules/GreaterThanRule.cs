@@ -14,6 +14,15 @@ namespace com.mivenia.family.businessobjects.rules
 
         private bool _equalsAllowed;
 
+        /// <summary>
+        /// The rule compares objectProperty(obj) with the limit; a subclass passes its Rules name.
+        /// </summary>
+        protected GreaterThanRule(string name, Severity severity, int limit, Func<T, int> objectProperty) : base(name, severity)
+        {
+            _smallLimit = limit;
+            _objectProperty = objectProperty;
+        }
+
         public bool EqualsAllowed
         {
             get
@@ -27,5 +36,26 @@ namespace com.mivenia.family.businessobjects.rules
         }
 
         public override bool HasIntLimit => true;
+
+        public override void SetIntLimit(int i)
+        {
+            _smallLimit = i;
+        }
+
+        public override int? GetIntLimit()
+        {
+            return _smallLimit;
+        }
+
+        protected override bool IsValid(T objectToValidate)
+        {
+            var value = _objectProperty(objectToValidate);
+            return value > _smallLimit || (_equalsAllowed && value == _smallLimit);
+        }
+
+        protected override object CurrentValue(T objectToValidate)
+        {
+            return _objectProperty(objectToValidate);
+        }
     }
 }

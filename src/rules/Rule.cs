@@ -12,13 +12,26 @@ namespace com.mivenia.family.businessobjects.rules
     /// </summary>
     public abstract class Rule<T> : IRule<T>, IRuleData
     {
-        protected static readonly IResourceManager ResourceManager;
+        protected static readonly IResourceManager ResourceManager = ResourceManagerSupport.CreateResourceManager(Properties.Resources.ResourceManager, true);
 
         private string _validationDescr;
         private string _violationDescr;
         private bool _enabled;
         private string _memberToCheckName;
         private Severity _severity;
+
+        /// <summary>
+        /// A new rule is enabled. Its texts are the resources keyed by the rule name (a Rules
+        /// constant) followed by "_Validation" and "_Violation"; a missing text gives the key.
+        /// </summary>
+        protected Rule(string name, Severity severity)
+        {
+            Name = name;
+            Severity = severity;
+            Enabled = true;
+            ValidationDescr = ResourceManager.GetString(name + "_Validation");
+            ViolationDescr = ResourceManager.GetString(name + "_Violation");
+        }
 
         /// <summary>
         /// Returns true when the object passes; a false result is reported with ViolationDescr and
@@ -107,9 +120,20 @@ namespace com.mivenia.family.businessobjects.rules
             }
         }
 
+        /// <summary>
+        /// Adds the finding of an enabled rule that the object fails, and removes an earlier
+        /// finding of this rule for the object otherwise.
+        /// </summary>
         public void Validate(IBusinessobjectStatusFacility<T> bosf, T objectToValidate)
         {
-            throw new System.NotImplementedException();
+            if (Enabled && !IsValid(objectToValidate))
+            {
+                bosf.AddState(objectToValidate, this, CurrentValue(objectToValidate));
+            }
+            else
+            {
+                bosf.RemoveState(objectToValidate, Severity, ViolationDescr);
+            }
         }
     }
 }

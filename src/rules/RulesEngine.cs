@@ -18,6 +18,16 @@ namespace com.mivenia.family.businessobjects.rules
         private readonly Dictionary<string, IRule<T>> _rulebase;
 
         private bool _enabled;
+
+        /// <summary>
+        /// A new engine is empty and enabled.
+        /// </summary>
+        public RulesEngine()
+        {
+            _rulebase = new Dictionary<string, IRule<T>>();
+            _enabled = true;
+        }
+
         /// <summary>
         /// Switches the whole engine; each rule also has its own Enabled flag.
         /// </summary>
@@ -50,32 +60,36 @@ namespace com.mivenia.family.businessobjects.rules
 
         public bool Add(IRule<T> rule)
         {
-            throw new System.NotImplementedException();
+            return _rulebase.TryAdd(rule.Name, rule);
         }
 
         public void Enable(string name, bool enabled)
         {
-            throw new System.NotImplementedException();
+            _rulebase[name].Enabled = enabled;
         }
 
         public void EnableAll()
         {
-            throw new System.NotImplementedException();
+            foreach (var rule in _rulebase.Values)
+            {
+                rule.Enabled = true;
+            }
         }
 
         public bool Enabled(string name)
         {
-            throw new System.NotImplementedException();
+            return _rulebase[name].Enabled;
         }
 
         public void Remove(string name)
         {
-            throw new System.NotImplementedException();
+            _rulebase.Remove(name);
         }
 
         public IRule<T> Rule(string name)
         {
-            throw new System.NotImplementedException();
+            IRule<T> rule;
+            return _rulebase.TryGetValue(name, out rule) ? rule : null;
         }
     }
 }

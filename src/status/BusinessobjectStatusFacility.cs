@@ -21,6 +21,11 @@ namespace com.mivenia.family.businessobjects.status
 
         private readonly List<ObjectStatus<T>> _statusList;
 
+        public BusinessobjectStatusFacility()
+        {
+            _statusList = new List<ObjectStatus<T>>();
+        }
+
         /// <summary>
         /// Counted again from the list on every read, so it never drifts from the list, at the cost
         /// of one pass over it each time.
@@ -86,29 +91,64 @@ namespace com.mivenia.family.businessobjects.status
             }
         }
 
+        /// <summary>
+        /// A state of the same rule for the same object is not added twice.
+        /// </summary>
         public void AddState(T obj, IRule<T> rule, object memberToCheck)
         {
-            throw new System.NotImplementedException();
+            if (!_statusList.Any(sl => sl.Object == obj && sl.Rule == rule))
+            {
+                Change(() => _statusList.Add(new ObjectStatus<T>(obj, rule, memberToCheck)));
+            }
         }
 
         public void RemoveAll()
         {
-            throw new System.NotImplementedException();
+            Remove(sl => true);
         }
 
         public bool RemoveState(T obj, Severity severity, string description)
         {
-            throw new System.NotImplementedException();
+            return Remove(sl => sl.Object == obj && sl.Severity == severity && sl.Description == description);
         }
 
         public bool RemoveStates(T obj)
         {
-            throw new System.NotImplementedException();
+            return Remove(sl => sl.Object == obj);
         }
 
         public bool RemoveStates(T obj, Severity severity)
         {
-            throw new System.NotImplementedException();
+            return Remove(sl => sl.Object == obj && sl.Severity == severity);
+        }
+
+        private bool Remove(System.Predicate<ObjectStatus<T>> match)
+        {
+            var removed = 0;
+            Change(() => removed = _statusList.RemoveAll(match));
+            return removed > 0;
+        }
+
+        /// <summary>
+        /// Changes the list and raises the event of each count that the change alters, with the
+        /// new count.
+        /// </summary>
+        private void Change(System.Action change)
+        {
+            int errors = CountErrors, warnings = CountWarnings, informations = CountInformations;
+            change();
+            if (errors != CountErrors)
+            {
+                CountErrorsChangedEvent?.Invoke(CountErrors);
+            }
+            if (warnings != CountWarnings)
+            {
+                CountWarningsChangedEvent?.Invoke(CountWarnings);
+            }
+            if (informations != CountInformations)
+            {
+                CountInformationsChangedEvent?.Invoke(CountInformations);
+            }
         }
     }
 }

@@ -14,6 +14,13 @@ namespace com.mivenia.family.businessobjects.status
         private readonly object _memberToCheck;
         private readonly T _object;
 
+        public ObjectStatus(T obj, IRule<T> rule, object memberToCheck)
+        {
+            _object = obj;
+            _rule = rule;
+            _memberToCheck = memberToCheck;
+        }
+
         public Severity Severity => _rule.Severity;
 
         public string Description => _rule.ViolationDescr;

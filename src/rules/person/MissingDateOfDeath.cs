@@ -1,4 +1,5 @@
 using com.mivenia.family.businessobjects.person.interfaces;
+using com.mivenia.framework.common.validation;
 
 namespace com.mivenia.family.businessobjects.rules.person
 {
@@ -7,33 +8,40 @@ namespace com.mivenia.family.businessobjects.rules.person
     /// </summary>
     public class MissingDateOfDeath : Rule<IPerson>
     {
+        private int _maximumAge = 110;
+
+        public MissingDateOfDeath() : base(Rules.PersonDeadWithoutDate, Severity.Warning)
+        {
+        }
+
         public override bool HasIntLimit => true;
 
         public override bool HasCounterObject => false;
 
         public override IPerson CounterObject(IPerson thisObject)
         {
-            throw new System.NotImplementedException();
+            return null;
         }
 
         protected override object CurrentValue(IPerson objectToValidate)
         {
-            throw new System.NotImplementedException();
+            return objectToValidate.Death;
         }
 
         public override int? GetIntLimit()
         {
-            throw new System.NotImplementedException();
+            return _maximumAge;
         }
 
         protected override bool IsValid(IPerson objectToValidate)
         {
-            throw new System.NotImplementedException();
+            var dead = objectToValidate.IstVerstorben || objectToValidate.Lebt == false || objectToValidate.Age > _maximumAge;
+            return !dead || objectToValidate.Death?.EventTime?.HasValue == true;
         }
 
         public override void SetIntLimit(int i)
         {
-            throw new System.NotImplementedException();
+            _maximumAge = i;
         }
     }
 }

@@ -1,5 +1,7 @@
 using com.mivenia.family.businessobjects.person.ereignis;
 using com.mivenia.family.businessobjects.person.interfaces;
+using System.Linq;
+using com.mivenia.framework.common.validation;
 
 namespace com.mivenia.family.businessobjects.rules.person
 {
@@ -8,33 +10,37 @@ namespace com.mivenia.family.businessobjects.rules.person
     /// </summary>
     public class NoFutureDates : Rule<IPerson>
     {
+        public NoFutureDates() : base(Rules.EventDateInFuture, Severity.Error)
+        {
+        }
+
         public override bool HasIntLimit => false;
 
         public override bool HasCounterObject => false;
 
         public override IPerson CounterObject(IPerson thisObject)
         {
-            throw new System.NotImplementedException();
+            return null;
         }
 
         protected override object CurrentValue(IPerson objectToValidate)
         {
-            throw new System.NotImplementedException();
+            return objectToValidate.PersonEvents.FirstOrDefault(e => e.EventTime.LaterThan(EventTime.Now));
         }
 
         public override int? GetIntLimit()
         {
-            throw new System.NotImplementedException();
+            return null;
         }
 
         protected override bool IsValid(IPerson objectToValidate)
         {
-            throw new System.NotImplementedException();
+            return CurrentValue(objectToValidate) == null;
         }
 
         public override void SetIntLimit(int i)
         {
-            throw new System.NotImplementedException();
+            // The rule has no limit.
         }
     }
 }

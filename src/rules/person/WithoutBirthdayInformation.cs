@@ -1,4 +1,5 @@
 using com.mivenia.family.businessobjects.person.interfaces;
+using com.mivenia.framework.common.validation;
 
 namespace com.mivenia.family.businessobjects.rules.person
 {
@@ -7,33 +8,37 @@ namespace com.mivenia.family.businessobjects.rules.person
     /// </summary>
     public class WithoutBirthdayInformation : Rule<IPerson>
     {
+        public WithoutBirthdayInformation() : base(Rules.PersonWithoutBirthday, Severity.Warning)
+        {
+        }
+
         public override bool HasIntLimit => false;
 
         public override bool HasCounterObject => false;
 
         public override IPerson CounterObject(IPerson thisObject)
         {
-            throw new System.NotImplementedException();
+            return null;
         }
 
         protected override object CurrentValue(IPerson objectToValidate)
         {
-            throw new System.NotImplementedException();
+            return objectToValidate.Birth;
         }
 
         public override int? GetIntLimit()
         {
-            throw new System.NotImplementedException();
+            return null;
         }
 
         protected override bool IsValid(IPerson objectToValidate)
         {
-            throw new System.NotImplementedException();
+            return objectToValidate.Birth?.EventTime?.HasValue == true;
         }
 
         public override void SetIntLimit(int i)
         {
-            throw new System.NotImplementedException();
+            // The rule has no limit.
         }
     }
 }

@@ -1,5 +1,6 @@
 using com.mivenia.family.businessobjects.person.interfaces;
 using com.mivenia.family.businessobjects.person.enums;
+using com.mivenia.framework.common.validation;
 
 namespace com.mivenia.family.businessobjects.rules.person
 {
@@ -8,33 +9,37 @@ namespace com.mivenia.family.businessobjects.rules.person
     /// </summary>
     public class WithoutGenderInformation : Rule<IPerson>
     {
+        public WithoutGenderInformation() : base(Rules.PersonWithoutGender, Severity.Warning)
+        {
+        }
+
         public override bool HasIntLimit => false;
 
         public override bool HasCounterObject => false;
 
         public override IPerson CounterObject(IPerson thisObject)
         {
-            throw new System.NotImplementedException();
+            return null;
         }
 
         protected override object CurrentValue(IPerson objectToValidate)
         {
-            throw new System.NotImplementedException();
+            return objectToValidate.Geschlecht;
         }
 
         public override int? GetIntLimit()
         {
-            throw new System.NotImplementedException();
+            return null;
         }
 
         protected override bool IsValid(IPerson objectToValidate)
         {
-            throw new System.NotImplementedException();
+            return objectToValidate.Geschlecht != Gender.Unknown;
         }
 
         public override void SetIntLimit(int i)
         {
-            throw new System.NotImplementedException();
+            // The rule has no limit.
         }
     }
 }

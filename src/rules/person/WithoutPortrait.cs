@@ -1,4 +1,6 @@
 using com.mivenia.family.businessobjects.person.interfaces;
+using System.Linq;
+using com.mivenia.framework.common.validation;
 
 namespace com.mivenia.family.businessobjects.rules.person
 {
@@ -7,33 +9,37 @@ namespace com.mivenia.family.businessobjects.rules.person
     /// </summary>
     public class WithoutPortrait : Rule<IPerson>
     {
+        public WithoutPortrait() : base(Rules.PersonWithoutImage, Severity.Message)
+        {
+        }
+
         public override bool HasIntLimit => false;
 
         public override bool HasCounterObject => false;
 
         public override IPerson CounterObject(IPerson thisObject)
         {
-            throw new System.NotImplementedException();
+            return null;
         }
 
         protected override object CurrentValue(IPerson objectToValidate)
         {
-            throw new System.NotImplementedException();
+            return objectToValidate.PhotoPathes;
         }
 
         public override int? GetIntLimit()
         {
-            throw new System.NotImplementedException();
+            return null;
         }
 
         protected override bool IsValid(IPerson objectToValidate)
         {
-            throw new System.NotImplementedException();
+            return objectToValidate.PhotoPathes != null && objectToValidate.PhotoPathes.Any();
         }
 
         public override void SetIntLimit(int i)
         {
-            throw new System.NotImplementedException();
+            // The rule has no limit.
         }
     }
 }
