@@ -1,5 +1,7 @@
 using System;
+using com.mivenia.family.businessobjects.person.enums;
 using com.mivenia.family.businessobjects.person.interfaces;
+using com.mivenia.family.businessobjects.person.routing.descriptions;
 
 namespace com.mivenia.family.businessobjects.person.routing
 {
@@ -20,6 +22,36 @@ namespace com.mivenia.family.businessobjects.person.routing
         private readonly int consanguiniy;
         private readonly IPersonRouting from;
         private readonly IPersonRouting to;
+
+        /// <summary>
+        /// A folded kinship keeps its degree in the consanguinity: 0 for none, 2 for "Cousin 2. Grades".
+        /// </summary>
+        public Edge(TypeOfEdge type, RelationAttributes attributes, int distance, int consanguinity, IPersonRouting from, IPersonRouting to)
+        {
+            this.type = type;
+            this.attributes = attributes;
+            this.distance = distance;
+            this.consanguiniy = consanguinity;
+            this.from = from;
+            this.to = to;
+        }
+
+        /// <summary>
+        /// A direct link: its kind comes from the list of the start person that holds the target,
+        /// step and half from the attributes; the degree of a blood link is 1.
+        /// </summary>
+        public Edge(IPersonRouting from, IPersonRouting to, RelationAttributes attributes)
+        {
+            this.from = from;
+            this.to = to;
+            this.attributes = attributes;
+            this.type = from.Parents.ContainsKey(to) ? (attributes.IsStep ? TypeOfEdge.StepParent : TypeOfEdge.Parent)
+                : from.Children.ContainsKey(to) ? (attributes.IsStep ? TypeOfEdge.StepChild : TypeOfEdge.Child)
+                : from.Siblings.ContainsKey(to) ? (attributes.IsStep ? TypeOfEdge.StepSibling : attributes.IsHalf ? TypeOfEdge.HalfSibling : TypeOfEdge.Sibling)
+                : from.Partners.ContainsKey(to) ? TypeOfEdge.Partner : TypeOfEdge.Friend;
+            this.distance = this.type is TypeOfEdge.Parent or TypeOfEdge.Child or TypeOfEdge.StepParent or TypeOfEdge.StepChild ? 1 : 0;
+            this.consanguiniy = this.type is TypeOfEdge.Parent or TypeOfEdge.Child or TypeOfEdge.Sibling or TypeOfEdge.HalfSibling ? 1 : 0;
+        }
 
         /// <summary>
         /// Art der Beziehung.
@@ -69,6 +101,58 @@ namespace com.mivenia.family.businessobjects.person.routing
         {
             // Example: 0 gives false, and 1 or 2 both give true.
             get { return this.consanguiniy != 0; }
+        }
+
+        /// <summary>
+        /// Bezeichnung der Zielperson aus Sicht der Startperson, mit Halb-, Stief- oder Ex-.
+        /// </summary>
+        public string Term
+        {
+            get
+            {
+                string term = this.Description().GetDescription();
+                string lower = char.ToLowerInvariant(term[0]) + term.Substring(1);
+                return this.attributes.IsEx ? "Ex-" + term : this.attributes.IsHalf ? "Halb" + lower : this.attributes.IsStep ? "Stief" + lower : term;
+            }
+        }
+
+        /// <summary>
+        /// Die Bezeichnung im Genitiv, als Glied einer Kette: "der Mutter", "des Bruders", "des Neffen".
+        /// </summary>
+        public string Genitive
+        {
+            get
+            {
+                string term = this.Term;
+                int end = term.IndexOf(' ') < 0 ? term.Length : term.IndexOf(' ');
+                return this.IsFemale ? "der " + term : term.Contains('/') ? "von " + term : "des " + term.Insert(end, term[end - 1] == 'e' ? "n" : "s");
+            }
+        }
+
+        private bool IsUnknown => this.to is IPersonData data && data.Geschlecht == Gender.Unknown;
+
+        private bool IsMale => this.to.IsMale && !this.IsUnknown;
+
+        private bool IsFemale => !this.to.IsMale && !this.IsUnknown;
+
+        private ITypeDescription Description()
+        {
+            bool male = this.IsMale, female = this.IsFemale;
+            return this.type switch
+            {
+                TypeOfEdge.Parent or TypeOfEdge.StepParent => new ParentDescription(male, female, this.distance),
+                TypeOfEdge.Child or TypeOfEdge.StepChild => new ChildDescription(male, female, this.distance),
+                TypeOfEdge.Partner => new PartnerDescription(male, female),
+                TypeOfEdge.ParentInLaw => new ParentInLawDescription(male, female),
+                TypeOfEdge.ChildInLaw => new ChildInLawDescription(male, female),
+                TypeOfEdge.SiblingInLaw => new SiblingInLawDescription(male, female),
+                TypeOfEdge.SchwippSchwager => new SchwippSchwagerDescription(male, female),
+                TypeOfEdge.Uncle => new UncleDescription(male, female, this.distance, this.consanguiniy),
+                TypeOfEdge.Nephew => new NephewDescription(male, female, this.distance, this.consanguiniy),
+                TypeOfEdge.Cousin => new CousinDescription(male, female, this.consanguiniy),
+                TypeOfEdge.Friend => new FriendDescription(male, female),
+                _ => new SiblingDescription(male, female),
+            };
         }
     }
 }

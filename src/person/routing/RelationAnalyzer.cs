@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using com.mivenia.family.businessobjects.interfaces;
 using com.mivenia.family.businessobjects.person.interfaces;
 
@@ -16,19 +18,32 @@ namespace com.mivenia.family.businessobjects.person.routing
         private readonly RelationNetwork _friendsNetwork;
         private readonly RelationNetwork _partnersNetwork;
 
+        /// <summary>
+        /// Blood links are the parents, children and siblings that are not step relatives; the
+        /// partners network holds the partners and the step relatives that come with them.
+        /// </summary>
+        private RelationAnalyzer(Mode mode)
+        {
+            _mode = mode;
+            _consanguineNetwork = new RelationNetwork(person => Family(person, false));
+            _partnersNetwork = new RelationNetwork(person => person.Partners.Concat(Family(person, true)));
+            _friendsNetwork = new RelationNetwork(person => person.Friends.Select(f => KeyValuePair.Create(f, RelationAttributes.Empty)));
+            _withoutFriendshipsNetwork = new RelationNetwork(_consanguineNetwork, _partnersNetwork);
+            _completeNetwork = new RelationNetwork(_withoutFriendshipsNetwork, _friendsNetwork);
+        }
 
         /// <summary>
         /// Uses every relation, friendships included.
         /// </summary>
-        public static RelationAnalyzer Complete { get; }
+        public static RelationAnalyzer Complete { get; } = new RelationAnalyzer(Mode.Complete);
 
-        public static RelationAnalyzer WithoutFriendship { get; }
+        public static RelationAnalyzer WithoutFriendship { get; } = new RelationAnalyzer(Mode.WithoutFriendships);
 
         /// <summary>
         /// Restricts itself to blood relations, so routes through partners or friends are not
         /// considered.
         /// </summary>
-        public static RelationAnalyzer Consanguine { get; }
+        public static RelationAnalyzer Consanguine { get; } = new RelationAnalyzer(Mode.Consanguine);
 
         private enum Mode
         {
@@ -37,9 +52,20 @@ namespace com.mivenia.family.businessobjects.person.routing
             Consanguine,
         }
 
+        /// <summary>
+        /// How toPerson stands to fromPerson, over the shortest route of this analyzer's network;
+        /// null where there is none (or both are the same person).
+        /// </summary>
         public IRelation Analyze(IPersonRouting fromPerson, IPersonRouting toPerson)
         {
-            throw new System.NotImplementedException();
+            var network = _mode == Mode.Complete ? _completeNetwork : _mode == Mode.WithoutFriendships ? _withoutFriendshipsNetwork : _consanguineNetwork;
+            var edges = network.FindRoute(fromPerson, toPerson);
+            return edges?.Count > 0 ? new Route(edges) : null;
+        }
+
+        private static IEnumerable<KeyValuePair<IPersonRouting, RelationAttributes>> Family(IPersonRouting person, bool step)
+        {
+            return person.Parents.Concat(person.Children).Concat(person.Siblings).Where(link => link.Value.IsStep == step);
         }
     }
 }

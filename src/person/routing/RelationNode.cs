@@ -13,6 +13,11 @@ namespace com.mivenia.family.businessobjects.person.routing
     {
         private readonly IDictionary<IPersonRouting, RelationAttributes> _relatives;
 
+        public RelationNode()
+        {
+            _relatives = new Dictionary<IPersonRouting, RelationAttributes>();
+        }
+
         public IEnumerable<IPersonRouting> Relatives
         {
             get

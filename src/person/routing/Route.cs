@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using com.mivenia.family.businessobjects.person.interfaces;
 using com.mivenia.family.businessobjects.person.verwandschaft;
 
@@ -13,19 +14,48 @@ namespace com.mivenia.family.businessobjects.person.routing
         private readonly bool _consanguine;
 
         /// <summary>
+        /// By blood where the route folds into one blood kinship (an ancestor, descendant or
+        /// collateral), not where it only runs over blood links, as the mother of one's child.
+        /// </summary>
+        public Route(IList<Edge> edges)
+        {
+            _edges = edges;
+            var shortened = new Shortening(edges).Result;
+            _consanguine = shortened.Count == 1 && shortened[0].Consanguine;
+        }
+
+        /// <summary>
         /// Route length in edges; a direct parent link counts as one.
         /// </summary>
-        public int EdgeCount { get; }
+        public int EdgeCount
+        {
+            get { return _edges.Count; }
+        }
 
-        public string Short { get; }
+        /// <summary>
+        /// The chain of the shortened route: "Cousine", "Ehemann der Cousine".
+        /// </summary>
+        public string Short
+        {
+            get { return Shorten().Detailed; }
+        }
 
-        public string Detailed { get; }
+        /// <summary>
+        /// The chain of the edges, the last person first: "Tochter des Bruders der Mutter".
+        /// </summary>
+        public string Detailed
+        {
+            get { return string.Join(" ", _edges.Reverse().Select((e, i) => i == 0 ? e.Term : e.Genitive)); }
+        }
 
-        public bool Consanguine { get; }
+        public bool Consanguine
+        {
+            get { return _consanguine; }
+        }
 
         public IRelation Shorten()
         {
-            throw new System.NotImplementedException();
+            return new Route(new Shortening(_edges).Result);
         }
     }
 }

@@ -20,6 +20,13 @@ namespace com.mivenia.family.businessobjects.person.routing
         ParentInLaw,
         ChildInLaw,
         SiblingInLaw,
-        Friend
+        Friend,
+        /// <summary>
+        /// Kinds a shortening folds a run of edges into; they stand for no direct link.
+        /// </summary>
+        Uncle,
+        Nephew,
+        Cousin,
+        SchwippSchwager
     }
 }

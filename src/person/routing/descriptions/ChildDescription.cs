@@ -15,9 +15,18 @@ namespace com.mivenia.family.businessobjects.person.routing.descriptions
         /// </summary>
         private readonly int generation;
 
+        public ChildDescription(bool isMale, bool isFemale, int generation)
+        {
+            this.isMale = isMale;
+            this.isFemale = isFemale;
+            this.generation = generation;
+        }
+
         public string GetDescription()
         {
-            throw new System.NotImplementedException();
+            return this.generation < 2
+                ? Terms.Pick(this.isMale, this.isFemale, "Sohn", "Tochter", "Kind")
+                : Terms.Ur(this.generation - 2, Terms.Pick(this.isMale, this.isFemale, "Enkel", "Enkelin", "Enkelkind"));
         }
     }
 }

@@ -17,9 +17,16 @@ namespace com.mivenia.family.businessobjects.person.routing.descriptions
         /// </summary>
         private readonly int degree;
 
+        public CousinDescription(bool isMale, bool isFemale, int degree)
+        {
+            this.isMale = isMale;
+            this.isFemale = isFemale;
+            this.degree = degree;
+        }
+
         public string GetDescription()
         {
-            throw new System.NotImplementedException();
+            return Terms.Degree(this.degree, Terms.Pick(this.isMale, this.isFemale, "Cousin", "Cousine"));
         }
     }
 }

@@ -19,9 +19,17 @@ namespace com.mivenia.family.businessobjects.person.routing.descriptions
 
         private readonly int degree;
 
+        public NephewDescription(bool isMale, bool isFemale, int generation, int degree)
+        {
+            this.isMale = isMale;
+            this.isFemale = isFemale;
+            this.generation = generation;
+            this.degree = degree;
+        }
+
         public string GetDescription()
         {
-            throw new System.NotImplementedException();
+            return Terms.Degree(this.degree, Terms.Pick(this.isMale, this.isFemale, Terms.Ancestral(this.generation, "Neffe"), Terms.Ancestral(this.generation, "Nichte")));
         }
     }
 }

@@ -17,9 +17,16 @@ namespace com.mivenia.family.businessobjects.person.routing.descriptions
         /// </summary>
         private readonly int generation;
 
+        public ParentDescription(bool isMale, bool isFemale, int generation)
+        {
+            this.isMale = isMale;
+            this.isFemale = isFemale;
+            this.generation = generation;
+        }
+
         public string GetDescription()
         {
-            throw new System.NotImplementedException();
+            return Terms.Ancestral(this.generation, Terms.Pick(this.isMale, this.isFemale, "Vater", "Mutter", "Elternteil"));
         }
     }
 }

@@ -12,9 +12,15 @@ namespace com.mivenia.family.businessobjects.person.routing.descriptions
 
         private readonly bool isFemale;
 
+        public ParentInLawDescription(bool isMale, bool isFemale)
+        {
+            this.isMale = isMale;
+            this.isFemale = isFemale;
+        }
+
         public string GetDescription()
         {
-            throw new System.NotImplementedException();
+            return Terms.Pick(this.isMale, this.isFemale, "Schwiegervater", "Schwiegermutter", "Schwiegerelternteil");
         }
     }
 }

@@ -11,9 +11,15 @@ namespace com.mivenia.family.businessobjects.person.routing.descriptions
         private readonly bool isMale;
         private readonly bool isFemale;
 
+        public PartnerDescription(bool isMale, bool isFemale)
+        {
+            this.isMale = isMale;
+            this.isFemale = isFemale;
+        }
+
         public string GetDescription()
         {
-            throw new System.NotImplementedException();
+            return Terms.Pick(this.isMale, this.isFemale, "Ehemann", "Ehefrau", "Partner");
         }
     }
 }

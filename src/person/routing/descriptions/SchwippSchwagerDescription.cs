@@ -12,9 +12,15 @@ namespace com.mivenia.family.businessobjects.person.routing.descriptions
 
         private readonly bool isFemale;
 
+        public SchwippSchwagerDescription(bool isMale, bool isFemale)
+        {
+            this.isMale = isMale;
+            this.isFemale = isFemale;
+        }
+
         public string GetDescription()
         {
-            throw new System.NotImplementedException();
+            return Terms.Pick(this.isMale, this.isFemale, "Schwippschwager", "Schwippschwägerin");
         }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace com.mivenia.family.businessobjects.person.routing.patterns
 {
     /// <summary>
@@ -5,15 +7,23 @@ namespace com.mivenia.family.businessobjects.person.routing.patterns
     /// </summary>
     internal class CousinPattern : RelationPattern
     {
+        public CousinPattern(IEnumerable<Edge> route)
+            : base(route)
+        {
+        }
 
         public override Edge DecisiveEdge()
         {
-            throw new System.NotImplementedException();
+            return this.Collateral();
         }
 
+        /// <summary>
+        /// Parents, a sibling, children: Cousin, Onkel or Neffe 2. Grades.
+        /// </summary>
         public override bool IsMatch()
         {
-            throw new System.NotImplementedException();
+            int up, down;
+            return this.Crossing(out up, out down) != null && up > 0 && down > 0;
         }
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+
 namespace com.mivenia.family.businessobjects.person.routing.patterns
 {
     /// <summary>
@@ -5,15 +8,27 @@ namespace com.mivenia.family.businessobjects.person.routing.patterns
     /// </summary>
     internal class GrandChildParentPattern : RelationPattern
     {
-
-        public override Edge DecisiveEdge()
+        public GrandChildParentPattern(IEnumerable<Edge> route)
+            : base(route)
         {
-            throw new System.NotImplementedException();
         }
 
+        /// <summary>
+        /// One parent or child edge over all the generations: Großvater, Urenkelin.
+        /// </summary>
+        public override Edge DecisiveEdge()
+        {
+            var first = this.Edges.First();
+            return new Edge(first.Type, RelationAttributes.Empty, this.Edges.Sum(e => e.Distance), 1, first.FromPerson, this.Edges.Last().ToPerson);
+        }
+
+        /// <summary>
+        /// Only blood parents, or only blood children, one after the other.
+        /// </summary>
         public override bool IsMatch()
         {
-            throw new System.NotImplementedException();
+            var type = this.Edges.First().Type;
+            return this.Count > 1 && type is TypeOfEdge.Parent or TypeOfEdge.Child && this.Edges.All(e => e.Type == type);
         }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace com.mivenia.family.businessobjects.person.routing.patterns
 {
     /// <summary>
@@ -5,15 +7,23 @@ namespace com.mivenia.family.businessobjects.person.routing.patterns
     /// </summary>
     internal class UnclePattern : RelationPattern
     {
+        public UnclePattern(IEnumerable<Edge> route)
+            : base(route)
+        {
+        }
 
         public override Edge DecisiveEdge()
         {
-            throw new System.NotImplementedException();
+            return this.Collateral();
         }
 
+        /// <summary>
+        /// Parents, then a sibling: Onkel, Großonkel.
+        /// </summary>
         public override bool IsMatch()
         {
-            throw new System.NotImplementedException();
+            int up, down;
+            return this.Crossing(out up, out down) != null && up > 0 && down == 0;
         }
     }
 }
