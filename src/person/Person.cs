@@ -3,6 +3,7 @@ namespace com.mivenia.family.businessobjects.person
 	using System;
 	using System.Collections;
 	using System.Collections.Generic;
+	using System.Linq;
 	using interfaces;
 
 	using addresses;
@@ -61,6 +62,7 @@ using Properties;
 		// Code-Analysis deaktiviert wegen FT-2467
 		[System.Diagnostics.CodeAnalysis.SuppressMessage( "Microsoft.Design", "CA1003" )]
 		public static event PersonNameGeaendert PersonNameGeaendert;
+		public static event PersonGeloescht PersonGeloescht;
 		// Code-Analysis deaktiviert wegen FT-2467
 		[System.Diagnostics.CodeAnalysis.SuppressMessage( "Microsoft.Design", "CA1003" )]
 		public event PersonChange PersonChanged;
@@ -181,31 +183,122 @@ using Properties;
 
 		#region 2 Vornamen
 
-		public string NamensVorsatz { get; set; }
-		public string Rufname { get; set; }
-		public string ExpliziterRufname { get; }
-		public string Vornamen { get; set; }
+		public string NamensVorsatz
+		{
+			get { return namensVorsatz; }
+			set { SetName(ref namensVorsatz, value); }
+		}
 
-		public string WeitereVornamen { get; }
+		/// <summary>
+		/// Without an explicit Rufname the first given name is the Rufname.
+		/// </summary>
+		public string Rufname
+		{
+			get { return string.IsNullOrEmpty(rufname) ? vornamenListe.FirstOrDefault() : rufname; }
+			set { SetName(ref rufname, value); }
+		}
 
-		public List<string> ListeVornamen { get; }
+		public string ExpliziterRufname
+		{
+			get { return rufname; }
+		}
 
-		public string Spitzname { get; set; }
-		public string Nachname { get; set; }
-		public string NamensZusatz { get; set; }
-		public string Name { get; }
-		public string Geburtsname { get; set; }
+		/// <summary>
+		/// The given names, separated by blanks (or commas when set).
+		/// </summary>
+		public string Vornamen
+		{
+			get { return string.Join(" ", vornamenListe); }
+			set
+			{
+				vornamenListe.Clear();
+				vornamenListe.AddRange((value ?? "").Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries));
+				NameChanged();
+			}
+		}
 
-		public IEnumerable<Marriage> Marriages { get; }
+		/// <summary>
+		/// The given names other than the Rufname.
+		/// </summary>
+		public string WeitereVornamen
+		{
+			get { return string.Join(" ", vornamenListe.Where(vorname => vorname != Rufname)); }
+		}
 
-		public IEnumerable<Partnership> Partnerships { get; }
+		public List<string> ListeVornamen
+		{
+			get { return new List<string>(vornamenListe); }
+		}
 
-		public string ShortDisplay { get; }
+		public string Spitzname
+		{
+			get { return spitzname; }
+			set { SetName(ref spitzname, value); }
+		}
 
-		public bool IsUnderAge { get; }
+		public string Nachname
+		{
+			get { return nachname; }
+			set { SetName(ref nachname, value); }
+		}
 
+		public string NamensZusatz
+		{
+			get { return namensZusatz; }
+			set { SetName(ref namensZusatz, value); }
+		}
+
+		/// <summary>
+		/// The full name: all given names, Vorsatz, Nachname and Zusatz.
+		/// </summary>
+		public string Name
+		{
+			get { return JoinNames(Vornamen, NamensVorsatz, Nachname, NamensZusatz); }
+		}
+
+		/// <summary>
+		/// Without an explicit birth name, BirthNameMode decides whose Nachname it is: the mother's,
+		/// the father's or nobody's.
+		/// </summary>
+		public string Geburtsname
+		{
+			get
+			{
+				if (!string.IsNullOrEmpty(geburtsname) || birthNameMode == BirthNameModeType.TakeNone)
+					return geburtsname;
+				var parent = birthNameMode == BirthNameModeType.TakeMother ? BiologicalMother : BiologicalFather;
+				return parent == null ? geburtsname : parent.Nachname;
+			}
+			set { SetName(ref geburtsname, value); }
+		}
+
+		public IEnumerable<Marriage> Marriages
+		{
+			get { return personEvents.OfType<Marriage>(); }
+		}
+
+		public IEnumerable<Partnership> Partnerships
+		{
+			get { return personEvents.OfType<Partnership>(); }
+		}
+
+		public string ShortDisplay
+		{
+			get { return JoinNames(Rufname, Nachname); }
+		}
+
+		public bool IsUnderAge
+		{
+			get { return Age < 18; }
+		}
+
+		/// <summary>
+		/// A person that has no id yet, such as a placeholder, is only temporary.
+		/// </summary>
 		public bool IsTempPerson
-		{ get; }
+		{
+			get { return Id == Guid.Empty; }
+		}
 
 		#endregion
 
@@ -226,7 +319,12 @@ using Properties;
 		/// <value>
 		/// The lebt.
 		/// </value>
-		public bool? Lebt { get; set; }
+		public bool? Lebt
+		{
+			// A death event means dead, whatever was set.
+			get { return Death.IsNotNull ? false : lebt; }
+			set { lebt = value; }
+		}
 
 		/// <summary>
 		/// Gets or sets a value indicating whether this instance is verstorben.
@@ -234,11 +332,47 @@ using Properties;
 		/// <value>
 		///   <c>true</c> if this instance is verstorben; otherwise, <c>false</c>.
 		/// </value>
-		public bool IstVerstorben { get; set; }
-		public int? Age { get; }
-		public string LebensDaten { get; }
-		public string Altersangabe { get; }
-		public string GrundUnbekanntesAlter { get; }
+		public bool IstVerstorben
+		{
+			get { return Lebt == false; }
+			set { lebt = !value; }
+		}
+
+		public int? Age
+		{
+			get
+			{
+				string grund;
+				return AgeAndReason(out grund);
+			}
+		}
+
+		/// <summary>
+		/// Birth and death, e.g. "* 12.03.1900 † 05.06.1970"; a death without a date shows the cross
+		/// alone.
+		/// </summary>
+		public string LebensDaten
+		{
+			get { return ((Birth.IsNotNull ? "* " + Birth.EventTimeDisplay + " " : "") + (IstVerstorben ? "† " + Death.EventTimeDisplay : "")).Trim(); }
+		}
+
+		public string Altersangabe
+		{
+			get { return Age.HasValue ? string.Format(ResourceManager.GetString("AgeInYears"), Age) : GrundUnbekanntesAlter; }
+		}
+
+		/// <summary>
+		/// Why the age is unknown; null where it is known.
+		/// </summary>
+		public string GrundUnbekanntesAlter
+		{
+			get
+			{
+				string grund;
+				AgeAndReason(out grund);
+				return grund;
+			}
+		}
 		#endregion
 
 
@@ -250,7 +384,10 @@ using Properties;
 		/// <value>
 		/// The person events.
 		/// </value>
-		public IEnumerable<PersonEvent> PersonEvents { get; }
+		public IEnumerable<PersonEvent> PersonEvents
+		{
+			get { return personEvents; }
+		}
 
 		#endregion
 
@@ -275,38 +412,91 @@ using Properties;
 
 		#region 4 Adressen
 
-		public IList<PersonAddress> AddressLocations { get; }
+		/// <summary>
+		/// The addresses in the order of their moving-in dates; those without a date come first.
+		/// </summary>
+		public IList<PersonAddress> AddressLocations
+		{
+			get { return addressLocations.OrderBy(address => new EventTime(null, address.DateMovedIn).TimeStamp).ToList(); }
+		}
 
 		#endregion
 
 		#region 5 Kontakt
 
-		public List<IContact> ContactData { get; }
+		public List<IContact> ContactData
+		{
+			get { return contactData; }
+		}
 
-		public IEnumerable<IContact> Phones { get; }
+		public IEnumerable<IContact> Phones
+		{
+			get { return contactData.Where(contact => contact.Type == TypeOfContact.LandlinePhone || contact.Type == TypeOfContact.MobilePhone); }
+		}
 
-		public IEnumerable<IContact> EmailAddresses { get; }
+		public IEnumerable<IContact> EmailAddresses
+		{
+			get { return contactData.Where(contact => contact.Type == TypeOfContact.Email); }
+		}
 
-		public PersonAddress PrimaryAddress { get; }
+		/// <summary>
+		/// The address moved into last.
+		/// </summary>
+		public PersonAddress PrimaryAddress
+		{
+			get { return AddressLocations.LastOrDefault(); }
+		}
 
 		#endregion
 
 		#region 6 Event Zuordnung
 
-		public IPersonEvent Birth { get; }
-		public IPersonEvent Death { get; }
+		public IPersonEvent Birth
+		{
+			get { return EventsOfType(EventType.Birth).FirstOrDefault() ?? new EmptyPersonEvent(); }
+		}
+
+		public IPersonEvent Death
+		{
+			get { return EventsOfType(EventType.Death).FirstOrDefault() ?? new EmptyPersonEvent(); }
+		}
 		#endregion
 
 
 		#region 8 Bilder
 
-		public IEnumerable<string> PhotoPathes { get; set; }
+		public IEnumerable<string> PhotoPathes
+		{
+			get { return Split(PhotoPathesJoined); }
+			set { PhotoPathesJoined = Joined(value); }
+		}
 
-		public IEnumerable<string> PhotoDescriptions { get; set; }
+		public IEnumerable<string> PhotoDescriptions
+		{
+			get { return Split(PhotoDescriptionsJoined); }
+			set { PhotoDescriptionsJoined = Joined(value); }
+		}
 
-		public Silhouette Silhouette { get; }
+		/// <summary>
+		/// By age group (under age, adult, from 65 on), gender and alive, dead or unknown; none where
+		/// the gender is unknown.
+		/// </summary>
+		public Silhouette Silhouette
+		{
+			get
+			{
+				if (Geschlecht == Gender.Unknown)
+					return Silhouette.None;
+				var group = IsUnderAge ? 0 : (Age >= 65 ? 2 : 1);
+				var state = Lebt == true ? 0 : (Lebt == false ? 1 : 2);
+				return silhouettes[(group * 2 + (int)Geschlecht) * 3 + state];
+			}
+		}
 
-		public string ImageTitle { get; }
+		public string ImageTitle
+		{
+			get { return (Name + "\n" + LebensDaten).Trim(); }
+		}
 
 		private string PhotoPathesJoined { get; set; }
 
@@ -343,7 +533,10 @@ using Properties;
 		/// <value>The note.</value>
 		public string Note { get; set; }
 
-		public bool IsNotNull { get; }
+		public bool IsNotNull
+		{
+			get { return true; }
+		}
 
 		#endregion
 
@@ -353,7 +546,18 @@ using Properties;
 
 		public Guid MotherId { get; set; }
 
-		public string DisplayingName { get; }
+		/// <summary>
+		/// Rufname and Nachname, with the birth name where it differs.
+		/// </summary>
+		public string DisplayingName
+		{
+			get
+			{
+				var geborene = Geburtsname;
+				return JoinNames(Rufname, NamensVorsatz, Nachname, NamensZusatz,
+					string.IsNullOrEmpty(geborene) || geborene == Nachname ? null : ResourceManager.GetString("BornAs") + " " + geborene);
+			}
+		}
 
 		#endregion
 
@@ -365,7 +569,10 @@ using Properties;
 		/// <value>
 		///   <c>true</c> if this instance is male; otherwise, <c>false</c>.
 		/// </value>
-		public bool IsMale { get; }
+		public bool IsMale
+		{
+			get { return Geschlecht == Gender.Male; }
+		}
 
 
 		#endregion
@@ -391,10 +598,24 @@ using Properties;
 		private readonly List<Relationship> relationships = new List<Relationship>();
 		private readonly List<IPerson> friends = new List<IPerson>();
 
+		/// <summary>
+		/// Boy, girl, male, female, male senior, female senior; each alive, dead and unknown.
+		/// </summary>
+		private static readonly Silhouette[] silhouettes =
+		{
+			Silhouette.Boy, Silhouette.BoyDead, Silhouette.BoyUnknown, Silhouette.Girl, Silhouette.GirlDead, Silhouette.GirlUnknown,
+			Silhouette.Male, Silhouette.MaleDead, Silhouette.MaleUnknown, Silhouette.Female, Silhouette.FemaleDead, Silhouette.FemaleUnknown,
+			Silhouette.MaleSenior, Silhouette.MaleSeniorDead, Silhouette.MaleSeniorUnknown,
+			Silhouette.FemaleSenior, Silhouette.FemaleSeniorDead, Silhouette.FemaleSeniorUnknown,
+		};
+
 		private Guid id;
 
 		private Guid guid;
-		public override ObjectVersion Version { get; }
+		public override ObjectVersion Version
+		{
+			get { return new ObjectVersion(1, 0); }
+		}
 
 		public override Guid Id
 		{
@@ -416,12 +637,58 @@ using Properties;
 			}
 		}
 
-		public override IEnumerable<IAttribute> Attributes { get; }
+		/// <summary>
+		/// The person's own data; the explicit Rufname and Geburtsname, not the derived ones.
+		/// </summary>
+		public override IEnumerable<IAttribute> Attributes
+		{
+			get
+			{
+				return new[]
+				{
+					Attribute("NamensVorsatz", NamensVorsatz),
+					Attribute("Rufname", ExpliziterRufname),
+					Attribute("Vornamen", Vornamen),
+					Attribute("Spitzname", Spitzname),
+					Attribute("Nachname", Nachname),
+					Attribute("NamensZusatz", NamensZusatz),
+					Attribute("Geburtsname", geburtsname),
+					Attribute("Geschlecht", Geschlecht.ToString()),
+					Attribute("Lebt", lebt),
+					Attribute("GedcomId", GedcomId),
+					Attribute("IsRootPerson", IsRootPerson),
+					Attribute("Note", Note),
+					Attribute("EducationDegree", EducationDegree),
+					Attribute("EducationLocation", EducationLocation),
+					Attribute("EducationDate", EducationDate),
+					Attribute("OccupationOne", OccupationOne),
+					Attribute("OccupationTwo", OccupationTwo),
+					Attribute("PhotoPathes", PhotoPathesJoined),
+					Attribute("PhotoDescriptions", PhotoDescriptionsJoined),
+					Attribute("LastChange", LastChange),
+				};
+			}
+		}
 
 		/// <summary>
 		/// Fülle Detail
 		/// </summary>
-		public override IEnumerable<ISerializable> Nodes { get; }
+		public override IEnumerable<ISerializable> Nodes
+		{
+			get
+			{
+				// Events, addresses and contact data, then the partner informations.
+				foreach (var node in personEvents.Cast<ISerializable>().Concat(addressLocations).Concat(contactData))
+					yield return node;
+				if (partnerInformations != null)
+					yield return partnerInformations;
+			}
+		}
+
+		private static IAttribute Attribute<T>(string name, T value)
+		{
+			return new XmlAttribute<Person, T> { Name = name, Value = value };
+		}
 
 		#endregion
 
@@ -682,74 +949,111 @@ using Properties;
 			TakeNone
 		}
 
+		/// <summary>
+		/// Persons sort by Nachname, then by their full name.
+		/// </summary>
 		public int CompareTo(object obj)
 		{
-			throw new System.NotImplementedException();
+			var other = obj as Person;
+			if (other == null)
+				return 1;
+			var result = string.Compare(Nachname, other.Nachname, StringComparison.CurrentCulture);
+			return result != 0 ? result : string.Compare(Name, other.Name, StringComparison.CurrentCulture);
 		}
 
 		public void AddAddressLocation(Guid locationId, string dateMovedIn)
 		{
-			throw new System.NotImplementedException();
+			addressLocations.Add(new PersonAddress { LocationId = locationId, DateMovedIn = dateMovedIn, GetPerson = () => this });
+			Update();
 		}
 
+		/// <summary>
+		/// Adds the event to this person and lets it follow up, e.g. with the partner's event.
+		/// </summary>
 		public bool AddPersonEvent(PersonEvent personEvent)
 		{
-			throw new System.NotImplementedException();
+			if (personEvent == null || personEvents.Contains(personEvent))
+				return false;
+			personEvent.GetPerson = () => this;
+			personEvents.Add(personEvent);
+			personEvent.AfterAdd(this);
+			if (personEventAdded != null)
+				personEventAdded(this, personEvent);
+			if (personEvent is MoveToPlace && PersonOrtAngelegt != null)
+				PersonOrtAngelegt((MoveToPlace)personEvent, this);
+			OnBirthday(personEvent, personEvent.EventTime, PersonGeburtstagGespeichert);
+			Update();
+			return true;
 		}
 
 		public PersonAddress AddressAt(int idx)
 		{
-			throw new System.NotImplementedException();
+			return AddressLocations[idx];
 		}
 
 		public int AddressIndexOf(PersonAddress address)
 		{
-			throw new System.NotImplementedException();
+			return AddressLocations.IndexOf(address);
 		}
 
 		public bool CanBeSaved()
 		{
-			throw new System.NotImplementedException();
+			string message;
+			return CanBeSaved(out message);
 		}
 
+		/// <summary>
+		/// A person needs some name to be saved.
+		/// </summary>
 		public bool CanBeSaved(out string message)
 		{
-			throw new System.NotImplementedException();
+			var hasName = !string.IsNullOrWhiteSpace(Name + spitzname + geburtsname);
+			message = hasName ? null : ResourceManager.GetString("PersonWithoutName");
+			return hasName;
 		}
 
+		/// <summary>
+		/// Removes the person's events (and so their partners' matching ones) and its relations.
+		/// </summary>
 		public void Delete()
 		{
-			throw new System.NotImplementedException();
+			foreach (var personEvent in personEvents.ToArray())
+				RemovePersonEvent(personEvent);
+			RemoveAllRelations();
+			if (PersonGeloescht != null)
+				PersonGeloescht(this);
 		}
 
 		public IEnumerable<IPersonEvent> EventsOfType(EventType type)
 		{
-			throw new System.NotImplementedException();
+			return personEvents.Where(personEvent => personEvent.EventType == type);
 		}
 
 		public void ExchangeAddressId(Guid removeGuid, Guid addGuid, string dateMovedIn)
 		{
-			throw new System.NotImplementedException();
+			RemoveAddressLocationId(removeGuid);
+			AddAddressLocation(addGuid, dateMovedIn);
 		}
 
 		public bool HasEmail(string mail)
 		{
-			throw new System.NotImplementedException();
+			return HasContact(EmailAddresses, mail);
 		}
 
 		public bool HasNextAddress(PersonAddress personAddress)
 		{
-			throw new System.NotImplementedException();
+			var index = AddressIndexOf(personAddress);
+			return index >= 0 && index < addressLocations.Count - 1;
 		}
 
 		public bool HasPhone(string number)
 		{
-			throw new System.NotImplementedException();
+			return HasContact(Phones, number);
 		}
 
 		public bool HasPrevAddress(PersonAddress personAddress)
 		{
-			throw new System.NotImplementedException();
+			return AddressIndexOf(personAddress) > 0;
 		}
 
 		public void PlausibilityChecks(IBusinessobjectStatusFacility<IPerson> bosf)
@@ -759,27 +1063,107 @@ using Properties;
 
 		public void RemoveAddressLocationId(Guid locationId)
 		{
-			throw new System.NotImplementedException();
+			addressLocations.RemoveAll(address => address.LocationId == locationId);
+			Update();
 		}
 
+		/// <summary>
+		/// Events that cannot be deleted, such as the death, stay.
+		/// </summary>
 		public bool RemovePersonEvent(IPersonEvent personEvent)
 		{
-			throw new System.NotImplementedException();
+			var removed = personEvent as PersonEvent;
+			if (removed == null || !removed.CanBeDeleted || !personEvents.Remove(removed))
+				return false;
+			removed.AfterRemove(this);
+			OnBirthday(removed, removed.EventTime, PersonGeburtstagGeloescht);
+			Update();
+			return true;
 		}
 
+		/// <summary>
+		/// Marks the person as changed now.
+		/// </summary>
 		public void Update()
 		{
-			throw new System.NotImplementedException();
+			LastChange = DateTime.Now;
+			if (PersonChanged != null)
+				PersonChanged(this);
 		}
 
+		/// <summary>
+		/// Moves the event from fromDate to toDate; a matching event of the partner follows.
+		/// </summary>
 		public bool UpdatePersonEvent(IPersonEvent personEvent, IEventTime fromDate, IEventTime toDate)
 		{
-			throw new System.NotImplementedException();
+			var updated = personEvent as PersonEvent;
+			if (updated == null || !personEvents.Contains(updated))
+				return false;
+			updated.EventTime = toDate;
+			updated.AfterUpdate(this, fromDate);
+			if (EventDateChange != null)
+				EventDateChange(this, updated, fromDate, toDate);
+			OnBirthday(updated, toDate, PersonGeburtstagGespeichert);
+			Update();
+			return true;
 		}
 
 		public void AddNote(string note)
 		{
-			throw new System.NotImplementedException();
+			Note = string.IsNullOrEmpty(Note) ? note : Note + Environment.NewLine + note;
+		}
+
+		private void SetName(ref string name, string value)
+		{
+			name = value;
+			NameChanged();
+		}
+
+		private void NameChanged()
+		{
+			if (Settings.EventsEnabled && PersonNameGeaendert != null)
+				PersonNameGeaendert(this, Name);
+		}
+
+		private static string JoinNames(params string[] names)
+		{
+			return string.Join(" ", names.Where(name => !string.IsNullOrEmpty(name)));
+		}
+
+		/// <summary>
+		/// The age from the birth up to the death, or up to today while not dead; where it is
+		/// unknown, the reason.
+		/// </summary>
+		private int? AgeAndReason(out string grund)
+		{
+			var birth = Birth.EventTime;
+			var age = birth == null ? null : (IstVerstorben ? birth.YearsBetween(Death.EventTime) : birth.YearsSince());
+			grund = age.HasValue ? null : ResourceManager.GetString(birth == null || !birth.HasValue ? "BirthDateUnknown" : "DeathDateUnknown");
+			return age;
+		}
+
+		/// <summary>
+		/// Tells the handler the date of a birth event, where it has one.
+		/// </summary>
+		private void OnBirthday(PersonEvent personEvent, IEventTime date, PersonGeburtstagAenderung handler)
+		{
+			if (handler != null && PersonEvent.IsBirth(personEvent) && date != null && date.TimeStamp.HasValue)
+				handler(date.TimeStamp.Value, this);
+		}
+
+		private static bool HasContact(IEnumerable<IContact> contacts, string display)
+		{
+			return display != null && contacts.Any(contact => string.Equals(contact.Display, display.Trim(), StringComparison.OrdinalIgnoreCase));
+		}
+
+		private static IEnumerable<string> Split(string joined)
+		{
+			return string.IsNullOrEmpty(joined) ? new string[0] : joined.Split('|');
+		}
+
+		private static string Joined(IEnumerable<string> parts)
+		{
+			return parts == null ? null : string.Join("|", parts);
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using com.mivenia.family.translation.localization;
 using com.mivenia.framework.common.services;
@@ -10,8 +11,17 @@ namespace com.mivenia.family.businessobjects.person.enums
     /// which transforms a gender enum to a human
     /// readable string via ResourceManager and vice versa.
     /// </summary>
-    public class GenderTypeConverter : TypeConverter
+    public class GenderTypeConverter : LocalizedEnumConverter
     {
+        /// <summary>
+        /// Serves every enum it is put on (also NameMachine.Gender); a member without a text shows
+        /// its name.
+        /// </summary>
+        public GenderTypeConverter(Type type)
+            : base(type)
+        {
+        }
+
         /// <summary>
         /// Resource manager access.
         /// </summary>
@@ -28,6 +38,11 @@ namespace com.mivenia.family.businessobjects.person.enums
 
                 return resourceManager;
             }
+        }
+
+        protected override string Text(string memberName)
+        {
+            return ResourceManager.GetString(memberName);
         }
     }
 }

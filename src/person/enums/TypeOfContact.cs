@@ -1,5 +1,7 @@
 using System.ComponentModel;
 using com.mivenia.framework.common.services.interfaces;
+using Properties;
+using com.mivenia.framework.common.services;
 
 namespace com.mivenia.family.businessobjects.person.enums
 {
@@ -16,8 +18,18 @@ namespace com.mivenia.family.businessobjects.person.enums
         Website
     }
 
-    public class TypeOfContactTypeConverter : TypeConverter
+    public class TypeOfContactTypeConverter : LocalizedEnumConverter
     {
-        private static readonly IResourceManager resourceManager;
+        private static readonly IResourceManager resourceManager = ResourceManagerSupport.CreateResourceManager(Resources.ResourceManager, true);
+
+        public TypeOfContactTypeConverter()
+            : base(typeof(TypeOfContact))
+        {
+        }
+
+        protected override string Text(string memberName)
+        {
+            return resourceManager.GetString("TypeOfContact" + memberName);
+        }
     }
 }

@@ -43,6 +43,10 @@ namespace com.mivenia.family.businessobjects.person.ereignis
             {
                 return this.aChild;
             }
+            set
+            {
+                this.aChild = value;
+            }
         }
 
         /// <summary>

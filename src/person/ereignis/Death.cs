@@ -18,7 +18,11 @@ namespace com.mivenia.family.businessobjects.person.ereignis
         /// </summary>
         public override bool CanBeDeleted => false;
 
-        public string TodesUrsache => _todesUrsache;
+        public string TodesUrsache
+        {
+            get { return _todesUrsache; }
+            set { _todesUrsache = value; }
+        }
 
         public override EventType EventType => EventType.Death;
 

@@ -12,8 +12,7 @@ namespace com.mivenia.family.businessobjects.person.ereignis
     public class EducationDegree : PersonEvent
     {
         /// <summary>
-        /// Nothing in this class assigns this field, so Fachrichtung stays null unless set
-        /// elsewhere in the class.
+        /// Set through Fachrichtung, cut to MaxLengthFachrichtung.
         /// </summary>
         private string fachrichtung;
 
@@ -30,6 +29,10 @@ namespace com.mivenia.family.businessobjects.person.ereignis
             get
             {
                 return this.fachrichtung;
+            }
+            set
+            {
+                this.fachrichtung = StringValidation.ValidateMaxLength(value, MaxLengthFachrichtung);
             }
         }
 

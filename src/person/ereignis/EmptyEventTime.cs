@@ -35,62 +35,67 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 
 		public void Copy(out DateTime? timeStamp, out string technicalDate)
 		{
-			throw new System.NotImplementedException();
+			timeStamp = null;
+			technicalDate = null;
 		}
 
 		public string DateDisplay()
 		{
-			throw new System.NotImplementedException();
-		}
-
-		public bool EarlierThan(IEventTime thanTime)
-		{
-			throw new System.NotImplementedException();
+			return "";
 		}
 
 		public string GedcomDisplay()
 		{
-			throw new System.NotImplementedException();
-		}
-
-		public bool LaterThan(IEventTime thanTime)
-		{
-			throw new System.NotImplementedException();
-		}
-
-		public int? MinimumDaysBetween(IEventTime otherTime)
-		{
-			throw new System.NotImplementedException();
+			return "";
 		}
 
 		public bool MorePreciseThan(IEventTime thanTime)
 		{
-			throw new System.NotImplementedException();
+			return false;
 		}
 
-		public bool NotEarlierThan(IEventTime thanTime)
+		public bool LaterThan(IEventTime thanTime)
 		{
-			throw new System.NotImplementedException();
+			return false;
+		}
+
+		public bool EarlierThan(IEventTime thanTime)
+		{
+			return false;
 		}
 
 		public bool NotLaterThan(IEventTime thanTime)
 		{
-			throw new System.NotImplementedException();
+			return false;
 		}
 
-		public int? YearsBetween(IEventTime otherTime)
+		public bool NotEarlierThan(IEventTime thanTime)
 		{
-			throw new System.NotImplementedException();
+			return false;
 		}
 
 		public int? YearsSince()
 		{
-			throw new System.NotImplementedException();
+			return null;
 		}
 
+		public int? YearsBetween(IEventTime otherTime)
+		{
+			return null;
+		}
+
+		public int? MinimumDaysBetween(IEventTime otherTime)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// "No date" sorts before every date and equal to another empty time.
+		/// </summary>
 		public int CompareTo(object obj)
 		{
-			throw new System.NotImplementedException();
+			var other = obj as IEventTime;
+			return other != null && other.HasValue ? -1 : 0;
 		}
 	}
 }

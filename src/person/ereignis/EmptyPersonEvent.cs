@@ -84,37 +84,43 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 
 		public bool AfterAdd(IPerson ego)
 		{
-			throw new System.NotImplementedException();
+			return false;
 		}
 
 		public bool AfterRemove(IPerson ego)
 		{
-			throw new System.NotImplementedException();
+			return false;
 		}
 
 		public bool AfterUpdate(IPerson ego, IEventTime fromDate)
 		{
-			throw new System.NotImplementedException();
+			return false;
 		}
 
+		/// <summary>
+		/// The empty event has no other side; it answers with itself.
+		/// </summary>
 		public IPersonEvent CreateOppositeEvent()
 		{
-			throw new System.NotImplementedException();
+			return this;
 		}
 
 		public string Describe()
 		{
-			throw new System.NotImplementedException();
+			return "";
 		}
 
 		public bool LookupOppositeEvent(IPerson ego, IEventTime date, out IPerson otherPerson, out IPersonEvent otherEvent)
 		{
-			throw new System.NotImplementedException();
+			otherPerson = null;
+			otherEvent = null;
+			return false;
 		}
 
 		public IPerson OtherPerson(IPerson ego, out string role)
 		{
-			throw new System.NotImplementedException();
+			role = null;
+			return null;
 		}
 	}
 }

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
 using com.mivenia.framework.common.serializing;
 
 namespace com.mivenia.family.businessobjects.person.ereignis
@@ -8,11 +11,52 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 	{
 		private readonly DateTime? timeStamp;
 		private readonly string technicalDate;
+		private readonly Precision precision;
+
+		/// <summary>
+		/// How much of the date is known; the order lets the coarser of two be taken with Math.Min.
+		/// </summary>
+		private enum Precision
+		{
+			None,
+			Year,
+			Month,
+			Day
+		}
 
 		public EventTime(DateTime? timeStamp, string technicalDate)
 		{
-			this.timeStamp = timeStamp;
 			this.technicalDate = technicalDate;
+			// The text tells the precision by its number parts: a full date, a month and year, or
+			// a year alone; a timestamp alone is a full day.
+			var parts = Regex.Matches(technicalDate ?? "", @"\d+");
+			this.precision = parts.Count == 0 ? (timeStamp.HasValue ? Precision.Day : Precision.None) : (Precision)Math.Min(parts.Count, 3);
+			this.timeStamp = timeStamp ?? Parse(technicalDate, parts);
+			if (this.timeStamp == null)
+			{
+				this.precision = Precision.None;
+			}
+		}
+
+		/// <summary>
+		/// The date of the text in the current culture; of a month and year the larger number is
+		/// the year. A text that is no date gives null.
+		/// </summary>
+		private static DateTime? Parse(string text, MatchCollection parts)
+		{
+			try
+			{
+				if (parts.Count >= 3)
+				{
+					return Convert.ToDateTime(text);
+				}
+				var numbers = parts.Cast<Match>().Select(part => int.Parse(part.Value)).OrderBy(number => number).ToList();
+				return numbers.Count == 0 ? (DateTime?)null : new DateTime(numbers.Last(), numbers.Count == 2 ? numbers[0] : 1, 1);
+			}
+			catch
+			{
+				return null;
+			}
 		}
 
 		/// <summary>
@@ -101,62 +145,135 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 
 		public void Copy(out DateTime? timeStamp, out string technicalDate)
 		{
-			throw new System.NotImplementedException();
+			timeStamp = this.timeStamp;
+			technicalDate = this.technicalDate;
 		}
 
+		/// <summary>
+		/// The date at its precision in the current culture, e.g. 12.03.1900, 03.1900 or 1900 under
+		/// de-DE; the month form is the short date pattern without its day.
+		/// </summary>
 		public string DateDisplay()
 		{
-			throw new System.NotImplementedException();
-		}
-
-		public bool EarlierThan(IEventTime thanTime)
-		{
-			throw new System.NotImplementedException();
+			var pattern = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+			return Format("d", Regex.Replace(pattern, "d+[^dMy]*|[^dMy]*d+$", ""), CultureInfo.CurrentCulture);
 		}
 
 		public string GedcomDisplay()
 		{
-			throw new System.NotImplementedException();
+			// GEDCOM month names are English, whatever the culture.
+			return Format("d MMM yyyy", "MMM yyyy", CultureInfo.InvariantCulture).ToUpperInvariant();
 		}
 
-		public bool LaterThan(IEventTime thanTime)
+		private string Format(string dayFormat, string monthFormat, CultureInfo culture)
 		{
-			throw new System.NotImplementedException();
-		}
-
-		public int? MinimumDaysBetween(IEventTime otherTime)
-		{
-			throw new System.NotImplementedException();
+			if (precision == Precision.None)
+			{
+				return "";
+			}
+			var format = precision == Precision.Day ? dayFormat : (precision == Precision.Month ? monthFormat : "yyyy");
+			return timeStamp.Value.ToString(format, culture);
 		}
 
 		public bool MorePreciseThan(IEventTime thanTime)
 		{
-			throw new System.NotImplementedException();
+			return precision > PrecisionOf(thanTime);
 		}
 
-		public bool NotEarlierThan(IEventTime thanTime)
+		public bool LaterThan(IEventTime thanTime)
 		{
-			throw new System.NotImplementedException();
+			return Compare(thanTime) > 0;
+		}
+
+		public bool EarlierThan(IEventTime thanTime)
+		{
+			return Compare(thanTime) < 0;
 		}
 
 		public bool NotLaterThan(IEventTime thanTime)
 		{
-			throw new System.NotImplementedException();
+			return Compare(thanTime) <= 0;
 		}
 
-		public int? YearsBetween(IEventTime otherTime)
+		public bool NotEarlierThan(IEventTime thanTime)
 		{
-			throw new System.NotImplementedException();
+			return Compare(thanTime) >= 0;
 		}
 
 		public int? YearsSince()
 		{
-			throw new System.NotImplementedException();
+			return YearsBetween(Now);
+		}
+
+		/// <summary>
+		/// Whole years between the two dates, taken at the coarser precision of the two.
+		/// </summary>
+		public int? YearsBetween(IEventTime otherTime)
+		{
+			var coarser = Coarser(otherTime);
+			if (coarser == Precision.None)
+			{
+				return null;
+			}
+			DateTime from = At(this, coarser), to = At(otherTime, coarser);
+			if (to < from)
+			{
+				(from, to) = (to, from);
+			}
+			var years = to.Year - from.Year;
+			return to.AddYears(-years) < from ? years - 1 : years;
+		}
+
+		/// <summary>
+		/// Each date stands for the whole day, month or year of its precision; the result is the
+		/// gap between those two spans, 0 where they overlap.
+		/// </summary>
+		public int? MinimumDaysBetween(IEventTime otherTime)
+		{
+			var otherPrecision = PrecisionOf(otherTime);
+			if (Coarser(otherTime) == Precision.None)
+			{
+				return null;
+			}
+			DateTime start = At(this, precision), otherStart = At(otherTime, otherPrecision);
+			var gap = Math.Max((otherStart - End(start, precision)).Days, (start - End(otherStart, otherPrecision)).Days);
+			return Math.Max(0, gap);
 		}
 
 		public int CompareTo(object obj)
 		{
-			throw new System.NotImplementedException();
+			var other = obj as IEventTime;
+			return Nullable.Compare(TimeStamp, other == null ? null : other.TimeStamp);
+		}
+
+		private static Precision PrecisionOf(IEventTime time)
+		{
+			var eventTime = time as EventTime;
+			return eventTime == null ? Precision.None : eventTime.precision;
+		}
+
+		private Precision Coarser(IEventTime otherTime)
+		{
+			return (Precision)Math.Min((int)precision, (int)PrecisionOf(otherTime));
+		}
+
+		/// <summary>
+		/// Null where either has no value, else the order of the two dates at the coarser precision.
+		/// </summary>
+		private int? Compare(IEventTime otherTime)
+		{
+			var coarser = Coarser(otherTime);
+			return coarser == Precision.None ? (int?)null : At(this, coarser).CompareTo(At(otherTime, coarser));
+		}
+
+		private static DateTime At(IEventTime time, Precision precision)
+		{
+			return (precision == Precision.Year ? time.Year : (precision == Precision.Month ? time.YearMonth : time.YearMonthDay)).Value;
+		}
+
+		private static DateTime End(DateTime start, Precision precision)
+		{
+			return precision == Precision.Year ? start.AddYears(1).AddDays(-1) : (precision == Precision.Month ? start.AddMonths(1).AddDays(-1) : start);
 		}
 	}
 }

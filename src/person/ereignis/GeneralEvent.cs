@@ -11,10 +11,18 @@ namespace com.mivenia.family.businessobjects.person.ereignis
     public class GeneralEvent : PersonEvent
     {
         /// <summary>
-        /// Initialised to General and never reassigned in this class, so EventType always reports
-        /// General.
+        /// General unless the event is created for another type, such as Birth or Burial.
         /// </summary>
         private EventType eventType = EventType.General;
+
+        public GeneralEvent()
+        {
+        }
+
+        public GeneralEvent(EventType eventType)
+        {
+            this.eventType = eventType;
+        }
 
         /// <summary>
         /// Ist löschbar

@@ -6,6 +6,7 @@ using System.Resources;
 using com.mivenia.framework.common.services.interfaces;
 using com.mivenia.framework.common.languages;
 using com.mivenia.family.businessobjects.person.enums;
+using com.mivenia.family.businessobjects.person.interfaces;
 
 namespace com.mivenia.family.businessobjects.person.ereignis
 {
@@ -33,7 +34,8 @@ namespace com.mivenia.family.businessobjects.person.ereignis
         }
 
         /// <summary>
-        /// Partner B
+        /// Partner B, the partner of the person that holds the event; PartnerA becomes that person
+        /// when the event is added to it.
         /// </summary>
         public Person PartnerB
         {
@@ -41,41 +43,82 @@ namespace com.mivenia.family.businessobjects.person.ereignis
             {
                 return this.partnerB;
             }
+            set
+            {
+                this.partnerB = value;
+            }
         }
 
+        public override bool WithBothPartner
+        {
+            get { return this.PartnerA != null && this.PartnerB != null; }
+        }
+
+        /// <summary>
+        /// One of the two partners has died.
+        /// </summary>
         public bool IsPartnershipTerminatedByDeath
         {
-            get { throw new System.NotImplementedException(); }
+            get { return this.WithBothPartner && (this.PartnerA.IstVerstorben || this.PartnerB.IstVerstorben); }
         }
 
         public bool IsPartnershipNormal
         {
-            get { throw new System.NotImplementedException(); }
+            get { return this.WithBothPartner && !this.IsPartnershipTerminatedByDeath && !this.IsPartnershipExpired; }
         }
 
+        /// <summary>
+        /// The partner is no longer the active partner of PartnerA.
+        /// </summary>
         public bool IsPartnershipExpired
         {
-            get { throw new System.NotImplementedException(); }
+            get { return this.WithBothPartner && !this.PartnerA.IsActivePartner(this.PartnerB); }
         }
 
         public Person Partner
         {
-            get { throw new System.NotImplementedException(); }
+            get { return this.PartnerB; }
         }
 
         public string PartnerDisplaying
         {
-            get { throw new System.NotImplementedException(); }
+            get { return this.PartnerB == null ? null : this.PartnerB.DisplayingName; }
         }
 
         public Guid PartnerId
         {
-            get { throw new System.NotImplementedException(); }
+            get { return this.PartnerB == null ? Guid.Empty : this.PartnerB.Id; }
         }
 
+        /// <summary>
+        /// The partner's name.
+        /// </summary>
         public string Name
         {
-            get { throw new System.NotImplementedException(); }
+            get { return this.PartnerB == null ? null : this.PartnerB.Name; }
+        }
+
+        public override bool AfterAdd(IPerson ego)
+        {
+            this.partnerA = ego as Person;
+            return base.AfterAdd(ego);
+        }
+
+        public override IPerson OtherPerson(IPerson ego, out string role)
+        {
+            var other = ego == this.PartnerA ? this.PartnerB : (ego == this.PartnerB ? this.PartnerA : null);
+            role = PartnerRole(other);
+            return other;
+        }
+
+        /// <summary>
+        /// The other partner's event: its partner is the person of this one.
+        /// </summary>
+        public override IPersonEvent CreateOppositeEvent()
+        {
+            var opposite = (Partnership)base.CreateOppositeEvent();
+            opposite.partnerB = this.partnerA;
+            return opposite;
         }
 
         /// <summary>

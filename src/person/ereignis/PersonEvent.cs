@@ -10,6 +10,8 @@ using com.mivenia.framework.common.services.interfaces;
 using com.mivenia.family.businessobjects.person.interfaces;
 using com.mivenia.family.businessobjects.location;
 using com.mivenia.family.businessobjects.enumerations;
+using com.mivenia.family.businessobjects.person.enums;
+using System.Linq;
 
 namespace com.mivenia.family.businessobjects.person.ereignis
 {
@@ -150,9 +152,18 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 
 		public Func<IPerson> GetPerson { get;internal set;}
 
-		public virtual string TitleDisplay { get; }
+		/// <summary>
+		/// The remark stands as the title; empty parts drop out of ImageTitle.
+		/// </summary>
+		public virtual string TitleDisplay
+		{
+			get { return Bemerkung; }
+		}
 
-		public string TypeDisplay { get; }
+		public string TypeDisplay
+		{
+			get { return new EventTypeConverter().ConvertToString(EventType); }
+		}
 
 
 		public virtual string ClassName
@@ -163,7 +174,7 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 
 		public virtual bool CanBeDeleted
 		{
-			get;
+			get { return true; }
 		}
 		public string TechnicalDate
 		{
@@ -198,7 +209,10 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 			}
 		}
 
-		public string EventTimeDisplay { get; }
+		public string EventTimeDisplay
+		{
+			get { return DateDisplay; }
+		}
 		
 
 		public virtual string Bemerkung 
@@ -266,7 +280,7 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 		}
 		public virtual bool WithClassName
 		{
-			get;
+			get { return false; }
 		}
 		#region ISerializable
 
@@ -420,12 +434,24 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 		#endregion
 		public virtual bool WithBothPartner
 		{
-			get { throw new System.NotImplementedException(); }
+			get { return false; }
 		}
 
+		/// <summary>
+		/// Whether the given person, or without one the person of this event, is male.
+		/// </summary>
 		internal bool IsMale(Person person)
 		{
-			throw new System.NotImplementedException();
+			var subject = (IPerson)person ?? Owner;
+			return subject != null && subject.Geschlecht == Gender.Male;
+		}
+
+		/// <summary>
+		/// The person that holds this event, null before it is added to one.
+		/// </summary>
+		protected IPerson Owner
+		{
+			get { return GetPerson == null ? null : GetPerson(); }
 		}
 
 		public bool IsNotNull
@@ -437,39 +463,87 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 			}
 		}
 
-		public bool AfterAdd(IPerson ego)
+		/// <summary>
+		/// Where the event has another person, the matching event is added to that person; finding
+		/// it already there (it is the one that added this) stops the round.
+		/// </summary>
+		public virtual bool AfterAdd(IPerson ego)
 		{
-			throw new System.NotImplementedException();
+			IPerson otherPerson;
+			IPersonEvent otherEvent;
+			if (LookupOppositeEvent(ego, EventTime, out otherPerson, out otherEvent) || otherPerson == null)
+				return false;
+			return otherPerson.AddPersonEvent((PersonEvent)CreateOppositeEvent());
 		}
 
+		/// <summary>
+		/// Removes the matching event of the other person; this one is already gone from ego, so the
+		/// other's hook finds nothing more to remove.
+		/// </summary>
 		public bool AfterRemove(IPerson ego)
 		{
-			throw new System.NotImplementedException();
+			IPerson otherPerson;
+			IPersonEvent otherEvent;
+			return LookupOppositeEvent(ego, EventTime, out otherPerson, out otherEvent) && otherPerson.RemovePersonEvent(otherEvent);
 		}
 
+		/// <summary>
+		/// Moves the matching event, still at fromDate, to this event's date; this one no longer has
+		/// fromDate, so the other's hook stops there.
+		/// </summary>
 		public bool AfterUpdate(IPerson ego, IEventTime fromDate)
 		{
-			throw new System.NotImplementedException();
+			IPerson otherPerson;
+			IPersonEvent otherEvent;
+			return LookupOppositeEvent(ego, fromDate, out otherPerson, out otherEvent) && otherPerson.UpdatePersonEvent(otherEvent, fromDate, EventTime);
 		}
 
-		public IPersonEvent CreateOppositeEvent()
+		/// <summary>
+		/// A copy with the same date, place, remark and partners, not yet on any person.
+		/// </summary>
+		public virtual IPersonEvent CreateOppositeEvent()
 		{
-			throw new System.NotImplementedException();
+			var opposite = (PersonEvent)MemberwiseClone();
+			opposite.EventTimeChanging = null;
+			opposite.GetPerson = null;
+			return opposite;
 		}
 
 		public string Describe()
 		{
-			throw new System.NotImplementedException();
+			// Without a date the separators left at the end are cut off.
+			return ((WithClassName ? CustomTypeDisplay : TypeDisplay) + ": " + LocationDisplay + DateDisplay).TrimEnd(' ', ',', ':');
 		}
 
+		/// <summary>
+		/// The other person's event of the same type, at the same date, whose other person is ego.
+		/// </summary>
 		public bool LookupOppositeEvent(IPerson ego, IEventTime date, out IPerson otherPerson, out IPersonEvent otherEvent)
 		{
-			throw new System.NotImplementedException();
+			string role;
+			var other = otherPerson = OtherPerson(ego, out role);
+			otherEvent = other == null ? null : other.EventsOfType(EventType).FirstOrDefault(e =>
+				e.OtherPerson(other, out role) == ego && e.EventTime.TimeStamp == date.TimeStamp && e.TechnicalDate == date.TechnicalDate);
+			return otherEvent != null;
 		}
 
-		public IPerson OtherPerson(IPerson ego, out string role)
+		/// <summary>
+		/// The person on the other side of this event as ego sees it, and its role; none here.
+		/// </summary>
+		public virtual IPerson OtherPerson(IPerson ego, out string role)
 		{
-			throw new System.NotImplementedException();
+			role = null;
+			return null;
+		}
+
+		/// <summary>
+		/// A partner's role by gender: husband or wife; null where the gender is unknown.
+		/// </summary>
+		protected static string PartnerRole(IPerson partner)
+		{
+			if (partner == null || partner.Geschlecht == Gender.Unknown)
+				return null;
+			return Utils.ResourceManager.GetString(partner.Geschlecht == Gender.Male ? "Husband" : "Wife");
 		}
 	}
 }

@@ -22,14 +22,37 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 		public IPerson FemalePartner { get; set; }
 
 
+		/// <summary>
+		/// The partner of the person that holds the event, null while it is on nobody or the
+		/// partner is not known.
+		/// </summary>
 		public IPerson ActualPartner
 		{
-			get { throw new System.NotImplementedException(); }
+			get
+			{
+				string role;
+				return OtherPerson(Owner, out role);
+			}
 		}
 
+		/// <summary>
+		/// One of the two partners has died.
+		/// </summary>
 		public bool IsPartnershipTerminatedByDeath
 		{
-			get { throw new System.NotImplementedException(); }
+			get { return WithBothPartner && (MalePartner.IstVerstorben || FemalePartner.IstVerstorben); }
+		}
+
+		public override bool WithBothPartner
+		{
+			get { return MalePartner != null && FemalePartner != null; }
+		}
+
+		public override IPerson OtherPerson(IPerson ego, out string role)
+		{
+			var other = ego == null ? null : (ego == MalePartner ? FemalePartner : (ego == FemalePartner ? MalePartner : null));
+			role = PartnerRole(other);
+			return other;
 		}
 
 		#region Serializing
@@ -78,9 +101,21 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 			}
 		}
 
+		/// <summary>
+		/// The partners to be that are held as persons of their own, each as a node.
+		/// </summary>
 		private IEnumerable<ISerializable> AllEmptySerializableObjects
 		{
-			get { throw new System.NotImplementedException(); }
+			get
+			{
+				foreach (var partnerToBe in new[] { malePartnerToBe, femalePartnerToBe })
+				{
+					if (partnerToBe != null)
+					{
+						yield return new XmlNode<Person> { Value = partnerToBe };
+					}
+				}
+			}
 		}
 
 		#endregion
