@@ -62,6 +62,9 @@ using Properties;
 		// Code-Analysis deaktiviert wegen FT-2467
 		[System.Diagnostics.CodeAnalysis.SuppressMessage( "Microsoft.Design", "CA1003" )]
 		public static event PersonNameGeaendert PersonNameGeaendert;
+		/// <summary>
+		/// Raised by Delete.
+		/// </summary>
 		public static event PersonGeloescht PersonGeloescht;
 		// Code-Analysis deaktiviert wegen FT-2467
 		[System.Diagnostics.CodeAnalysis.SuppressMessage( "Microsoft.Design", "CA1003" )]
