@@ -118,7 +118,7 @@ namespace com.mivenia.family.businessobjects.assertions
 			/// </summary>
 			public int? AgeAtEvent(IEventTime time)
 			{
-				return person.Birth.EventTime.YearsBetween(time);
+				return person.Birth.EventTime.NotNull(birth => birth.YearsBetween(time));
 			}
 		}
 	}

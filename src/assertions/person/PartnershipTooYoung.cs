@@ -40,7 +40,7 @@ namespace com.mivenia.family.businessobjects.assertions.person
 
         protected override bool HasToAssert(IPerson objectToAssert)
         {
-            return objectToAssert.Birth.EventTime.HasValue;
+            return objectToAssert.Birth.EventTime.NotNull(time => time.HasValue);
         }
 
         protected override string MessageFormat(string violationDescr, IPerson objectToAssert)

@@ -1,0 +1,92 @@
+using System;
+using System.Linq;
+using com.mivenia.family.businessobjects.assertions;
+using com.mivenia.family.businessobjects.assertions.person;
+using com.mivenia.family.businessobjects.person;
+using com.mivenia.family.businessobjects.person.enums;
+using com.mivenia.family.businessobjects.person.ereignis;
+using com.mivenia.family.businessobjects.person.interfaces;
+using com.mivenia.framework.common.validation;
+using Xunit;
+
+namespace Tests
+{
+	public class AssertionsTests
+	{
+		private static Person Born(string vornamen, Gender gender, DateTime? birth)
+		{
+			var person = new Person { Vornamen = vornamen, Nachname = "Muster", Geschlecht = gender };
+			if (birth.HasValue)
+				person.AddPersonEvent(new GeneralEvent(EventType.Birth) { EventTime = new EventTime(birth, null) });
+			return person;
+		}
+
+		private static AssertionContext<IPerson>.Message[] Run(IAssertion<IPerson> assertion, IPerson person)
+		{
+			using (var context = new AssertionContext<IPerson>())
+			{
+				assertion.Assert(person);
+				return context.Messages.ToArray();
+			}
+		}
+
+		[Fact]
+		public void MarriageAtTwelveIsReportedAsAnError()
+		{
+			var person = Born("Anna", Gender.Female, new DateTime(2000, 5, 1));
+			var marriage = new Marriage { EventTime = new EventTime(new DateTime(2012, 6, 1), null) };
+			person.AddPersonEvent(marriage);
+
+			var message = Assert.Single(Run(new MarriageTooYoung(), person));
+			Assert.Equal(Severity.Error, message.Severity);
+			Assert.Same(person, message.Object);
+			Assert.Same(marriage, message.Event);
+			Assert.Equal("Anna Muster: age at Marriage: 12 < 16", message.Text);
+			Assert.Equal(Assertions.MarriageTooYoung, message.Assertion);
+		}
+
+		[Fact]
+		public void UndatedMarriageAndPersonWithoutBirthAreNotReported()
+		{
+			var person = Born("Anna", Gender.Female, new DateTime(2000, 5, 1));
+			person.AddPersonEvent(new Marriage());
+			Assert.Empty(Run(new MarriageTooYoung(), person));
+
+			var unborn = Born("Kim", Gender.Female, null);
+			unborn.AddPersonEvent(new Partnership { EventTime = new EventTime(new DateTime(2012, 6, 1), null) });
+			Assert.Empty(Run(new PartnershipTooYoung(), unborn));
+		}
+
+		[Fact]
+		public void MaximumReasonableAgeReportsAMismatchAndAnAgeOutOfRange()
+		{
+			var today = DateTime.Today;
+			var old = Born("Otto", Gender.Male, today.AddYears(-120));
+			Assert.Contains("maximum reasonable age:: 120 years", Assert.Single(Run(new MaximumReasonableAge(), old)).Text);
+
+			// Dead at 69: the age to the death differs from the age the birth gives today.
+			var dead = Born("Karl", Gender.Male, today.AddYears(-100));
+			dead.AddPersonEvent(new Death { EventTime = new EventTime(today.AddYears(-31), null) });
+			Assert.Contains("#age <> #birth", Assert.Single(Run(new MaximumReasonableAge(), dead)).Text);
+
+			Assert.Empty(Run(new MaximumReasonableAge(), Born("Eva", Gender.Female, today.AddYears(-40))));
+		}
+
+		[Fact]
+		public void FutureEventsAreReportedAndNoMessageLeavesWithoutContext()
+		{
+			var person = Born("Eva", Gender.Female, DateTime.Today.AddYears(-30));
+			person.AddPersonEvent(new MoveToPlace { EventTime = new EventTime(DateTime.Today.AddYears(1), null) });
+			var message = Assert.Single(Run(new EventDateInFuture(), person));
+			Assert.Equal(Severity.Warning, message.Severity);
+
+			// Without an open context the message only goes to the log.
+			new EventDateInFuture().Assert(person);
+			using (var context = new AssertionContext<IPerson>(Assertions.BackLinks))
+			{
+				new EventDateInFuture().Assert(person);
+				Assert.Empty(context.Messages);
+			}
+		}
+	}
+}
