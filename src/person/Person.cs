@@ -563,7 +563,7 @@ using Properties;
 
 			#region class RelationController
 
-			private class RelationController
+			private partial class RelationController
 			{
 				#region relationship
 
@@ -578,12 +578,12 @@ using Properties;
 				/// </summary>
 				private readonly IDictionary<IPerson, HashSet<IPerson>> visited = new Dictionary<IPerson, HashSet<IPerson>>();
 
-				public bool IsActive { get; }
+				public bool IsActive => this.processed.Count > 0;
 				/// <summary>
 				/// Nested struct that hides the outer Relationship type inside this controller; it
 				/// is a pair of ego and relative that stays fixed once built.
 				/// </summary>
-				private struct Relationship
+				private partial struct Relationship
 				{
 					private readonly IPerson ego;
 					private readonly IPerson relative;

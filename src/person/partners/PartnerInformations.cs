@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml;
 using com.mivenia.framework.common.serializing;
 using com.mivenia.framework.common.nesting;
@@ -20,6 +21,33 @@ namespace com.mivenia.family.businessobjects.person.partners
 		static readonly NoRecursionPair<IPerson> recursionObject;
 
 		readonly List<PartnerInformation> parntnerInformations = new List<PartnerInformation>();
+
+		internal IEnumerable<PartnerInformation> All
+		{
+			get
+			{
+				return parntnerInformations;
+			}
+		}
+
+		internal PartnerInformation Of(IPerson partner)
+		{
+			return parntnerInformations.FirstOrDefault(i => i.Partner == partner);
+		}
+
+		/// <summary>
+		/// Replaces the information held for the same partner.
+		/// </summary>
+		internal void Set(PartnerInformation information)
+		{
+			Remove(information.Partner);
+			parntnerInformations.Add(information);
+		}
+
+		internal bool Remove(IPerson partner)
+		{
+			return parntnerInformations.RemoveAll(i => i.Partner == partner) > 0;
+		}
 
 		public override ObjectVersion Version
 		{

@@ -7,6 +7,10 @@ using com.mivenia.family.businessobjects.rules.interfaces;
 using com.mivenia.family.businessobjects.person.rules;
 using com.mivenia.framework.common.services.container;
 using System.Diagnostics.CodeAnalysis;
+using System.Linq;
+using com.mivenia.family.businessobjects.person.enums;
+using com.mivenia.family.businessobjects.rules;
+using com.mivenia.family.businessobjects.person.verwandschaft.eltern;
 
 namespace com.mivenia.family.businessobjects.person.relationcheck
 {
@@ -34,7 +38,7 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
         /// </summary>
         private IRulesEngine<IPerson> GetRulesEngine()
         {
-            throw new System.NotImplementedException();
+            return this.AgeDelta == null ? null : this.rulesEngine;
         }
 
         int? AgeDelta
@@ -64,7 +68,24 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
 
         internal override bool IsRelation()
         {
-            throw new System.NotImplementedException();
+            // Nobody is its own parent, nor the parent of its own ancestor.
+            if (this.Ego == this.Related || this.Ego.IsAncestorOf(this.Related))
+                return false;
+            if (this.roleContext != RelationRoleContext.Normal)
+                return true;
+
+            // A person has one birth mother and one birth father.
+            var otherParents = this.Ego.Eltern.Where(r => r.Role == Eltern.Objekt && r.Relative != this.Related).Select(r => r.Relative).ToList();
+            if (otherParents.Count > 1 || otherParents.Any(p => p.Geschlecht != Gender.Unknown && p.Geschlecht == this.Related.Geschlecht))
+                return false;
+            if (this.rulesEngine == null)
+                return true;
+
+            // The age rules weigh the parent's age at the child's birth.
+            var parentAge = -this.AgeDelta;
+            var maximum = Limit(this.rulesEngine, this.Related.Geschlecht == Gender.Male ? Rules.MaximumAgeFather : this.Related.Geschlecht == Gender.Female ? Rules.MaximumAgeMother : null);
+            var minimum = Limit(this.rulesEngine, Rules.MinimumAgeParentship);
+            return parentAge > 0 && !(parentAge < minimum) && !(parentAge > maximum);
         }
     }
 }

@@ -18,7 +18,8 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
 
         internal override bool IsRelation()
         {
-            throw new System.NotImplementedException();
+            // Relatives are no friends: a friend holds no role towards Ego.
+            return this.Ego != this.Related && this.roleOf(this.Ego, this.Related) == null;
         }
     }
 }

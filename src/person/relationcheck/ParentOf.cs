@@ -18,7 +18,8 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
 
         internal override bool IsRelation()
         {
-            throw new System.NotImplementedException();
+            // Ego can be the parent where Related can be Ego's child.
+            return new ChildOf(this.context, this.Related, this.Ego).IsRelation();
         }
     }
 }

@@ -2,6 +2,7 @@ using System.Resources;
 using com.mivenia.framework.common.services.interfaces;
 using com.mivenia.framework.common.services.container;
 using com.mivenia.family.businessobjects.person.interfaces;
+using com.mivenia.family.businessobjects.rules.interfaces;
 
 namespace com.mivenia.family.businessobjects.person.relationcheck
 {
@@ -37,5 +38,33 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
         /// Each subclass decides whether Ego and Related stand in its particular relationship.
         /// </summary>
         internal abstract bool IsRelation();
+
+        /// <summary>
+        /// Ego and Related are two persons, and neither is an ancestor of the other.
+        /// </summary>
+        protected bool IsCollateral
+        {
+            get { return this.ego != this.related && !this.ego.IsAncestorOf(this.related) && !this.ego.IsDescendantOf(this.related); }
+        }
+
+        /// <summary>
+        /// The limit of the named rule while the engine and the rule are enabled; null, that is no
+        /// limit, where the engine, the rule or its limit is missing or off.
+        /// </summary>
+        protected static int? Limit(IRulesEngine<IPerson> rulesEngine, string name)
+        {
+            var rule = rulesEngine != null && rulesEngine.EngineEnabled && name != null ? rulesEngine.Rule(name) : null;
+            return rule != null && rule.Enabled ? rule.GetIntLimit() : null;
+        }
+
+        /// <summary>
+        /// Where both ages are known, their difference stays within the named rule's limit.
+        /// </summary>
+        protected bool IsAgeDeltaWithin(IRulesEngine<IPerson> rulesEngine, string name)
+        {
+            var delta = this.ego.Age - this.related.Age;
+            var limit = delta == null ? null : Limit(rulesEngine, name);
+            return limit == null || System.Math.Abs(delta.Value) <= limit;
+        }
     }
 }

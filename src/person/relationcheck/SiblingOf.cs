@@ -1,6 +1,7 @@
 using com.mivenia.family.businessobjects.person.interfaces;
 using com.mivenia.family.businessobjects.person.verwandschaft;
 using com.mivenia.family.businessobjects.rules.interfaces;
+using com.mivenia.family.businessobjects.rules;
 
 namespace com.mivenia.family.businessobjects.person.relationcheck
 {
@@ -18,7 +19,7 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
 
         internal override bool IsRelation()
         {
-            throw new System.NotImplementedException();
+            return IsCollateral && IsAgeDeltaWithin(this.rulesEngine, Rules.MaximumAgeDeltaSiblings);
         }
     }
 }

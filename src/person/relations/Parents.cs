@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using com.mivenia.family.businessobjects.person.enums;
 using com.mivenia.family.businessobjects.person.interfaces;
 using com.mivenia.family.businessobjects.person.verwandschaft;
 
@@ -12,14 +14,23 @@ namespace com.mivenia.family.businessobjects.person.relations
         private readonly IPerson person;
         private readonly RoleOfRelationship role;
 
-        public bool Link(IPerson relative)
+        public Parents(IPerson person, RoleOfRelationship role)
         {
-            throw new System.NotImplementedException();
+            this.person = person;
+            this.role = role;
         }
 
+        public bool Link(IPerson relative)
+        {
+            return person.AddRelative(relative, role);
+        }
+
+        /// <summary>
+        /// The relatives linked with this role.
+        /// </summary>
         public IEnumerable<IPerson> Lookup()
         {
-            throw new System.NotImplementedException();
+            return person.FindRelativesWithRole(role, Gender.Unknown).Select(r => r.Relative);
         }
     }
 }

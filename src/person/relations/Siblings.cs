@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
+using com.mivenia.family.businessobjects.person.enums;
+using com.mivenia.family.businessobjects.person.verwandschaft.geschwister;
 using com.mivenia.family.businessobjects.person.interfaces;
 using com.mivenia.family.businessobjects.person.routing;
 
@@ -12,14 +15,31 @@ namespace com.mivenia.family.businessobjects.person.relations
         private readonly IPerson person;
         private readonly RelationAttributes attributes;
 
-        public bool Link(IPerson relative)
+        public Siblings(IPerson person, RelationAttributes attributes)
         {
-            throw new System.NotImplementedException();
+            this.person = person;
+            this.attributes = attributes;
         }
 
+        public bool Link(IPerson relative)
+        {
+            return person.AddRelative(relative, Role);
+        }
+
+        /// <summary>
+        /// The relatives linked with this role.
+        /// </summary>
         public IEnumerable<IPerson> Lookup()
         {
-            throw new System.NotImplementedException();
+            return person.FindRelativesWithRole(Role, Gender.Unknown).Select(r => r.Relative);
+        }
+
+        /// <summary>
+        /// The sibling role that the attributes stand for.
+        /// </summary>
+        private Geschwister Role
+        {
+            get { return attributes.IsHalf ? Geschwister.HalbGeschwisterObjekt : attributes.IsStep ? Geschwister.StiefGeschwisterObjekt : Geschwister.GeschwisterObjekt; }
         }
     }
 }

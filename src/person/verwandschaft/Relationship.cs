@@ -19,6 +19,22 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft
         private Person _relative;
         private RelationDescription _relationDescription;
 
+        public Relationship(IPerson ego, RoleOfRelationship role, IPerson relative, RelationDescription description)
+        {
+            _ego = ego;
+            _role = role;
+            _relative = (Person)relative;
+            _relationDescription = description;
+        }
+
+        /// <summary>
+        /// A direct relation: the role's name for the relative's gender describes it.
+        /// </summary>
+        public Relationship(IPerson ego, RoleOfRelationship role, IPerson relative)
+            : this(ego, role, relative, new RelationDescription(role.Nominativ(relative.Geschlecht), role.Nominativ(relative.Geschlecht), role.Consanguine))
+        {
+        }
+
         public RoleOfRelationship Role
         {
             get { return _role; }

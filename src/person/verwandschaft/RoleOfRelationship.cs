@@ -19,7 +19,7 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft
         /// <summary>
         /// Registry of role instances, shared by all subclasses and looked up by string key.
         /// </summary>
-        private static readonly Dictionary<string, RoleOfRelationship> KnownRoles;
+        private static readonly Dictionary<string, RoleOfRelationship> KnownRoles = new Dictionary<string, RoleOfRelationship>();
         /// <summary>
         /// Starts as Empty rather than null, so the serialized node is always present.
         /// </summary>
@@ -70,10 +70,45 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft
 
         public RelationAttributes RoleAttributes => _roleAttributes;
 
+        /// <summary>
+        /// The registered role with this key, or null.
+        /// </summary>
+        public static RoleOfRelationship FromKey(string key)
+        {
+            RoleOfRelationship role;
+            return KnownRoles.TryGetValue(key, out role) ? role : null;
+        }
 
-        public override ObjectVersion Version { get; }
+        /// <summary>
+        /// Called by each role's constructor once its flags are set: takes the flags into the role
+        /// attributes and registers the role under its key.
+        /// </summary>
+        protected void Register()
+        {
+            _roleAttributes = new RelationAttributes(Half, Step, Ex);
+            KnownRoles[Key] = this;
+        }
 
-        public override IEnumerable<IAttribute> Attributes { get; }
+        /// <summary>
+        /// The male, female or neutral form of a term; the neutral form defaults to both forms.
+        /// </summary>
+        protected static string ByGender(Gender gender, string male, string female, string neutral = null)
+        {
+            return gender == Gender.Male ? male : gender == Gender.Female ? female : neutral ?? male + "/" + female;
+        }
+
+        public override ObjectVersion Version => new ObjectVersion(1, 0);
+
+        /// <summary>
+        /// The key names the role; the registry finds it again by this key.
+        /// </summary>
+        public override IEnumerable<IAttribute> Attributes
+        {
+            get
+            {
+                yield return new Attribute<string>("Key", Key);
+            }
+        }
 
         /// <summary>
         /// The role attributes are serialized as the only child node.

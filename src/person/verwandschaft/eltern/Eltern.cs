@@ -10,14 +10,23 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.eltern
     {
         public const string RoleId = "Eltern";
 
-        private static readonly Eltern LeiblicheEltern = new Eltern();
-        private static readonly Eltern StiefEltern = new Eltern();
+        private static readonly Eltern LeiblicheEltern = new Eltern(false);
+        private static readonly Eltern StiefEltern = new Eltern(true);
+
+        private Eltern(bool stief)
+        {
+            IstStiefEltern = Step = stief;
+            Consanguine = !stief;
+            Key = stief ? RoleKeyParent + "-STEP" : RoleKeyParent;
+            Degree = 1;
+            Register();
+        }
 
         /// <summary>
         /// The birth-parent instance; StiefElternObjekt returns the step-parent variant.
         /// </summary>
-        public static Eltern Objekt { get; }
-        public static Eltern StiefElternObjekt { get; }
+        public static Eltern Objekt => LeiblicheEltern;
+        public static Eltern StiefElternObjekt => StiefEltern;
         /// <summary>
         /// Separates the two shared instances; both have the same type.
         /// </summary>
@@ -37,12 +46,12 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.eltern
 
         public override string Genitiv(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return IstStiefEltern ? ByGender(gender, "des Stiefvaters", "der Stiefmutter", "des Stiefelternteils") : ByGender(gender, "des Vaters", "der Mutter", "des Elternteils");
         }
 
         public override string Nominativ(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return IstStiefEltern ? ByGender(gender, "Stiefvater", "Stiefmutter", "Stiefelternteil") : ByGender(gender, "Vater", "Mutter", "Elternteil");
         }
     }
 }

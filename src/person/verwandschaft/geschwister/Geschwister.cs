@@ -10,16 +10,26 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.geschwister
     {
         public const string RoleId = "Geschwister";
 
-        private static readonly Geschwister LeiblicheGeschwister = new Geschwister();
-        private static readonly Geschwister StiefGeschwister = new Geschwister();
-        private static readonly Geschwister HalbGeschwister = new Geschwister();
+        private static readonly Geschwister LeiblicheGeschwister = new Geschwister(false, false);
+        private static readonly Geschwister StiefGeschwister = new Geschwister(true, false);
+        private static readonly Geschwister HalbGeschwister = new Geschwister(false, true);
+
+        private Geschwister(bool stief, bool halb)
+        {
+            IstStiefGeschwister = Step = stief;
+            IstHalbGeschwister = Half = halb;
+            Consanguine = !stief;
+            Key = RoleKeySibling + (stief ? "-STEP" : halb ? "-HALF" : "");
+            Degree = 2;
+            Register();
+        }
 
         /// <summary>
         /// Callers pick the variant through these three properties, not with new.
         /// </summary>
-        public static Geschwister GeschwisterObjekt { get; }
-        public static Geschwister StiefGeschwisterObjekt { get; }
-        public static Geschwister HalbGeschwisterObjekt { get; }
+        public static Geschwister GeschwisterObjekt => LeiblicheGeschwister;
+        public static Geschwister StiefGeschwisterObjekt => StiefGeschwister;
+        public static Geschwister HalbGeschwisterObjekt => HalbGeschwister;
         /// <summary>
         /// These two flags tell the shared instances apart; the type alone cannot.
         /// </summary>
@@ -40,12 +50,14 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.geschwister
 
         public override string Genitiv(Gender gender)
         {
-            throw new System.NotImplementedException();
+            var prefix = IstStiefGeschwister ? "Stief" : IstHalbGeschwister ? "Halb" : "";
+            return prefix.Length == 0 ? ByGender(gender, "des Bruders", "der Schwester", "des Geschwisters") : ByGender(gender, "des " + prefix + "bruders", "der " + prefix + "schwester", "des " + prefix + "geschwisters");
         }
 
         public override string Nominativ(Gender gender)
         {
-            throw new System.NotImplementedException();
+            var prefix = IstStiefGeschwister ? "Stief" : IstHalbGeschwister ? "Halb" : "";
+            return prefix.Length == 0 ? ByGender(gender, "Bruder", "Schwester", "Geschwister") : ByGender(gender, prefix + "bruder", prefix + "schwester", prefix + "geschwister");
         }
     }
 }

@@ -14,11 +14,33 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.kinder
         /// <summary>
         /// Child relationships per person; shared by all instances because it is static.
         /// </summary>
-        private static readonly IDictionary<IPersonData, List<Relationship>> cache;
+        private static readonly IDictionary<IPersonData, List<Relationship>> cache = new Dictionary<IPersonData, List<Relationship>>();
+
+        /// <summary>
+        /// Until disposed, the children of a person are read once and then taken from the cache.
+        /// </summary>
+        public ChildrenCache()
+        {
+            isActive = true;
+        }
 
         public void Dispose()
         {
-            throw new System.NotImplementedException();
+            isActive = false;
+            cache.Clear();
+        }
+
+        internal static List<Relationship> Get(IPersonData person, Func<List<Relationship>> read)
+        {
+            return RelationsCache.Get(isActive, cache, person, read);
+        }
+
+        /// <summary>
+        /// Drops what is held for a person whose relationships changed.
+        /// </summary>
+        internal static void Forget(IPersonData person)
+        {
+            cache.Remove(person);
         }
     }
 }

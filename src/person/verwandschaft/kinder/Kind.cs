@@ -9,8 +9,17 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.kinder
     {
         public const string RoleId = "Kind";
 
-        private static readonly Kind LeiblichesKind = new Kind();
-        private static readonly Kind StiefKind = new Kind();
+        private static readonly Kind LeiblichesKind = new Kind(false);
+        private static readonly Kind StiefKind = new Kind(true);
+
+        private Kind(bool stief)
+        {
+            IstStiefKind = Step = stief;
+            Consanguine = !stief;
+            Key = stief ? RoleKeyChild + "-STEP" : RoleKeyChild;
+            Degree = 1;
+            Register();
+        }
 
         public override string Key { get; }
 
@@ -27,8 +36,8 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.kinder
         /// <summary>
         /// The birth-child instance; StiefKindObjekt returns the stepchild variant.
         /// </summary>
-        public static Kind Objekt { get; }
-        public static Kind StiefKindObjekt { get; }
+        public static Kind Objekt => LeiblichesKind;
+        public static Kind StiefKindObjekt => StiefKind;
         /// <summary>
         /// Tells the two instances apart, since they share one type.
         /// </summary>
@@ -36,12 +45,12 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.kinder
 
         public override string Genitiv(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return IstStiefKind ? ByGender(gender, "des Stiefsohnes", "der Stieftochter", "des Stiefkindes") : ByGender(gender, "des Sohnes", "der Tochter", "des Kindes");
         }
 
         public override string Nominativ(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return IstStiefKind ? ByGender(gender, "Stiefsohn", "Stieftochter", "Stiefkind") : ByGender(gender, "Sohn", "Tochter", "Kind");
         }
     }
 }

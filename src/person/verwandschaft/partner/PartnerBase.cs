@@ -9,8 +9,15 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.partner
     {
         public const string RoleId = "PartnerBase";
 
-        private static readonly PartnerBase Partner = new PartnerBase();
-        private static readonly PartnerBase ExPartner = new PartnerBase();
+        private static readonly PartnerBase Partner = new PartnerBase(false);
+        private static readonly PartnerBase ExPartner = new PartnerBase(true);
+
+        private PartnerBase(bool ex)
+        {
+            IstExPartner = Ex = ex;
+            Key = ex ? RoleKeyPartner + "-EX" : RoleKeyPartner;
+            Register();
+        }
 
         public override string Key { get; }
 
@@ -27,19 +34,19 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.partner
         /// <summary>
         /// Callers pick the variant here; IstExPartner tells the two shared instances apart.
         /// </summary>
-        public static PartnerBase PartnerObjekt { get; }
-        public static PartnerBase ExPartnerObjekt { get; }
+        public static PartnerBase PartnerObjekt => Partner;
+        public static PartnerBase ExPartnerObjekt => ExPartner;
 
         public bool IstExPartner { get; }
 
         public override string Genitiv(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return IstExPartner ? ByGender(gender, "des Exmannes", "der Exfrau", "des Expartners") : ByGender(gender, "des Ehemannes", "der Ehefrau", "des Partners");
         }
 
         public override string Nominativ(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return IstExPartner ? ByGender(gender, "Exmann", "Exfrau", "Expartner") : ByGender(gender, "Ehemann", "Ehefrau", "Partner");
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using com.mivenia.family.businessobjects.person.interfaces;
 using com.mivenia.family.businessobjects.person.ereignis;
 using com.mivenia.family.businessobjects.organisation;
 using com.mivenia.framework.common;
@@ -20,9 +22,32 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.partner
         private IEventTime time;
         private bool? current;
 
+        /// <summary>
+        /// Until disposed, partners linked get the time and flags of this context: current sets
+        /// the active flag, valid false marks an ex partner.
+        /// </summary>
+        public PartnerContext(IEventTime time, bool? current, bool? valid)
+        {
+            this.time = time;
+            this.current = current;
+            this.valid = valid;
+            contexts.Add(this);
+        }
+
         public void Dispose()
         {
-            throw new System.NotImplementedException();
+            contexts.Remove(this);
+        }
+
+        /// <summary>
+        /// The information of a newly linked partner, from the innermost open context; without
+        /// one, a partner is active unless ex.
+        /// </summary>
+        internal static PartnerInformation Information(IPerson partner, bool ex)
+        {
+            var context = contexts.LastOrDefault();
+            ex = ex || context?.valid == false;
+            return new PartnerInformation(partner, context?.time, null, ex, context?.current ?? !ex);
         }
     }
 }

@@ -20,9 +20,46 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.partner
         private bool _isExPartner;
         private bool _isActive;
 
+        /// <summary>
+        /// Only the timestamp of the date is kept.
+        /// </summary>
+        public PartnerInformation(IPerson partner, IEventTime date, string beschreibung, bool isExPartner, bool isActive)
+        {
+            _partner = partner;
+            _eventDateTime = date == null ? null : date.TimeStamp;
+            _beschreibung = beschreibung;
+            _isExPartner = isExPartner;
+            _isActive = isActive;
+        }
+
         public IPerson Partner => _partner;
 
         public bool IsActive => _isActive;
+
+        public bool IsExPartner => _isExPartner;
+
+        public string Beschreibung => _beschreibung;
+
+        /// <summary>
+        /// Returns whether the flag changed.
+        /// </summary>
+        internal bool SetActive(bool isActive)
+        {
+            var changed = _isActive != isActive;
+            _isActive = isActive;
+            return changed;
+        }
+
+        /// <summary>
+        /// Returns whether the date changed.
+        /// </summary>
+        internal bool SetDate(IEventTime date)
+        {
+            var dateTime = date == null ? null : date.TimeStamp;
+            var changed = _eventDateTime != dateTime;
+            _eventDateTime = dateTime;
+            return changed;
+        }
 
         /// <summary>
         /// The event time is built anew from the stored date on every access, so it always matches
@@ -30,11 +67,11 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.partner
         /// </summary>
         public IEventTime Date => DetermineEventTime(_eventDateTime);
 
-        public override ObjectVersion Version { get; }
+        public override ObjectVersion Version => new ObjectVersion(1, 0);
 
         private static EventTime DetermineEventTime(DateTime? eventDateTime)
         {
-            throw new System.NotImplementedException();
+            return new EventTime(eventDateTime, null);
         }
 
         /// <summary>

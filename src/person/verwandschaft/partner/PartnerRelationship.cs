@@ -10,6 +10,11 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.partner
     {
         private readonly Relationship _rel;
 
+        public PartnerRelationship(Relationship relationship)
+        {
+            _rel = relationship;
+        }
+
         public Relationship Relationship => _rel;
 
         public RoleOfRelationship Role => _rel.Role;

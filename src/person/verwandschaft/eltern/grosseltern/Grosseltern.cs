@@ -14,6 +14,14 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.eltern.grossel
         /// </summary>
         private static readonly Grosseltern Geschwister = new Grosseltern();
 
+        private Grosseltern()
+        {
+            Key = RoleId;
+            Degree = 2;
+            Consanguine = true;
+            Register();
+        }
+
         public override string Key { get; }
 
         public override int Degree { get; }
@@ -26,16 +34,16 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.eltern.grossel
 
         public override bool Ex { get; }
 
-        public static Grosseltern Objekt { get; }
+        public static Grosseltern Objekt => Geschwister;
 
         public override string Genitiv(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "des Großvaters", "der Großmutter", "des Großelternteils");
         }
 
         public override string Nominativ(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "Großvater", "Großmutter", "Großelternteil");
         }
     }
 }

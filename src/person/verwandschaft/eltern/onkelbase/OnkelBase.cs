@@ -14,6 +14,14 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.eltern.onkelba
         /// </summary>
         private static readonly OnkelBase Kind = new OnkelBase();
 
+        private OnkelBase()
+        {
+            Key = RoleId;
+            Degree = 3;
+            Consanguine = true;
+            Register();
+        }
+
         public override string Key { get; }
 
         public override int Degree { get; }
@@ -26,16 +34,16 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.eltern.onkelba
 
         public override bool Ex { get; }
 
-        public static OnkelBase Objekt { get; }
+        public static OnkelBase Objekt => Kind;
 
         public override string Genitiv(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "des Onkels", "der Tante");
         }
 
         public override string Nominativ(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "Onkel", "Tante");
         }
     }
 }

@@ -14,6 +14,14 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.geschwister.co
         /// </summary>
         private static readonly CousinBase Cousin = new CousinBase();
 
+        private CousinBase()
+        {
+            Key = RoleId;
+            Degree = 4;
+            Consanguine = true;
+            Register();
+        }
+
         public override string Key { get; }
 
         public override int Degree { get; }
@@ -26,16 +34,16 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.geschwister.co
 
         public override bool Ex { get; }
 
-        public static CousinBase Objekt { get; }
+        public static CousinBase Objekt => Cousin;
 
         public override string Genitiv(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "des Cousins", "der Cousine");
         }
 
         public override string Nominativ(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "Cousin", "Cousine");
         }
     }
 }

@@ -14,6 +14,14 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.geschwister.ne
         /// </summary>
         private static readonly NeffeBase Neffe = new NeffeBase();
 
+        private NeffeBase()
+        {
+            Key = RoleId;
+            Degree = 3;
+            Consanguine = true;
+            Register();
+        }
+
         public override string Key { get; }
 
         public override int Degree { get; }
@@ -26,16 +34,16 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.geschwister.ne
 
         public override bool Ex { get; }
 
-        public static NeffeBase Objekt { get; }
+        public static NeffeBase Objekt => Neffe;
 
         public override string Genitiv(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "des Neffen", "der Nichte");
         }
 
         public override string Nominativ(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "Neffe", "Nichte");
         }
     }
 }

@@ -14,6 +14,13 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.geschwister.sc
         /// </summary>
         private static readonly SchwagerBase Schwager = new SchwagerBase();
 
+        private SchwagerBase()
+        {
+            Key = RoleId;
+            Degree = 2;
+            Register();
+        }
+
         public override string Key { get; }
 
         public override int Degree { get; }
@@ -26,16 +33,16 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.geschwister.sc
 
         public override bool Ex { get; }
 
-        public static SchwagerBase Objekt { get; }
+        public static SchwagerBase Objekt => Schwager;
 
         public override string Genitiv(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "des Schwagers", "der Schwägerin");
         }
 
         public override string Nominativ(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "Schwager", "Schwägerin");
         }
     }
 }

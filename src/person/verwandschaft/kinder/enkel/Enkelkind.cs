@@ -14,6 +14,14 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.kinder.enkel
         /// </summary>
         private static readonly Enkelkind Kind = new Enkelkind();
 
+        private Enkelkind()
+        {
+            Key = RoleId;
+            Degree = 2;
+            Consanguine = true;
+            Register();
+        }
+
         public override string Key { get; }
 
         public override int Degree { get; }
@@ -26,16 +34,16 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.kinder.enkel
 
         public override bool Ex { get; }
 
-        public static Enkelkind Objekt { get; }
+        public static Enkelkind Objekt => Kind;
 
         public override string Genitiv(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "des Enkels", "der Enkelin", "des Enkelkindes");
         }
 
         public override string Nominativ(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "Enkel", "Enkelin", "Enkelkind");
         }
     }
 }

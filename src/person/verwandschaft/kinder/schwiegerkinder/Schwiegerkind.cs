@@ -14,6 +14,13 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.kinder.schwieg
         /// </summary>
         private static readonly Schwiegerkind Kind = new Schwiegerkind();
 
+        private Schwiegerkind()
+        {
+            Key = RoleId;
+            Degree = 1;
+            Register();
+        }
+
         public override string Key { get; }
 
         public override int Degree { get; }
@@ -26,16 +33,16 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.kinder.schwieg
 
         public override bool Ex { get; }
 
-        public static Schwiegerkind Objekt { get; }
+        public static Schwiegerkind Objekt => Kind;
 
         public override string Genitiv(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "des Schwiegersohnes", "der Schwiegertochter", "des Schwiegerkindes");
         }
 
         public override string Nominativ(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "Schwiegersohn", "Schwiegertochter", "Schwiegerkind");
         }
     }
 }

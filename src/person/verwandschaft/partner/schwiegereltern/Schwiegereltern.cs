@@ -14,6 +14,13 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.partner.schwie
         /// </summary>
         private static readonly Schwiegereltern Eltern = new Schwiegereltern();
 
+        private Schwiegereltern()
+        {
+            Key = RoleId;
+            Degree = 1;
+            Register();
+        }
+
         public override string Key { get; }
 
         public override int Degree { get; }
@@ -26,16 +33,16 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.partner.schwie
 
         public override bool Ex { get; }
 
-        public static Schwiegereltern Objekt { get; }
+        public static Schwiegereltern Objekt => Eltern;
 
         public override string Genitiv(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "des Schwiegervaters", "der Schwiegermutter", "des Schwiegerelternteils");
         }
 
         public override string Nominativ(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "Schwiegervater", "Schwiegermutter", "Schwiegerelternteil");
         }
     }
 }

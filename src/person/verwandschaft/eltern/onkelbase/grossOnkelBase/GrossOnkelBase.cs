@@ -14,6 +14,14 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.eltern.onkelba
         /// </summary>
         private static readonly GrossOnkelBase GrossOnkel = new GrossOnkelBase();
 
+        private GrossOnkelBase()
+        {
+            Key = RoleId;
+            Degree = 4;
+            Consanguine = true;
+            Register();
+        }
+
         public override string Key { get; }
 
         public override int Degree { get; }
@@ -26,16 +34,16 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.eltern.onkelba
 
         public override bool Ex { get; }
 
-        public static GrossOnkelBase Objekt { get; }
+        public static GrossOnkelBase Objekt => GrossOnkel;
 
         public override string Genitiv(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "des Großonkels", "der Großtante");
         }
 
         public override string Nominativ(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "Großonkel", "Großtante");
         }
     }
 }

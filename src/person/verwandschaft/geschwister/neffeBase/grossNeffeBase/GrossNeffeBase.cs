@@ -14,6 +14,14 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.geschwister.ne
         /// </summary>
         private static readonly GrossNeffeBase GrossNeffe = new GrossNeffeBase();
 
+        private GrossNeffeBase()
+        {
+            Key = RoleId;
+            Degree = 4;
+            Consanguine = true;
+            Register();
+        }
+
         public override string Key { get; }
 
         public override int Degree { get; }
@@ -26,16 +34,16 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.geschwister.ne
 
         public override bool Ex { get; }
 
-        public static GrossNeffeBase Objekt { get; }
+        public static GrossNeffeBase Objekt => GrossNeffe;
 
         public override string Genitiv(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "des Großneffen", "der Großnichte");
         }
 
         public override string Nominativ(Gender gender)
         {
-            throw new System.NotImplementedException();
+            return ByGender(gender, "Großneffe", "Großnichte");
         }
     }
 }
