@@ -15,7 +15,7 @@ namespace Tests
 	{
 		private static Person Born(string vornamen, Gender gender, DateTime? birth)
 		{
-			var person = new Person { Vornamen = vornamen, Nachname = "Muster", Geschlecht = gender };
+			var person = new Person { Id = Guid.NewGuid(), Vornamen = vornamen, Nachname = "Muster", Geschlecht = gender };
 			if (birth.HasValue)
 				person.AddPersonEvent(new GeneralEvent(EventType.Birth) { EventTime = new EventTime(birth, null) });
 			return person;
@@ -87,6 +87,26 @@ namespace Tests
 				new EventDateInFuture().Assert(person);
 				Assert.Empty(context.Messages);
 			}
+		}
+	
+		[Fact]
+		public void MissingBackLinksAndTwoActivePartnersAreReported()
+		{
+			var mutter = Born("Eva", Gender.Female, null);
+			var kind = Born("Kim", Gender.Female, null);
+			kind.SetMother(mutter);
+			Assert.Empty(Run(new BackLinks(), kind));
+			Assert.Empty(Run(new BackLinks(), mutter));
+			kind.FatherId = Guid.NewGuid();
+			Assert.Contains("no back-link from father", Assert.Single(Run(new BackLinks(), kind)).Text);
+
+			var max = Born("Max", Gender.Male, null);
+			var anna = Born("Anna", Gender.Female, null);
+			anna.AddPersonEvent(new Partnership { PartnerB = max, EventTime = new EventTime(null, "2000") });
+			max.AddPartner(anna, new EventTime(null, "2000"));
+			Assert.Empty(Run(new JustOneActivePartner(), anna));
+			max.AddPartner(Born("Berta", Gender.Female, null), new EventTime(null, "2010"));
+			Assert.Contains("#partners: 2", Assert.Single(Run(new JustOneActivePartner(), anna)).Text);
 		}
 	}
 }

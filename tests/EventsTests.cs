@@ -146,6 +146,11 @@ namespace Tests
 			Assert.Equal(woman.Name, partnership.Name);
 			Assert.Equal(woman.Id, partnership.PartnerId);
 
+			// As active partners they are husband and wife.
+			man.AddPartner(woman, partnership.EventTime);
+			Assert.Equal("Ehefrau", partnership.Bemerkung);
+			Assert.Equal("Ehemann", opposite.Bemerkung);
+
 			woman.IstVerstorben = true;
 			Assert.Equal("Witwe", partnership.Bemerkung);
 			Assert.Equal("Witwer", opposite.Bemerkung);

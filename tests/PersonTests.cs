@@ -83,6 +83,12 @@ namespace Tests
 				Assert.Null(person.Geburtsname);
 				Assert.Equal("Anna Schmidt", person.DisplayingName);
 				Assert.Throws<ArgumentException>(() => Person.BirthNameMode = "4");
+
+				person.SetMother(new Person { Vornamen = "Eva", Nachname = "Meier", Geschlecht = Gender.Female });
+				Person.BirthNameMode = "1";
+				Assert.Equal("Meier", person.Geburtsname);
+				Person.BirthNameMode = "2";
+				Assert.Null(person.Geburtsname);
 			}
 			finally
 			{

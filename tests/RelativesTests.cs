@@ -109,7 +109,7 @@ namespace Tests
 			Assert.Empty(mutter.Kinder);
 			Assert.Equal(Guid.Empty, kind.MotherId);
 
-			kind.RemoveAllRelations();
+			kind.Delete();
 			Assert.Empty(bruder.Relationships);
 			Assert.Empty(freund.Freunde);
 		}
@@ -140,6 +140,30 @@ namespace Tests
 			Assert.False(kind.CanBeFriendOf(vater));
 			kind.AddFriend(vater);
 			Assert.Empty(kind.Freunde);
+		}
+
+		[Fact]
+		public void ParentAgesAtTheBirthAreCheckedAgainstTheLimits()
+		{
+			Func<Gender, int, Person> born = (gender, year) =>
+			{
+				var person = P(gender);
+				person.AddPersonEvent(new GeneralEvent(EventType.Birth) { EventTime = new EventTime(null, year.ToString()) });
+				return person;
+			};
+			var kind = born(Gender.Female, 1980);
+			Assert.False(kind.SetFather(born(Gender.Male, 1990)));
+			Assert.False(kind.SetMother(born(Gender.Female, 1975)));
+			Assert.False(kind.SetMother(born(Gender.Female, 1900)));
+			Assert.True(kind.SetFather(born(Gender.Male, 1905)));
+
+			// A death does not stop the parent's age: a grandfather who died young stays older.
+			var opa = born(Gender.Male, 1920);
+			opa.AddPersonEvent(new Death { EventTime = new EventTime(null, "1960") });
+			Assert.True(born(Gender.Male, 1950).SetFather(opa));
+
+			// Siblings more than forty years apart are refused.
+			Assert.False(kind.AddRelative(born(Gender.Male, 2025), Geschwister.GeschwisterObjekt));
 		}
 
 		[Fact]

@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using com.mivenia.family.businessobjects.person;
 using com.mivenia.family.businessobjects.person.enums;
+using com.mivenia.family.businessobjects.person.ereignis;
 using com.mivenia.family.businessobjects.person.interfaces;
 using com.mivenia.family.businessobjects.person.routing;
+using com.mivenia.family.businessobjects.person.verwandschaft.geschwister;
 using Xunit;
 
 namespace Tests
@@ -50,29 +52,46 @@ namespace Tests
 
 		private static string Complete(IPersonRouting a, IPersonRouting b) => RelationAnalyzer.Complete.Analyze(a, b)?.Short;
 
+		private static Person Real(Gender gender) => new Person { Id = Guid.NewGuid(), Vornamen = "X", Geschlecht = gender };
+
 		[Fact]
 		public void AnalyzerNamesHowBStandsToA()
 		{
-			var ego = M();
-			var father = ego.Parent(M());
-			var grandfather = father.Parent(M());
-			var mother = father.Partner(ego.Parent(W()));
-			var uncle = mother.Sibling(M());
-			var cousin = uncle.Child(W());
-			var sister = ego.Sibling(W());
-			var wife = ego.Partner(W());
-			var friend = M();
-			ego.Friends.Add(friend);
+			var ego = Real(Gender.Male);
+			var father = Real(Gender.Male);
+			var mother = Real(Gender.Female);
+			var grandfather = Real(Gender.Male);
+			var uncle = Real(Gender.Male);
+			var cousin = Real(Gender.Female);
+			var sister = Real(Gender.Female);
+			var nephew = Real(Gender.Male);
+			var wife = Real(Gender.Female);
+			var fatherInLaw = Real(Gender.Male);
+			var friend = Real(Gender.Male);
+			ego.SetFather(father);
+			ego.SetMother(mother);
+			father.SetFather(grandfather);
+			mother.AddRelative(uncle, Geschwister.GeschwisterObjekt);
+			cousin.SetFather(uncle);
+			sister.SetMother(mother);
+			sister.SetFather(father);
+			nephew.SetMother(sister);
+			ego.AddPartner(wife, new EventTime(null, "2008"));
+			wife.SetFather(fatherInLaw);
+			ego.AddFriend(friend);
 
 			var relation = RelationAnalyzer.Complete.Analyze(ego, cousin);
 			Assert.Equal("Cousine", relation.Short);
 			Assert.Equal("Tochter des Bruders der Mutter", relation.Detailed);
 			Assert.True(relation.Consanguine);
+			var description = ego.DescribRelationToPerson(cousin);
+			Assert.Equal(new[] { "Cousine", "Tochter des Bruders der Mutter" }, new[] { description.Short, description.Detailed });
 			Assert.Equal("Mutter", Complete(ego, mother));
 			Assert.Equal("Großvater", Complete(ego, grandfather));
 			Assert.Equal("Onkel", Complete(ego, uncle));
-			Assert.Equal("Neffe", Complete(ego, sister.Child(M())));
-			Assert.Equal("Schwiegervater", Complete(ego, wife.Parent(M())));
+			Assert.Equal("Schwester", Complete(ego, sister));
+			Assert.Equal("Neffe", Complete(ego, nephew));
+			Assert.Equal("Schwiegervater", Complete(ego, fatherInLaw));
 			Assert.Equal("Schwägerin", Complete(wife, sister));
 			Assert.False(RelationAnalyzer.Complete.Analyze(wife, sister).Consanguine);
 			Assert.Equal("Freund", Complete(ego, friend));

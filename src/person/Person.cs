@@ -1072,6 +1072,8 @@ using Properties;
 				PersonRulesEngine.Add(new businessobjects.rules.person.MissingDateOfDeath());
 				PersonRulesEngine.Add(new businessobjects.rules.person.NoFutureDates());
 				PersonRulesEngine.Add(new businessobjects.rules.person.EachEventWithDateInformation());
+				PersonRulesEngine.Add(new businessobjects.rules.person.MaximumAgeDelta(businessobjects.rules.Rules.MaximumAgeDeltaSiblings, 40, person => person.AllSiblings.Select(r => (IPerson)r.Relative)));
+				PersonRulesEngine.Add(new businessobjects.rules.person.MaximumAgeDelta(businessobjects.rules.Rules.MaximumAgeDeltaPartners, 50, person => person.Partner.Select(r => (IPerson)r.Relative)));
 				initialized = true;
 			}
 		}

@@ -46,7 +46,7 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
             get
             {
                 // Example: Ego aged 30 and Related aged 58 gives -28.
-                return this.Ego.Age - this.Related.Age;
+                return YearsApart(this.Ego, this.Related);
             }
         }
 
@@ -85,7 +85,7 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
             var parentAge = -this.AgeDelta;
             var maximum = Limit(this.rulesEngine, this.Related.Geschlecht == Gender.Male ? Rules.MaximumAgeFather : this.Related.Geschlecht == Gender.Female ? Rules.MaximumAgeMother : null);
             var minimum = Limit(this.rulesEngine, Rules.MinimumAgeParentship);
-            return parentAge > 0 && !(parentAge < minimum) && !(parentAge > maximum);
+            return !(parentAge < minimum) && !(parentAge > maximum);
         }
     }
 }

@@ -58,11 +58,20 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
         }
 
         /// <summary>
+        /// The ego's age less the related person's, both counted to today so that a death does not
+        /// stop one of them; null where a birth date is unknown.
+        /// </summary>
+        protected static int? YearsApart(IPerson ego, IPerson related)
+        {
+            return ego.Birth.EventTime?.YearsSince() - related.Birth.EventTime?.YearsSince();
+        }
+
+        /// <summary>
         /// Where both ages are known, their difference stays within the named rule's limit.
         /// </summary>
         protected bool IsAgeDeltaWithin(IRulesEngine<IPerson> rulesEngine, string name)
         {
-            var delta = this.ego.Age - this.related.Age;
+            var delta = YearsApart(this.ego, this.related);
             var limit = delta == null ? null : Limit(rulesEngine, name);
             return limit == null || System.Math.Abs(delta.Value) <= limit;
         }

@@ -1,5 +1,7 @@
+using com.mivenia.family.businessobjects.person.enums;
 using com.mivenia.family.businessobjects.person.interfaces;
 using com.mivenia.family.businessobjects.rules;
+using com.mivenia.family.businessobjects.rules.person;
 
 namespace com.mivenia.family.businessobjects.person.rules
 {
@@ -8,5 +10,11 @@ namespace com.mivenia.family.businessobjects.person.rules
 	/// </summary>
 	public class BirthDateChild2ParentChecker : RulesEngine<IPerson>
 	{
+		public BirthDateChild2ParentChecker()
+		{
+			Add(new MinimumParentAge(12));
+			Add(new MaximumParentAge(businessobjects.rules.Rules.MaximumAgeFather, 80, Gender.Male));
+			Add(new MaximumParentAge(businessobjects.rules.Rules.MaximumAgeMother, 60, Gender.Female));
+		}
 	}
 }
