@@ -62,6 +62,8 @@ namespace Tests
 
 			Assert.True(husband.UpdatePersonEvent(marriage, marriage.EventTime, new EventTime(null, "1901")));
 			Assert.Equal("1901", wife.Marriages.Single().EventTimeDisplay);
+			// Saved again at the same date: nothing for the partner to follow.
+			Assert.True(husband.UpdatePersonEvent(marriage, marriage.EventTime, marriage.EventTime));
 
 			Assert.True(husband.RemovePersonEvent(marriage));
 			Assert.Empty(wife.Marriages);
@@ -146,10 +148,12 @@ namespace Tests
 			Assert.Equal(woman.Name, partnership.Name);
 			Assert.Equal(woman.Id, partnership.PartnerId);
 
-			// As active partners they are husband and wife.
-			man.AddPartner(woman, partnership.EventTime);
+			// Partners are husband and wife until the partnership is no longer active.
 			Assert.Equal("Ehefrau", partnership.Bemerkung);
 			Assert.Equal("Ehemann", opposite.Bemerkung);
+			man.AddPartner(woman, partnership.EventTime);
+			man.SetActivePartner(woman, false);
+			Assert.Equal("getrennt", partnership.Bemerkung);
 
 			woman.IstVerstorben = true;
 			Assert.Equal("Witwe", partnership.Bemerkung);

@@ -99,7 +99,8 @@ namespace Tests
 			var kind = P(Gender.Male);
 			var bruder = P(Gender.Male);
 			var freund = P(Gender.Male);
-			kind.SetMother(mutter);
+			Assert.True(mutter.AddRelative(kind, Kind.Objekt));
+			Assert.Equal(mutter.Id, kind.MotherId);
 			Assert.True(kind.AddRelative(bruder, Geschwister.GeschwisterObjekt));
 			kind.AddFriend(freund);
 			Assert.True(bruder.IsSiblingOf(kind));
@@ -145,10 +146,10 @@ namespace Tests
 		[Fact]
 		public void ParentAgesAtTheBirthAreCheckedAgainstTheLimits()
 		{
-			Func<Gender, int, Person> born = (gender, year) =>
+			Func<Gender, object, Person> born = (gender, date) =>
 			{
 				var person = P(gender);
-				person.AddPersonEvent(new GeneralEvent(EventType.Birth) { EventTime = new EventTime(null, year.ToString()) });
+				person.AddPersonEvent(new GeneralEvent(EventType.Birth) { EventTime = new EventTime(null, date.ToString()) });
 				return person;
 			};
 			var kind = born(Gender.Female, 1980);
@@ -156,6 +157,8 @@ namespace Tests
 			Assert.False(kind.SetMother(born(Gender.Female, 1975)));
 			Assert.False(kind.SetMother(born(Gender.Female, 1900)));
 			Assert.True(kind.SetFather(born(Gender.Male, 1905)));
+			// Eleven at the birth, though twelve years apart by the calendar years.
+			Assert.False(born(Gender.Male, "1980-02-01").SetMother(born(Gender.Female, "1968-06-15")));
 
 			// A death does not stop the parent's age: a grandfather who died young stays older.
 			var opa = born(Gender.Male, 1920);
@@ -190,6 +193,10 @@ namespace Tests
 			Assert.False(s.Parents[neue].IsStep);
 			Assert.True(vater.Children[s].IsStep);
 			Assert.Equal(Ids(s), Ids(vater.StiefKinder));
+			// Step links are no ancestry.
+			Assert.Equal(Ids(neue), Ids(s.Vorfahren));
+			Assert.False(vater.IsAncestorOf(s));
+			Assert.Equal(Ids(b), Ids(vater.CommonChildrenWith(neue).ToArray()));
 			Assert.Equal("Stiefgeschwister", Roles.AsString(a.AllSiblings.Single(r => r.Relative == s).Role));
 		}
 

@@ -114,9 +114,9 @@ namespace com.mivenia.family.businessobjects.person
 		/// The immediate family: parents, children, siblings and partners.
 		/// </summary>
 		public List<Relationship> NaheVerwandte => Eltern.Concat(Kinder).Concat(AllSiblings).Concat(WithRole<PartnerBase>()).ToList();
-		public List<Relationship> Vorfahren => Collect(Eltern, p => p.Eltern);
-		public List<Relationship> VorfahrenVaeterlicherseits => Collect(Vaeter, p => p.Eltern);
-		public List<Relationship> VorfahrenMuetterlicherseits => Collect(Muetter, p => p.Eltern);
+		public List<Relationship> Vorfahren => Collect(Leiblich(Eltern), p => Leiblich(p.Eltern));
+		public List<Relationship> VorfahrenVaeterlicherseits => Collect(Leiblich(Vaeter), p => Leiblich(p.Eltern));
+		public List<Relationship> VorfahrenMuetterlicherseits => Collect(Leiblich(Muetter), p => Leiblich(p.Eltern));
 		public List<IPerson> Freunde => friends.ToList();
 		public List<PartnerRelationship> Partner => WithRole<PartnerBase>().Select(r => new PartnerRelationship(r)).ToList();
 
@@ -148,7 +148,7 @@ namespace com.mivenia.family.businessobjects.person
 
 		public List<Relationship> LeiblicheKinder => Kinder.Where(r => r.Role == Kind.Objekt).ToList();
 
-		public List<Relationship> Nachkommen => Collect(Kinder, p => p.Kinder);
+		public List<Relationship> Nachkommen => Collect(LeiblicheKinder, p => p.LeiblicheKinder);
 		#endregion
 
 		#region IPersonRouting
@@ -205,6 +205,11 @@ namespace com.mivenia.family.businessobjects.person
 			// Only this side: the relation engine writes the back-link. A new partner gets its
 			// partner information from the open PartnerContext.
 			relationships.Add(relationship);
+			// A birth parent fills the empty mother or father slot of its gender.
+			if (relationship.Role == ElternRolle.Objekt && relationship.Relative.Geschlecht == Gender.Female && MotherId == Guid.Empty)
+				MotherId = relationship.Relative.Id;
+			else if (relationship.Role == ElternRolle.Objekt && relationship.Relative.Geschlecht == Gender.Male && FatherId == Guid.Empty)
+				FatherId = relationship.Relative.Id;
 			if (relationship.Role is PartnerBase && PartnerInfos.Of(relationship.Relative) == null)
 				PartnerInfos.Set(PartnerContext.Information(relationship.Relative, relationship.Role.Ex));
 			Touched();
@@ -280,7 +285,7 @@ namespace com.mivenia.family.businessobjects.person
 
 		public IEnumerable<IPerson> CommonChildrenWith(IPerson otherPerson)
 		{
-			return Kinder.Select(r => r.Relative).Intersect(otherPerson.Kinder.Select(r => r.Relative)).ToList();
+			return LeiblicheKinder.Select(r => r.Relative).Intersect(otherPerson.LeiblicheKinder.Select(r => r.Relative)).ToList();
 		}
 
 		public void CompleteRelationships()
@@ -533,6 +538,14 @@ namespace com.mivenia.family.businessobjects.person
 			}
 		}
 
+		/// <summary>
+		/// The birth parents among the parents: ancestors are by blood, step parents are not.
+		/// </summary>
+		private static IEnumerable<Relationship> Leiblich(IEnumerable<Relationship> parents)
+		{
+			return parents.Where(r => r.Role == ElternRolle.Objekt);
+		}
+
 		private static List<Relationship> Collect(IEnumerable<Relationship> from, Func<Person, IEnumerable<Relationship>> next)
 		{
 			var lst = new List<Relationship>();
@@ -655,7 +668,7 @@ namespace com.mivenia.family.businessobjects.person
 
 			private static bool IsAllowed(IPerson ego, IPerson relative, RoleOfRelationship role)
 			{
-				var context = role.Step ? RelationRoleContext.Stief : role.Half ? RelationRoleContext.Halb : RelationRoleContext.Normal;
+				var context = role.Step ? RelationRoleContext.Stief : RelationRoleContext.Normal;
 				if (role is ElternRolle)
 					return ego.CanBeChildOf(relative, context);
 				if (role is Kind)

@@ -62,9 +62,8 @@ using Properties;
 		// Code-Analysis deaktiviert wegen FT-2467
 		[System.Diagnostics.CodeAnalysis.SuppressMessage( "Microsoft.Design", "CA1003" )]
 		public static event PersonNameGeaendert PersonNameGeaendert;
-		/// <summary>
-		/// Raised by Delete.
-		/// </summary>
+		// Code-Analysis deaktiviert wegen FT-2467
+		[System.Diagnostics.CodeAnalysis.SuppressMessage( "Microsoft.Design", "CA1003" )]
 		public static event PersonGeloescht PersonGeloescht;
 		// Code-Analysis deaktiviert wegen FT-2467
 		[System.Diagnostics.CodeAnalysis.SuppressMessage( "Microsoft.Design", "CA1003" )]
@@ -1153,6 +1152,7 @@ using Properties;
 
 		private void NameChanged()
 		{
+			Update();
 			if (Settings.EventsEnabled && PersonNameGeaendert != null)
 				PersonNameGeaendert(this, Name);
 		}

@@ -20,7 +20,7 @@ namespace com.mivenia.family.businessobjects.person.ereignis
         /// </summary>
         public IPerson Husband
         {
-            // Husband is only an alias for PartnerA; both names read and write the same slot.
+            // Husband is only an alias for MalePartner; both names read and write the same slot.
             get
             {
                 return base.MalePartner;
@@ -36,7 +36,7 @@ namespace com.mivenia.family.businessobjects.person.ereignis
         /// </summary>
         public IPerson Wife
         {
-            // Wife is only an alias for PartnerB.
+            // Wife is only an alias for FemalePartner.
             get
             {
                 return base.FemalePartner;

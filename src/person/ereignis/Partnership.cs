@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using com.mivenia.framework.common.serializing;
 using System.Resources;
@@ -68,11 +69,12 @@ namespace com.mivenia.family.businessobjects.person.ereignis
         }
 
         /// <summary>
-        /// The partner is no longer the active partner of PartnerA.
+        /// The partner is no longer the active partner of PartnerA; partners never linked as such
+        /// keep their partnership.
         /// </summary>
         public bool IsPartnershipExpired
         {
-            get { return this.WithBothPartner && !this.PartnerA.IsActivePartner(this.PartnerB); }
+            get { return this.WithBothPartner && this.PartnerA.GetPartnerInformations().Any(info => info.Partner == this.PartnerB && !info.IsActive); }
         }
 
         public Person Partner

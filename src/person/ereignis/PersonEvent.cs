@@ -495,6 +495,9 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 		{
 			IPerson otherPerson;
 			IPersonEvent otherEvent;
+			// Where the date stayed, the opposite event has nothing to follow.
+			if (fromDate != null && fromDate.TimeStamp == EventTime.TimeStamp && fromDate.TechnicalDate == EventTime.TechnicalDate)
+				return false;
 			return LookupOppositeEvent(ego, fromDate, out otherPerson, out otherEvent) && otherPerson.UpdatePersonEvent(otherEvent, fromDate, EventTime);
 		}
 

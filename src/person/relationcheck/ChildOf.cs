@@ -36,11 +36,6 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
         /// <summary>
         /// Null when either age is unknown, because subtraction of nullable ints propagates null.
         /// </summary>
-        private IRulesEngine<IPerson> GetRulesEngine()
-        {
-            return this.AgeDelta == null ? null : this.rulesEngine;
-        }
-
         int? AgeDelta
         {
             get
@@ -48,6 +43,11 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
                 // Example: Ego aged 30 and Related aged 58 gives -28.
                 return YearsApart(this.Ego, this.Related);
             }
+        }
+
+        private IRulesEngine<IPerson> GetRulesEngine()
+        {
+            return this.AgeDelta == null ? null : this.rulesEngine;
         }
 
         int? RelatedAge

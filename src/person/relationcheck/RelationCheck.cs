@@ -58,12 +58,15 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
         }
 
         /// <summary>
-        /// The ego's age less the related person's, both counted to today so that a death does not
-        /// stop one of them; null where a birth date is unknown.
+        /// The whole years between the two births, positive where the ego was born first: the ego's
+        /// age less the related person's, without a death stopping one of them; null where a birth
+        /// date is unknown.
         /// </summary>
         protected static int? YearsApart(IPerson ego, IPerson related)
         {
-            return ego.Birth.EventTime?.YearsSince() - related.Birth.EventTime?.YearsSince();
+            var egoBirth = ego.Birth.EventTime;
+            var years = egoBirth?.YearsBetween(related.Birth.EventTime);
+            return egoBirth != null && egoBirth.LaterThan(related.Birth.EventTime) ? -years : years;
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using com.mivenia.family.businessobjects.person.enums;
 using com.mivenia.family.businessobjects.person.interfaces;
@@ -49,7 +50,7 @@ namespace com.mivenia.family.businessobjects.rules.person
         /// <summary>
         /// The parent's ages at the births of its own children, where both dates are known.
         /// </summary>
-        internal static System.Collections.Generic.IEnumerable<int> AtBirths(IPerson parent)
+        internal static IEnumerable<int> AtBirths(IPerson parent)
         {
             return parent.LeiblicheKinder
                 .Select(child => parent.Birth.EventTime?.YearsBetween(child.Relative.Birth.EventTime))
