@@ -18,7 +18,7 @@ namespace Tests
 			Assert.Equal(new[] { "EventType", "TechnicalDate", "PhotoPathes", "PhotoDescriptions", "LocationId", "Deprecated", "TodesUrsache" }, attributes.Select(a => a.Name));
 			Assert.Equal("Death", attributes[0].Value);
 			Assert.Equal("1900", attributes[1].Value);
-			Assert.Equal(new ObjectVersion(2, 7), attributes[2].Version);
+			Assert.Equal(0, new ObjectVersion(2, 7).CompareTo(attributes[2].Version));
 
 			var location = new Location { StreetHnr = "Hauptstr. 1", PostCode = "12345", City = "Berlin", Country = "Deutschland" };
 			var values = location.Nodes.OfType<AttributeValue<string>>().ToList();

@@ -29,8 +29,10 @@ namespace Tests
 			                               out var lonD, out var lonM, out var lonS, out var east);
 			Assert.False(north);
 			Assert.False(east);
-			Assert.Equal(new double[] { 33, 52, 3 }, new[] { latD, latM, Math.Round(latS, 6) });
-			Assert.Equal(new double[] { 70, 30, 45 }, new[] { lonD, lonM, Math.Round(lonS, 6) });
+			Assert.Equal(new double[] { 33, 52, 3 }, new[] { latD, latM, latS });
+			Assert.Equal(new double[] { 70, 30, 45 }, new[] { lonD, lonM, lonS });
+			new GeoCoordinate(10.1, 20.2).GetDegreeMinuteSecond(out latD, out latM, out latS, out north, out lonD, out lonM, out lonS, out east);
+			Assert.Equal(new double[] { 10, 6, 0, 20, 12, 0 }, new[] { latD, latM, latS, lonD, lonM, lonS });
 
 			santiago.GetDegreeMinute(out latD, out latM, out north, out lonD, out lonM, out east);
 			Assert.Equal(52.05, latM, 6);
@@ -76,14 +78,19 @@ namespace Tests
 
 			location.Note = "Geburtsort";
 			var snapshot = location.CreateSnapshot();
+			var name = location.Name;
+			var components = location.LocationComponents.Count;
 			int changes = 0;
 			location.Changed += changed => changes++;
 			location.City = "Potsdam";
 			location.Note = null;
+			location.AddComponent(new LocationComponent(Granularity.Route, "Unter den Linden"));
 			location.RestoreFromSnapshot(snapshot);
 			Assert.Equal("Berlin", location.City);
+			Assert.Equal(name, location.Name);
+			Assert.Equal(components, location.LocationComponents.Count);
 			Assert.Equal("Geburtsort", location.Note);
-			Assert.Equal(1, changes);
+			Assert.Equal(2, changes);
 		}
 
 		[Fact]

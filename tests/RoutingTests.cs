@@ -79,6 +79,8 @@ namespace Tests
 			ego.AddPartner(wife, new EventTime(null, "2008"));
 			wife.SetFather(fatherInLaw);
 			ego.AddFriend(friend);
+			ego.AddFriend(cousin);
+			Assert.True(ego.IsFriendOf(cousin));
 
 			var relation = RelationAnalyzer.Complete.Analyze(ego, cousin);
 			Assert.Equal("Cousine", relation.Short);

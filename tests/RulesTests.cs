@@ -61,6 +61,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BirthDatesEnteredAfterTheLinkAreCheckedAgainstTheParentAge()
+		{
+			var mutter = new Person { Geschlecht = Gender.Female, PhotoPathes = new[] { "mutter.jpg" } };
+			var kind = new Person { Geschlecht = Gender.Male, PhotoPathes = new[] { "kind.jpg" } };
+			Assert.True(kind.SetMother(mutter));
+			mutter.AddPersonEvent(new GeneralEvent(EventType.Birth) { EventTime = new EventTime(null, "1990") });
+			kind.AddPersonEvent(new GeneralEvent(EventType.Birth) { EventTime = new EventTime(null, "2000") });
+
+			var bosf = new BusinessobjectStatusFacility<IPerson>();
+			mutter.PlausibilityChecks(bosf);
+			var state = Assert.Single(bosf.States);
+			Assert.Equal(Rules.MinimumAgeParentship, state.Rulename);
+			Assert.Equal(10, (int)state.MemberToCheck);
+			Assert.Equal("Ein Elternteil war bei der Geburt eines Kindes zu jung.", state.Description);
+		}
+
+		[Fact]
 		public void DisabledRulesFindNothingAndAPassingRuleIsRemoved()
 		{
 			var bosf = new BusinessobjectStatusFacility<IPerson>();

@@ -174,12 +174,12 @@ namespace com.mivenia.family.businessobjects.location
 		#endregion
 
 		/// <summary>
-		/// Grid value in millionths of a degree; the status is 0 within -180..180 degrees and
+		/// Grid value in millionths of a degree; the status is 0 within -limit..limit degrees and
 		/// 1 outside (then the grid value is 0). Returns the status.
 		/// </summary>
-		private static int GetGridInt(double value, out int status, out int gridValue)
+		private static int GetGridInt(double value, double limit, out int status, out int gridValue)
 		{
-			status = Math.Abs(value) <= 180.0 ? 0 : 1;
+			status = Math.Abs(value) <= limit ? 0 : 1;
 			gridValue = status == 0 ? (int)Math.Round(value * 1000000.0) : 0;
 			return status;
 		}
@@ -242,9 +242,9 @@ namespace com.mivenia.family.businessobjects.location
 
 			// Gridding and its warnings run for any input, including out-of-range values, because
 			// _initialized is already true at this point.
-			Warnings(0, GetGridInt(latitude, out _latStatus, out _latitudeInt), String.Concat("Latitude ", _latitude));
+			Warnings(0, GetGridInt(latitude, 90.0, out _latStatus, out _latitudeInt), String.Concat("Latitude ", _latitude));
 
-			Warnings(0, GetGridInt(longitude, out _lonStatus, out _longitudeInt), String.Concat("Longitude ", _longitude));
+			Warnings(0, GetGridInt(longitude, 180.0, out _lonStatus, out _longitudeInt), String.Concat("Longitude ", _longitude));
 
 		}
 		#endregion
@@ -338,8 +338,10 @@ namespace com.mivenia.family.businessobjects.location
 		/// </summary>
 		private static double Sixtieths(double value, out double whole)
 		{
-			whole = Math.Floor(Math.Abs(value));
-			return (Math.Abs(value) - whole) * 60.0;
+			// Rounded to nine places, so that 10.1 gives 6 minutes and not 5.99999.
+			var sixtieths = Math.Round((Math.Abs(value) - Math.Floor(Math.Abs(value))) * 60.0, 9);
+			whole = Math.Floor(Math.Abs(value)) + (sixtieths >= 60.0 ? 1 : 0);
+			return sixtieths >= 60.0 ? sixtieths - 60.0 : sixtieths;
 		}
 
 		/// <summary>

@@ -62,7 +62,7 @@ namespace com.mivenia.family.businessobjects.location
 
 		#region Properties
 
-		public string Name { get { return _name; } }
+		public string Name { get { return _name; } private set { _name = value; } }
 
 		public string CustomName { get { return _customName; } set { _customName = value; } }
 
@@ -78,11 +78,24 @@ namespace com.mivenia.family.businessobjects.location
 
 		public string Country { get { return _country; } set { _country = value; } }
 
-		public string Short { get { return _shortString; } }
+		public string Short { get { return _shortString; } private set { _shortString = value; } }
 
 		/// <summary>
 		/// Access to the list of LocationComponents
 		/// </summary>
+		/// <summary>
+		/// The components as one value, so that a snapshot holds and restores them.
+		/// </summary>
+		private LocationComponent[] ComponentsOfSnapshot
+		{
+			get { return _locationComponents.ToArray(); }
+			set
+			{
+				_locationComponents.Clear();
+				_locationComponents.AddRange(value);
+			}
+		}
+
 		public IList<LocationComponent> LocationComponents
 		{
 			get { return _locationComponents; }
@@ -157,7 +170,7 @@ namespace com.mivenia.family.businessobjects.location
 
 		public Silhouette Silhouette { get; private set; }
 
-		public string ImageTitle { get { return _imageTitle; } }
+		public string ImageTitle { get { return _imageTitle; } private set { _imageTitle = value; } }
 
 
 		/// <summary>

@@ -380,6 +380,8 @@ namespace com.mivenia.family.businessobjects.person
             /// </summary>
             internal NameInfo(string line, bool unicode)
             {
+                // Columns missing at the end of the line count as blank.
+                line = line.PadRight(3 + NameInfo.NameWidth);
                 string name = line.Substring(3, Math.Min(NameInfo.NameWidth, line.Length - 3)).Trim();
                 int gender = Array.IndexOf(NameInfo.GenderCodes, line.Substring(0, 2).Trim());
                 this.GenderOfName = gender < 0 ? Gender.Unknown : (Gender)gender;

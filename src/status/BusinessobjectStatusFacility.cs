@@ -96,7 +96,7 @@ namespace com.mivenia.family.businessobjects.status
         /// </summary>
         public void AddState(T obj, IRule<T> rule, object memberToCheck)
         {
-            if (!_statusList.Any(sl => sl.Object == obj && sl.Rule == rule))
+            if (!_statusList.Any(sl => sl.Object == obj && sl.Rulename == rule.Name))
             {
                 Change(() => _statusList.Add(new ObjectStatus<T>(obj, rule, memberToCheck)));
             }

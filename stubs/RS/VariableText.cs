@@ -25,24 +25,17 @@ namespace RS.AllInOne.AufbauText.Localization
 
 		/// <summary>
 		/// Fills the text for a relationship event. The placeholders {Event}, {Kind} and {Names}
-		/// (the names joined with " & ") and {Name1}, {Name2}, ... are replaced. An empty text
-		/// becomes "{Event} ({Kind}): {Names}". A text without placeholders comes back unchanged,
-		/// so a text once filled in stays as it is. Missing names count as empty.
+		/// (the names joined with " & ") are replaced. An empty text becomes
+		/// "{Event} ({Kind}): {Names}". A text without placeholders comes back unchanged, so a text
+		/// once filled in stays as it is.
 		/// </summary>
 		public string RelationshipBerarbeiten(TypeOfPartnership kind, string eventName, string[] names)
 		{
 			var template = this.text.Length == 0 ? "{Event} ({Kind}): {Names}" : this.text;
-			var givenNames = (names ?? new string[0]).Select(name => name ?? string.Empty).ToArray();
-			var result = template
+			return template
 				.Replace("{Event}", eventName ?? string.Empty)
 				.Replace("{Kind}", kind.ToString())
-				.Replace("{Names}", string.Join(" & ", givenNames.Where(name => name.Length > 0)));
-			for (var i = givenNames.Length; i >= 1; i--)
-			{
-				// Counted down, so {Name1} does not eat the start of {Name10}.
-				result = result.Replace("{Name" + i + "}", givenNames[i - 1]);
-			}
-			return result;
+				.Replace("{Names}", string.Join(" & ", (names ?? new string[0]).Where(name => !string.IsNullOrEmpty(name))));
 		}
 	}
 }

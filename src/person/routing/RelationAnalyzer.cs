@@ -54,12 +54,13 @@ namespace com.mivenia.family.businessobjects.person.routing
 
         /// <summary>
         /// How toPerson stands to fromPerson, over the shortest route of this analyzer's network;
-        /// null where there is none (or both are the same person).
+        /// null where there is none (or both are the same person). A kinship goes before a
+        /// friendship: the complete network is searched only where the family links find nothing.
         /// </summary>
         public IRelation Analyze(IPersonRouting fromPerson, IPersonRouting toPerson)
         {
-            var network = _mode == Mode.Complete ? _completeNetwork : _mode == Mode.WithoutFriendships ? _withoutFriendshipsNetwork : _consanguineNetwork;
-            var edges = network.FindRoute(fromPerson, toPerson);
+            var network = _mode == Mode.Consanguine ? _consanguineNetwork : _withoutFriendshipsNetwork;
+            var edges = network.FindRoute(fromPerson, toPerson) ?? (_mode == Mode.Complete ? _completeNetwork.FindRoute(fromPerson, toPerson) : null);
             return edges?.Count > 0 ? new Route(edges) : null;
         }
 

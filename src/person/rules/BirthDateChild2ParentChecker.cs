@@ -1,20 +1,18 @@
-using com.mivenia.family.businessobjects.person.enums;
 using com.mivenia.family.businessobjects.person.interfaces;
 using com.mivenia.family.businessobjects.rules;
-using com.mivenia.family.businessobjects.rules.person;
 
 namespace com.mivenia.family.businessobjects.person.rules
 {
 	/// <summary>
-	/// The rules on the ages of a child and its parent.
+	/// The rules on the ages of a child and its parent: the person rules of these names, so that
+	/// a limit set there holds for the relation checks too.
 	/// </summary>
 	public class BirthDateChild2ParentChecker : RulesEngine<IPerson>
 	{
 		public BirthDateChild2ParentChecker()
 		{
-			Add(new MinimumParentAge(12));
-			Add(new MaximumParentAge(businessobjects.rules.Rules.MaximumAgeFather, 80, Gender.Male));
-			Add(new MaximumParentAge(businessobjects.rules.Rules.MaximumAgeMother, 60, Gender.Female));
+			foreach (var name in new[] { businessobjects.rules.Rules.MinimumAgeParentship, businessobjects.rules.Rules.MaximumAgeFather, businessobjects.rules.Rules.MaximumAgeMother })
+				Add(Person.PersonRulesEngine.Rule(name));
 		}
 	}
 }

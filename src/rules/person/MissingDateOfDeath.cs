@@ -35,7 +35,7 @@ namespace com.mivenia.family.businessobjects.rules.person
 
         protected override bool IsValid(IPerson objectToValidate)
         {
-            var dead = objectToValidate.IstVerstorben || objectToValidate.Lebt == false || objectToValidate.Age > _maximumAge;
+            var dead = objectToValidate.IstVerstorben || objectToValidate.Age > _maximumAge;
             return !dead || objectToValidate.Death?.EventTime?.HasValue == true;
         }
 

@@ -48,12 +48,15 @@ namespace com.mivenia.family.businessobjects.rules.person
     internal static class ParentAge
     {
         /// <summary>
-        /// The parent's ages at the births of its own children, where both dates are known.
+        /// The parent's ages at the births of its own children, where both dates are known;
+        /// negative for a child born before its parent.
         /// </summary>
         internal static IEnumerable<int> AtBirths(IPerson parent)
         {
+            var birth = parent.Birth.EventTime;
             return parent.LeiblicheKinder
-                .Select(child => parent.Birth.EventTime?.YearsBetween(child.Relative.Birth.EventTime))
+                .Select(child => child.Relative.Birth.EventTime)
+                .Select(childBirth => birth?.YearsBetween(childBirth) * (birth.LaterThan(childBirth) ? -1 : 1))
                 .Where(age => age.HasValue).Select(age => age.Value);
         }
     }

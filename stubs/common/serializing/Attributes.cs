@@ -24,8 +24,6 @@ namespace com.mivenia.framework.common.serializing
 	public class Attribute<T> : IAttribute
 	{
 		private readonly string name;
-		private readonly T defaultValue;
-		private readonly bool mandatory;
 		private T value;
 
 		public Attribute(string name, T value)
@@ -35,13 +33,12 @@ namespace com.mivenia.framework.common.serializing
 		}
 
 		/// <summary>
-		/// With a default value and whether the attribute must be written even when it holds that default.
+		/// The default value and whether the attribute must be written are a writer's concern; no
+		/// writer is part of this stand-in.
 		/// </summary>
 		public Attribute(string name, T value, T defaultValue, bool mandatory)
 			: this(name, value)
 		{
-			this.defaultValue = defaultValue;
-			this.mandatory = mandatory;
 		}
 
 		public string Name

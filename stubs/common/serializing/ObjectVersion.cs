@@ -1,6 +1,5 @@
 // Stand-in for the maker's framework (com.mivenia.framework), not the real code.
 using System;
-using System.Globalization;
 
 namespace com.mivenia.framework.common.serializing
 {
@@ -49,25 +48,5 @@ namespace com.mivenia.framework.common.serializing
 			return (this.build ?? 0).CompareTo(other.build ?? 0);
 		}
 
-		public override bool Equals(object obj)
-		{
-			var other = obj as ObjectVersion;
-			return other != null && this.CompareTo(other) == 0;
-		}
-
-		public override int GetHashCode()
-		{
-			return HashCode.Combine(this.major, this.minor, this.build ?? 0);
-		}
-
-		public override string ToString()
-		{
-			var text = this.major.ToString(CultureInfo.InvariantCulture) + "." + this.minor.ToString(CultureInfo.InvariantCulture);
-			if (this.build.HasValue)
-			{
-				text += "." + this.build.Value.ToString(CultureInfo.InvariantCulture);
-			}
-			return text;
-		}
 	}
 }
