@@ -64,10 +64,13 @@ namespace Tests
 			var old = Born("Otto", Gender.Male, today.AddYears(-120));
 			Assert.Contains("maximum reasonable age:: 120 years", Assert.Single(Run(new MaximumReasonableAge(), old)).Text);
 
-			// Dead at 69: the age to the death differs from the age the birth gives today.
-			var dead = Born("Karl", Gender.Male, today.AddYears(-100));
-			dead.AddPersonEvent(new Death { EventTime = new EventTime(today.AddYears(-31), null) });
-			Assert.Contains("#age <> #birth", Assert.Single(Run(new MaximumReasonableAge(), dead)).Text);
+			// The whole years of the age against the years from the birth, rounded by days.
+			Assert.Contains("#age <> #birth", Assert.Single(Run(new MaximumReasonableAge(), Born("Karl", Gender.Male, today.AddYears(-40).AddMonths(-8)))).Text);
+
+			// Only the living take part: the dead are as old as they were at their death.
+			var dead = Born("Emil", Gender.Male, today.AddYears(-200));
+			dead.AddPersonEvent(new Death());
+			Assert.Empty(Run(new MaximumReasonableAge(), dead));
 
 			Assert.Empty(Run(new MaximumReasonableAge(), Born("Eva", Gender.Female, today.AddYears(-40))));
 		}

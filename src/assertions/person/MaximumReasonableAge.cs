@@ -67,9 +67,12 @@ namespace com.mivenia.family.businessobjects.assertions.person
             }
         }
 
+        /// <summary>
+        /// The ages are counted to today, so only the living take part.
+        /// </summary>
         protected override bool HasToAssert(IPerson objectToAssert)
         {
-            return objectToAssert.IsNotNull;
+            return objectToAssert.IsNotNull && !objectToAssert.IstVerstorben;
         }
 
         protected override string MessageFormat(string violationDescr, IPerson objectToAssert)
