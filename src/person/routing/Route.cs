@@ -12,6 +12,7 @@ namespace com.mivenia.family.businessobjects.person.routing
     {
         private readonly IList<Edge> _edges;
         private readonly bool _consanguine;
+        private readonly IList<Edge> _shortened;
 
         /// <summary>
         /// By blood where the route folds into one blood kinship (an ancestor, descendant or
@@ -20,8 +21,8 @@ namespace com.mivenia.family.businessobjects.person.routing
         public Route(IList<Edge> edges)
         {
             _edges = edges;
-            var shortened = new Shortening(edges).Result;
-            _consanguine = shortened.Count == 1 && shortened[0].Consanguine;
+            _shortened = new Shortening(edges).Result;
+            _consanguine = _shortened.Count == 1 && _shortened[0].Consanguine;
         }
 
         /// <summary>
@@ -55,7 +56,7 @@ namespace com.mivenia.family.businessobjects.person.routing
 
         public IRelation Shorten()
         {
-            return new Route(new Shortening(_edges).Result);
+            return new Route(_shortened);
         }
     }
 }
