@@ -58,14 +58,14 @@ namespace Tests
 		}
 
 		[Fact]
-		public void MaximumReasonableAgeReportsAMismatchAndAnAgeOutOfRange()
+		public void MaximumReasonableAgeCountsCompletedYearsAndReportsAnAgeOutOfRange()
 		{
 			var today = DateTime.Today;
 			var old = Born("Otto", Gender.Male, today.AddYears(-120));
 			Assert.Contains("maximum reasonable age:: 120 years", Assert.Single(Run(new MaximumReasonableAge(), old)).Text);
 
-			// The whole years of the age against the years from the birth, rounded by days.
-			Assert.Contains("#age <> #birth", Assert.Single(Run(new MaximumReasonableAge(), Born("Karl", Gender.Male, today.AddYears(-40).AddMonths(-8)))).Text);
+			// In the second half of a year of life the years from the birth are completed years as well.
+			Assert.Empty(Run(new MaximumReasonableAge(), Born("Karl", Gender.Male, today.AddYears(-40).AddMonths(-8))));
 
 			// Only the living take part: the dead are as old as they were at their death.
 			var dead = Born("Emil", Gender.Male, today.AddYears(-200));
@@ -110,6 +110,24 @@ namespace Tests
 			Assert.Empty(Run(new JustOneActivePartner(), anna));
 			max.AddPartner(Born("Berta", Gender.Female, null), new EventTime(null, "2010"));
 			Assert.Contains("#partners: 2", Assert.Single(Run(new JustOneActivePartner(), anna)).Text);
+		}
+
+		[Fact]
+		public void APartnershipWithoutPartnerIsPassedOver()
+		{
+			var anna = Born("Anna", Gender.Female, null);
+			anna.AddPersonEvent(new Partnership { EventTime = new EventTime(null, "2000") });
+			Assert.Empty(Run(new JustOneActivePartner(), anna));
+		}
+
+		[Fact]
+		public void AOneSidedChildOfUnknownGenderIsReported()
+		{
+			var mutter = Born("Eva", Gender.Female, null);
+			var kind = Born("Kim", Gender.Unknown, null);
+			kind.SetMother(mutter);
+			kind.ClearRelationships();
+			Assert.Contains("no back-link from child: Kim Muster", Assert.Single(Run(new BackLinks(), mutter)).Text);
 		}
 	}
 }

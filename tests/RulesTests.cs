@@ -78,6 +78,19 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AParentWithoutBirthDateGivesNoParentAge()
+		{
+			var mutter = new Person { Geschlecht = Gender.Female, PhotoPathes = new[] { "mutter.jpg" } };
+			var kind = new Person { Geschlecht = Gender.Male, PhotoPathes = new[] { "kind.jpg" } };
+			kind.AddPersonEvent(new GeneralEvent(EventType.Birth) { EventTime = new EventTime(null, "2000") });
+			Assert.True(kind.SetMother(mutter));
+
+			var bosf = new BusinessobjectStatusFacility<IPerson>();
+			mutter.PlausibilityChecks(bosf);
+			Assert.Equal(Rules.PersonWithoutBirthday, Assert.Single(bosf.States).Rulename);
+		}
+
+		[Fact]
 		public void DisabledRulesFindNothingAndAPassingRuleIsRemoved()
 		{
 			var bosf = new BusinessobjectStatusFacility<IPerson>();

@@ -67,8 +67,7 @@ namespace com.mivenia.family.businessobjects.assertions.person
                     {
                         IPerson children = child.Relative;
 
-                        // Only male and female children are checked; a child of Unknown gender
-                        // gets no back-link check at all.
+                        // Every child is checked; a child of Unknown gender is named as "child".
                         switch (children.Geschlecht)
                         {
                             case com.mivenia.family.businessobjects.person.enums.Gender.Male:
@@ -77,6 +76,10 @@ namespace com.mivenia.family.businessobjects.assertions.person
                                 break;
                             case com.mivenia.family.businessobjects.person.enums.Gender.Female:
                                 description = "daughter: " + children.Name;
+                                AssertLink(person, children.Id, RoleOfRelationship.Child, description);
+                                break;
+                            default:
+                                description = "child: " + children.Name;
                                 AssertLink(person, children.Id, RoleOfRelationship.Child, description);
                                 break;
                         }

@@ -22,7 +22,7 @@ namespace com.mivenia.family.businessobjects.assertions.person
             {
                 // The count comes from the partner's side, so a person with two active partners is
                 // reported once per partnership.
-                activePartnerCount = p.Partner.NumberOfActivePartners;
+                activePartnerCount = p.Partner != null ? p.Partner.NumberOfActivePartners : 0;
 
                 if (activePartnerCount > 1)
                 {

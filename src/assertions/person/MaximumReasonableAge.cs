@@ -21,10 +21,8 @@ namespace com.mivenia.family.businessobjects.assertions.person
         public override void Assert(IPerson objectToAssert)
         {
             age = objectToAssert.Age;
-            // Years are days divided by 365.2425, rounded by Convert; for example 36524 days gives
-            // 100.
-            ageFromBirth = objectToAssert.Birth.EventTime.NotNull(
-                a => a.TimeStamp.NotNull(c => Convert.ToInt32((DateTime.Now.Date - c.Value.Date).Days / 365.2425)));
+            // Completed years from the birth to today, counted as Person.Age counts them.
+            ageFromBirth = objectToAssert.Birth.EventTime.NotNull(a => a.YearsSince());
 
             if (age != null)
             {

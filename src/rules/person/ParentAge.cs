@@ -56,7 +56,7 @@ namespace com.mivenia.family.businessobjects.rules.person
             var birth = parent.Birth.EventTime;
             return parent.LeiblicheKinder
                 .Select(child => child.Relative.Birth.EventTime)
-                .Select(childBirth => birth?.YearsBetween(childBirth) * (birth.LaterThan(childBirth) ? -1 : 1))
+                .Select(childBirth => birth == null ? null : birth.YearsBetween(childBirth) * (birth.LaterThan(childBirth) ? -1 : 1))
                 .Where(age => age.HasValue).Select(age => age.Value);
         }
     }
