@@ -10,6 +10,7 @@ using com.mivenia.family.businessobjects.person.verwandschaft.eltern;
 using com.mivenia.family.businessobjects.person.verwandschaft.geschwister;
 using com.mivenia.family.businessobjects.person.verwandschaft.kinder;
 using com.mivenia.family.businessobjects.person.verwandschaft.partner;
+using com.mivenia.family.businessobjects.rules;
 using com.mivenia.family.businessobjects.verwandschaft;
 using Xunit;
 
@@ -48,13 +49,13 @@ namespace Tests
 			Assert.True(sohn.SetMother(mutter));
 			Assert.True(sohn.SetFather(vater));
 			Assert.True(tochter.SetMother(mutter));
+			Assert.True(tochter.SetFather(vater));
 			Assert.True(enkel.SetFather(sohn));
 			Assert.True(vater.SetActivePartner(mutter, false));
 			vater.AddPartner(zweite, new EventTime(new DateTime(1990, 5, 1), null));
 			Assert.True(halb.SetFather(vater));
+			Assert.True(halb.SetMother(zweite));
 
-			// The mother's current partner became the daughter's father, the second partner the
-			// mother of the half sister.
 			Assert.Equal(Ids(sohn, tochter, halb), Ids(vater.Kinder));
 			Assert.Equal(Ids(sohn, tochter), Ids(mutter.Kinder));
 			Assert.Equal(Ids(vater, zweite), Ids(halb.Eltern));
@@ -181,9 +182,11 @@ namespace Tests
 			s.SetMother(neue);
 			vater.AddPartner(mutter, null);
 			a.SetFather(vater);
+			a.SetMother(mutter);
 			vater.SetActivePartner(mutter, false);
 			vater.AddPartner(neue, null);
 			b.SetMother(neue);
+			b.SetFather(vater);
 			Assert.True(vater.AddRelative(s, Kind.StiefKindObjekt));
 
 			Assert.True(a.Siblings[b].IsHalf);
@@ -209,6 +212,7 @@ namespace Tests
 			var kind = P(Gender.Female);
 			mann.AddPartner(frau, null);
 			kind.SetFather(mann);
+			kind.SetMother(frau);
 
 			var announced = new Announced();
 			Assert.False(mann.CanRemovePartner(frau, announced));
@@ -228,6 +232,62 @@ namespace Tests
 			Assert.Null(mann.CurrentPartner);
 			Assert.Equal("Exfrau", mann.PartnerDescription);
 			Assert.Equal("Exmann", ex.PartnerDescription);
+		}
+
+		[Fact]
+		public void LinkingOneParentLinksThatParentOnly()
+		{
+			var juergen = P(Gender.Male);
+			var ingrid = P(Gender.Female);
+			var kai = P(Gender.Male);
+			juergen.AddPartner(ingrid, null);
+			Assert.True(kai.SetFather(juergen));
+			Assert.Equal(Ids(juergen), Ids(kai.Eltern));
+			Assert.True(kai.SetMother(P(Gender.Female)));
+		}
+
+		[Fact]
+		public void FindAncestorsLeavesOutStepParents()
+		{
+			var kind = P(Gender.Male);
+			var mutter = P(Gender.Female);
+			kind.SetMother(mutter);
+			Assert.True(kind.AddRelative(P(Gender.Male), Eltern.StiefElternObjekt));
+			var ahnen = new List<Relationship>();
+			kind.FindAncestors(ahnen);
+			Assert.Equal(Ids(mutter), Ids(ahnen));
+		}
+
+		[Fact]
+		public void ParentAgeChecksFollowThePersonRulesEngine()
+		{
+			var rule = Person.PersonRulesEngine.Rule(Rules.MaximumAgeMother);
+			var kind = P(Gender.Male);
+			var vater = P(Gender.Male);
+			kind.AddPersonEvent(new GeneralEvent(EventType.Birth) { EventTime = new EventTime(null, "1980") });
+			vater.AddPersonEvent(new GeneralEvent(EventType.Birth) { EventTime = new EventTime(null, "1972") });
+			try
+			{
+				Person.PersonRulesEngine.Remove(Rules.MaximumAgeMother);
+				Assert.True(kind.SetMother(P(Gender.Female)));
+				Person.PersonRulesEngine.EngineEnabled = false;
+				Assert.True(kind.SetFather(vater));
+			}
+			finally
+			{
+				Person.PersonRulesEngine.Add(rule);
+				Person.PersonRulesEngine.EngineEnabled = true;
+			}
+		}
+
+		[Fact]
+		public void ClearRelationshipsEmptiesTheParentIds()
+		{
+			var kind = P(Gender.Male);
+			kind.SetFather(P(Gender.Male));
+			kind.SetMother(P(Gender.Female));
+			kind.ClearRelationships();
+			Assert.Equal(new[] { Guid.Empty, Guid.Empty }, new[] { kind.FatherId, kind.MotherId });
 		}
 
 		private class Announced : ICommonChildren

@@ -101,6 +101,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ConsanguineAnalyzerAnswersForBloodRelativesOnly()
+		{
+			var felix = Real(Gender.Male);
+			var claudia = Real(Gender.Female);
+			var sohn = Real(Gender.Male);
+			sohn.SetFather(felix);
+			sohn.SetMother(claudia);
+			Assert.Null(RelationAnalyzer.Consanguine.Analyze(felix, claudia));
+			Assert.Equal("Sohn", RelationAnalyzer.Consanguine.Analyze(felix, sohn).Short);
+		}
+
+		[Fact]
 		public void PatternsFoldEveryGeneration()
 		{
 			var ego = M();

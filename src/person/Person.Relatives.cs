@@ -279,6 +279,7 @@ namespace com.mivenia.family.businessobjects.person
 		{
 			// Drops this person's own links only; the relatives keep their back-links.
 			relationships.Clear();
+			MotherId = FatherId = Guid.Empty;
 			partnerInformations = null;
 			Touched();
 		}
@@ -303,7 +304,7 @@ namespace com.mivenia.family.businessobjects.person
 
 		public void FindAncestors(ICollection<Relationship> lst)
 		{
-			Collect(Eltern, lst, p => p.Eltern);
+			Collect(Leiblich(Eltern), lst, p => Leiblich(p.Eltern));
 		}
 
 		public IPerson FindOnlyRelativeWithRole(RoleOfRelationship roleToFind, Gender genderToFind)
@@ -606,13 +607,11 @@ namespace com.mivenia.family.businessobjects.person
 			/// Each switch is on where it is set here or in Person.Settings.
 			/// </summary>
 			internal static bool Checks => plausiChecks || Settings.PlausiChecksRelationEngine;
-			private static bool Updates => update || Settings.UpdateRelationEngine;
 			private static bool Fast => fastRelations || Settings.FastRelationEngine;
 
 			/// <summary>
-			/// Links the relative to ego in the role, with its back-link and, while updates are on,
-			/// the links that follow from it. Returns false where the link is refused: ego holds
-			/// another role towards the relative, or the plausi checks rule it out.
+			/// Links the relative to ego in the role, with its back-link. Returns false where the link
+			/// is refused: ego holds another role towards the relative, or the plausi checks rule it out.
 			/// </summary>
 			internal bool Link(IPerson ego, IPerson relative, RoleOfRelationship role)
 			{
@@ -622,8 +621,6 @@ namespace com.mivenia.family.businessobjects.person
 					return false;
 				ego.AddRelationship(new Relationship(ego, role, relative));
 				Backlink(ego, relative);
-				if (Updates)
-					relationController.Run(ego, relative, AddOtherParent);
 				return true;
 			}
 
@@ -651,19 +648,6 @@ namespace com.mivenia.family.businessobjects.person
 			{
 				var pair = counterRoles.FirstOrDefault(p => p.Contains(role));
 				return pair == null ? role : pair[0] == role ? pair[1] : pair[0];
-			}
-
-			/// <summary>
-			/// A child of two partners is a child of both: a child with one birth parent gets that
-			/// parent's current partner as its other parent.
-			/// </summary>
-			private static void AddOtherParent(IPerson ego, IPerson relative)
-			{
-				var role = ego.FindRelationshipWith(relative)?.Role;
-				var child = role == ElternRolle.Objekt ? ego : role == Kind.Objekt ? relative : null;
-				var partner = child == null ? null : (child == ego ? relative : ego).CurrentPartner;
-				if (partner != null && child.Eltern.Count(r => r.Role == ElternRolle.Objekt) == 1)
-					child.AddRelative(partner, ElternRolle.Objekt);
 			}
 
 			private static bool IsAllowed(IPerson ego, IPerson relative, RoleOfRelationship role)

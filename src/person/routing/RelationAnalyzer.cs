@@ -61,7 +61,8 @@ namespace com.mivenia.family.businessobjects.person.routing
         {
             var network = _mode == Mode.Consanguine ? _consanguineNetwork : _withoutFriendshipsNetwork;
             var edges = network.FindRoute(fromPerson, toPerson) ?? (_mode == Mode.Complete ? _completeNetwork.FindRoute(fromPerson, toPerson) : null);
-            return edges?.Count > 0 ? new Route(edges) : null;
+            var route = edges != null && edges.Count > 0 ? new Route(edges) : null;
+            return route != null && (_mode != Mode.Consanguine || route.Consanguine) ? route : null;
         }
 
         private static IEnumerable<KeyValuePair<IPersonRouting, RelationAttributes>> Family(IPersonRouting person, bool step)

@@ -11,8 +11,10 @@ namespace com.mivenia.family.businessobjects.person.rules
 	{
 		public BirthDateChild2ParentChecker()
 		{
+			EngineEnabled = Person.PersonRulesEngine.EngineEnabled;
 			foreach (var name in new[] { businessobjects.rules.Rules.MinimumAgeParentship, businessobjects.rules.Rules.MaximumAgeFather, businessobjects.rules.Rules.MaximumAgeMother })
-				Add(Person.PersonRulesEngine.Rule(name));
+				if (Person.PersonRulesEngine.Rule(name) != null)
+					Add(Person.PersonRulesEngine.Rule(name));
 		}
 	}
 }
