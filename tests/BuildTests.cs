@@ -5,6 +5,9 @@ using com.mivenia.framework.common.serializing;
 using com.mivenia.framework.common.services;
 using Xunit;
 
+// Tests switch the shared Person.PersonRulesEngine on and off: run them one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
 	public class BuildTests
