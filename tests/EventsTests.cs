@@ -155,9 +155,34 @@ namespace Tests
 			man.SetActivePartner(woman, false);
 			Assert.Equal("getrennt", partnership.Bemerkung);
 
+			// Only on the dead woman's own event is her partner the widower.
 			woman.IstVerstorben = true;
-			Assert.Equal("Witwe", partnership.Bemerkung);
+			Assert.Equal("getrennt", partnership.Bemerkung);
 			Assert.Equal("Witwer", opposite.Bemerkung);
+		}
+
+		[Fact]
+		public void DatesWithAMonthNameAreReadInTheCurrentCulture()
+		{
+			Assert.Equal("12.03.1920", new EventTime(null, "12. März 1920").DateDisplay());
+			Assert.Equal("MAR 1920", new EventTime(null, "März 1920").GedcomDisplay());
+		}
+
+		[Fact]
+		public void ADateSetOnTheEventMovesThePartnersEventToo()
+		{
+			var ole = NewPerson("Ole", Gender.Male);
+			var ute = NewPerson("Ute", Gender.Female);
+			var marriage = new Marriage { Husband = ole, Wife = ute, EventTime = new EventTime(null, "1985") };
+			ole.AddPersonEvent(marriage);
+			IEventTime changedTo = null;
+			ute.EventDateChange += (person, personEvent, from, to) => changedTo = to;
+
+			marriage.EventTime = new EventTime(null, "1986");
+			Assert.Equal("1986", ute.Marriages.Single().EventTimeDisplay);
+			Assert.Equal("1986", changedTo.TechnicalDate);
+			ole.RemovePersonEvent(marriage);
+			Assert.Empty(ute.Marriages);
 		}
 
 		[Fact]

@@ -85,7 +85,8 @@ namespace Tests
 			Directory.CreateDirectory(directory);
 			try
 			{
-				File.WriteAllLines(Path.Combine(directory, "nam_dict.usr"), new[] { "# own names", "M  Tobias", "F  Renée" });
+				// Tobias has a frequency in Germany.
+				File.WriteAllLines(Path.Combine(directory, "nam_dict.usr"), new[] { "# own names", "M  Tobias                          5", "F  Renée" });
 				var names = new NameMachine(directory);
 				Assert.Equal(new[] { "Tobias", "Renée" }, names.UserExtendedNames);
 				Assert.Equal(new[] { "Tobias", "Renee" }, names.AllUniCodeNames);
@@ -93,7 +94,9 @@ namespace Tests
 				Assert.Empty(names.Countries);
 
 				names.FilterCountry = NameMachine.Country.Italy;
+				names.FilterFrequency = 3;
 				Assert.Equal(new[] { "Tobias", "Renée" }, names.NamesFiltered);
+				Assert.Equal(new[] { "Tobias", "Renée" }, names.NamesOfFilteredCountry);
 			}
 			finally
 			{

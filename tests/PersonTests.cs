@@ -7,6 +7,7 @@ using com.mivenia.family.businessobjects.person.addresses;
 using com.mivenia.family.businessobjects.person.enums;
 using com.mivenia.family.businessobjects.person.ereignis;
 using com.mivenia.family.businessobjects.person.@event;
+using com.mivenia.family.businessobjects.person.verwandschaft;
 using Xunit;
 
 namespace Tests
@@ -54,6 +55,14 @@ namespace Tests
 
 			Assert.Contains(person.Attributes, a => a.Name == "Nachname" && (string)a.Value == "Muster");
 			Assert.Equal(4, person.Nodes.Count());
+		}
+
+		[Fact]
+		public void APersonsRelationshipsAreAmongItsNodes()
+		{
+			var person = new Person { Vornamen = "Kim" };
+			person.SetMother(new Person { Vornamen = "Eva", Geschlecht = Gender.Female });
+			Assert.Equal(person.Relationships, person.Nodes.OfType<Relationship>());
 		}
 
 		[Fact]

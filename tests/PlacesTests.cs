@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using com.mivenia.family.businessobjects.location;
+using com.mivenia.family.businessobjects.person.ereignis;
 using com.mivenia.family.businessobjects.tools;
 using Xunit;
 
@@ -91,6 +93,19 @@ namespace Tests
 			Assert.Equal(components, location.LocationComponents.Count);
 			Assert.Equal("Geburtsort", location.Note);
 			Assert.Equal(2, changes);
+		}
+
+		[Fact]
+		public void PhotosOfAnEventAndALocationAreWritten()
+		{
+			var photos = new[] { "a.jpg", "b.jpg" };
+			var birth = new GeneralEvent(EventType.Birth) { PhotoPathes = photos, PhotoDescriptions = photos };
+			var location = new Location { PhotoPathes = photos, PhotoDescriptions = photos };
+			foreach (var attributes in new[] { birth.Attributes, location.Attributes })
+			{
+				Assert.Equal("a.jpg|b.jpg", attributes.Single(a => a.Name == "PhotoPathes").Value);
+				Assert.Equal("a.jpg|b.jpg", attributes.Single(a => a.Name == "PhotoDescriptions").Value);
+			}
 		}
 
 		[Fact]

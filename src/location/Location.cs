@@ -4,6 +4,7 @@ using System.Linq;
 using com.mivenia.family.businessobjects.common;
 using com.mivenia.family.businessobjects.enumerations;
 using com.mivenia.family.businessobjects.interfaces;
+using com.mivenia.family.businessobjects.person;
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.serializing;
@@ -139,13 +140,13 @@ namespace com.mivenia.family.businessobjects.location
 
 		public string Note { get { return _note; } set { _note = value; } }
 
-		public IEnumerable<string> PhotoPathes { get; set; }
+		public IEnumerable<string> PhotoPathes { get { return Person.Split(PhotoPathesJoined); } set { PhotoPathesJoined = Person.Joined(value); } }
 
-		private string PhotoPathesJoined { get; set; }
+		private string PhotoPathesJoined { get { return _serializedPhotoPathes; } set { _serializedPhotoPathes = value; } }
 		
-		public IEnumerable<string> PhotoDescriptions { get; set; }
+		public IEnumerable<string> PhotoDescriptions { get { return Person.Split(PhotoDescriptionsJoined); } set { PhotoDescriptionsJoined = Person.Joined(value); } }
 
-		private string PhotoDescriptionsJoined { get; set; }
+		private string PhotoDescriptionsJoined { get { return _serializedPhotoDescriptions; } set { _serializedPhotoDescriptions = value; } }
 
 		#endregion
 

@@ -224,13 +224,13 @@ namespace com.mivenia.family.businessobjects.person
                 // which then returns every name.
                 if (this.aCountryFilter != null)
                 {
-                    foreach (var list in this.namesOrd.Values)
+                    foreach (var list in this.namesOrd)
                     {
-                        foreach (var name in list)
+                        foreach (var name in list.Value)
                         {
                             // BelongsToRegion(null) appears to match names that count for every
-                            // region, so those are always included.
-                            if ((name.BelongsToRegion(this.aCountryFilter) || name.BelongsToRegion(null)))
+                            // region, so those are always included, as are the user's names (EXT).
+                            if ((name.BelongsToRegion(this.aCountryFilter) || name.BelongsToRegion(null) || list.Key == "EXT"))
                             {
                                 yield return name.Name;
                             }
@@ -249,8 +249,8 @@ namespace com.mivenia.family.businessobjects.person
             {
                 // Filters are applied lazily and combined with AND. Example: a frequency filter of
                 // 5 and a country filter of Italy return names with a frequency of at least 5 that
-                // belong to Italy or to no particular region.
-                IEnumerable<NameMachine.NameInfo> names = this.namesOrd.Values.SelectMany(list => list);
+                // belong to Italy or to no particular region. The user's names (EXT) always come.
+                IEnumerable<NameMachine.NameInfo> names = this.namesOrd.Where(list => list.Key != "EXT").SelectMany(list => list.Value);
 
                 // Zero or a negative value switches the frequency filter off here.
                 if (this.aFrequencyFilter > 0)
@@ -263,9 +263,9 @@ namespace com.mivenia.family.businessobjects.person
                     names = names.Where(name => name.BelongsToRegion(null) || name.BelongsToRegion(this.aCountryFilter));
                 }
 
-                foreach (NameMachine.NameInfo item in names)
+                foreach (string item in names.Select(name => name.Name).Concat(this.UserExtendedNames))
                 {
-                    yield return item.Name;
+                    yield return item;
                 }
             }
         }

@@ -679,8 +679,8 @@ using Properties;
 		{
 			get
 			{
-				// Events, addresses and contact data, then the partner informations.
-				foreach (var node in personEvents.Cast<ISerializable>().Concat(addressLocations).Concat(contactData))
+				// Events, addresses, contact data and relationships, then the partner informations.
+				foreach (var node in personEvents.Cast<ISerializable>().Concat(addressLocations).Concat(contactData).Concat(relationships))
 					yield return node;
 				if (partnerInformations != null)
 					yield return partnerInformations;
@@ -977,6 +977,7 @@ using Properties;
 			if (personEvent == null || personEvents.Contains(personEvent))
 				return false;
 			personEvent.GetPerson = () => this;
+			personEvent.EventTimeChanging += OnEventTimeChanging;
 			personEvents.Add(personEvent);
 			personEvent.AfterAdd(this);
 			if (personEventAdded != null)
@@ -1059,6 +1060,15 @@ using Properties;
 		}
 
 		/// <summary>
+		/// Raises PersonCreated.
+		/// </summary>
+		public Person()
+		{
+			if (PersonCreated != null)
+				PersonCreated(this);
+		}
+
+		/// <summary>
 		/// Registers the person rules in PersonRulesEngine once, before Person is first used.
 		/// </summary>
 		static Person()
@@ -1109,6 +1119,7 @@ using Properties;
 			var removed = personEvent as PersonEvent;
 			if (removed == null || !removed.CanBeDeleted || !personEvents.Remove(removed))
 				return false;
+			removed.EventTimeChanging -= OnEventTimeChanging;
 			removed.AfterRemove(this);
 			OnBirthday(removed, removed.EventTime, PersonGeburtstagGeloescht);
 			Update();
@@ -1133,13 +1144,24 @@ using Properties;
 			var updated = personEvent as PersonEvent;
 			if (updated == null || !personEvents.Contains(updated))
 				return false;
+			// Set without this person's handler, which would come back here.
+			updated.EventTimeChanging -= OnEventTimeChanging;
 			updated.EventTime = toDate;
+			updated.EventTimeChanging += OnEventTimeChanging;
 			updated.AfterUpdate(this, fromDate);
 			if (EventDateChange != null)
 				EventDateChange(this, updated, fromDate, toDate);
 			OnBirthday(updated, toDate, PersonGeburtstagGespeichert);
 			Update();
 			return true;
+		}
+
+		/// <summary>
+		/// A date set directly on an event of this person is updated as by UpdatePersonEvent.
+		/// </summary>
+		private void OnEventTimeChanging(PersonEvent personEvent, IEventTime fromDate, IEventTime toDate)
+		{
+			UpdatePersonEvent(personEvent, fromDate, toDate);
 		}
 
 		public void AddNote(string note)
@@ -1191,12 +1213,12 @@ using Properties;
 			return display != null && contacts.Any(contact => string.Equals(contact.Display, display.Trim(), StringComparison.OrdinalIgnoreCase));
 		}
 
-		private static IEnumerable<string> Split(string joined)
+		internal static IEnumerable<string> Split(string joined)
 		{
 			return string.IsNullOrEmpty(joined) ? new string[0] : joined.Split('|');
 		}
 
-		private static string Joined(IEnumerable<string> parts)
+		internal static string Joined(IEnumerable<string> parts)
 		{
 			return parts == null ? null : string.Join("|", parts);
 		}

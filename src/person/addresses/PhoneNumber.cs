@@ -7,14 +7,13 @@ using com.mivenia.family.businessobjects.person.enums;
 namespace com.mivenia.family.businessobjects.person.addresses
 {
 	/// <summary>
-	/// A phone number is stored as trimmed text; Type has a private setter, so it stays at its
-	/// default unless set inside this class.
+	/// A phone number is stored as trimmed text; Type tells landline, mobile or fax.
 	/// </summary>
 	public class PhoneNumber :  SerializableObject, IContact, ISerializable
 	{
 		string phoneNumber;
 		bool valid;
-		public TypeOfContact Type { get; private set;}
+		public TypeOfContact Type { get; set;}
 		public bool Valid
 		{
 			get {

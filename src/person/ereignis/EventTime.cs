@@ -27,11 +27,13 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 		public EventTime(DateTime? timeStamp, string technicalDate)
 		{
 			this.technicalDate = technicalDate;
-			// The text tells the precision by its number parts: a full date, a month and year, or
-			// a year alone; a timestamp alone is a full day.
-			var parts = Regex.Matches(technicalDate ?? "", @"\d+");
+			// The text tells the precision by its number parts, and a month name where
+			// Convert.ToDateTime reads the text: a full date, a month and year, or a year alone; a
+			// timestamp alone is a full day.
+			var read = Read(technicalDate);
+			var parts = Regex.Matches(technicalDate ?? "", read.HasValue ? @"\d+|\p{L}+" : @"\d+");
 			this.precision = parts.Count == 0 ? (timeStamp.HasValue ? Precision.Day : Precision.None) : (Precision)Math.Min(parts.Count, 3);
-			this.timeStamp = timeStamp ?? Parse(technicalDate, parts);
+			this.timeStamp = timeStamp ?? read ?? Parse(parts);
 			if (this.timeStamp == null)
 			{
 				this.precision = Precision.None;
@@ -39,19 +41,31 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 		}
 
 		/// <summary>
-		/// The date of the text in the current culture; of a month and year the larger number is
-		/// the year. A text that is no date gives null.
+		/// The date of the text as Convert.ToDateTime reads it in the current culture; a text that
+		/// it does not read gives null.
 		/// </summary>
-		private static DateTime? Parse(string text, MatchCollection parts)
+		private static DateTime? Read(string text)
 		{
 			try
 			{
-				if (parts.Count >= 3)
-				{
-					return Convert.ToDateTime(text);
-				}
+				return text == null ? (DateTime?)null : Convert.ToDateTime(text);
+			}
+			catch
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// The date of a month and year or of a year alone, the larger number being the year. A text
+		/// that is no date gives null.
+		/// </summary>
+		private static DateTime? Parse(MatchCollection parts)
+		{
+			try
+			{
 				var numbers = parts.Cast<Match>().Select(part => int.Parse(part.Value)).OrderBy(number => number).ToList();
-				return numbers.Count == 0 ? (DateTime?)null : new DateTime(numbers.Last(), numbers.Count == 2 ? numbers[0] : 1, 1);
+				return numbers.Count == 0 || numbers.Count >= 3 ? (DateTime?)null : new DateTime(numbers.Last(), numbers.Count == 2 ? numbers[0] : 1, 1);
 			}
 			catch
 			{

@@ -131,14 +131,14 @@ namespace com.mivenia.family.businessobjects.person.ereignis
             get
             {
                 // The checks run in order and the first match wins, so the death check always
-                // comes before the normal-partnership label. PartnerB must not be null when either
-                // state applies.
-                if (this.IsPartnershipTerminatedByDeath && this.PartnerB.Geschlecht == Gender.Male)
+                // comes before the normal-partnership label. PartnerB is widower or widow only where
+                // PartnerA died; PartnerB must not be null when either state applies.
+                if (this.IsPartnershipTerminatedByDeath && this.PartnerA.IstVerstorben && this.PartnerB.Geschlecht == Gender.Male)
                 {
                     return Utils.ResourceManager.GetString("Widower");
                 }
 
-                if (this.IsPartnershipTerminatedByDeath && this.PartnerB.Geschlecht == Gender.Female)
+                if (this.IsPartnershipTerminatedByDeath && this.PartnerA.IstVerstorben && this.PartnerB.Geschlecht == Gender.Female)
                 {
                     return Utils.ResourceManager.GetString("Widow");
                 }

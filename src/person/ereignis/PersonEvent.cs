@@ -94,14 +94,14 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 
 		public IEnumerable<string> PhotoPathes
 		{
-			get;
-			set;
+			get { return Person.Split(PhotoPathesJoined); }
+			set { PhotoPathesJoined = Person.Joined(value); }
 		}
 
 		public IEnumerable<string> PhotoDescriptions
 		{
-			get;
-			set;
+			get { return Person.Split(PhotoDescriptionsJoined); }
+			set { PhotoDescriptionsJoined = Person.Joined(value); }
 		}
 
 		public Silhouette Silhouette
