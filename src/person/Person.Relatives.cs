@@ -33,12 +33,18 @@ namespace com.mivenia.family.businessobjects.person
 		/// <summary>
 		/// The names of the children, separated by commas.
 		/// </summary>
-		public string KinderAngabe => Names(Kinder);
+		public string KinderAngabe
+		{
+			get { return Names(Kinder); }
+		}
 
 		/// <summary>
 		/// The names of all siblings, separated by commas.
 		/// </summary>
-		public string GeschwisterAngabe => Names(AllSiblings);
+		public string GeschwisterAngabe
+		{
+			get { return Names(AllSiblings); }
+		}
 
 		/// <summary>
 		/// The description given for the best partner, else the name of its role.
@@ -48,7 +54,10 @@ namespace com.mivenia.family.businessobjects.person
 			get
 			{
 				var info = BestPartnerInformation;
-				return info == null ? string.Empty : info.Beschreibung ?? FindRelationshipWith(info.Partner)?.RelationDescriptionShort ?? string.Empty;
+				if (info == null)
+					return string.Empty;
+				var relationship = FindRelationshipWith(info.Partner);
+				return info.Beschreibung ?? (relationship == null ? null : relationship.RelationDescriptionShort) ?? string.Empty;
 			}
 		}
 
@@ -64,24 +73,79 @@ namespace com.mivenia.family.businessobjects.person
 			}
 		}
 
-		public IPerson CurrentPartner => PartnerInfos.All.FirstOrDefault(i => i.IsActive)?.Partner;
-		public int NumberOfActivePartners => PartnerInfos.All.Count(i => i.IsActive);
+		public IPerson CurrentPartner
+		{
+			get
+			{
+				var info = PartnerInfos.All.FirstOrDefault(i => i.IsActive);
+				return info == null ? null : info.Partner;
+			}
+		}
+
+		public int NumberOfActivePartners
+		{
+			get { return PartnerInfos.All.Count(i => i.IsActive); }
+		}
 
 		#region Eltern (Abstammung)
 
-		public IPerson BiologicalMother => BiologicalParent(Gender.Female)?.Relative;
-		public string BiologicalMotherDescription => BiologicalParent(Gender.Female)?.RelativeAsString ?? string.Empty;
+		public IPerson BiologicalMother
+		{
+			get
+			{
+				var parent = BiologicalParent(Gender.Female);
+				return parent == null ? null : parent.Relative;
+			}
+		}
+
+		public string BiologicalMotherDescription
+		{
+			get
+			{
+				var parent = BiologicalParent(Gender.Female);
+				return parent == null ? string.Empty : parent.RelativeAsString ?? string.Empty;
+			}
+		}
 
 
 
-		public IPerson BiologicalFather => BiologicalParent(Gender.Male)?.Relative;
-		public string BiologicalFatherDescription => BiologicalParent(Gender.Male)?.RelativeAsString ?? string.Empty;
+		public IPerson BiologicalFather
+		{
+			get
+			{
+				var parent = BiologicalParent(Gender.Male);
+				return parent == null ? null : parent.Relative;
+			}
+		}
 
-		public List<Relationship> Muetter => Eltern.Where(r => r.Relative.Geschlecht == Gender.Female).ToList();
-		public List<Relationship> Vaeter => Eltern.Where(r => r.Relative.Geschlecht == Gender.Male).ToList();
-		public List<Relationship> Eltern => ParentsCache.Get(this, WithRole<ElternRolle>);
+		public string BiologicalFatherDescription
+		{
+			get
+			{
+				var parent = BiologicalParent(Gender.Male);
+				return parent == null ? string.Empty : parent.RelativeAsString ?? string.Empty;
+			}
+		}
 
-		public IEnumerable<Relationship> Relationships => relationships;
+		public List<Relationship> Muetter
+		{
+			get { return Eltern.Where(r => r.Relative.Geschlecht == Gender.Female).ToList(); }
+		}
+
+		public List<Relationship> Vaeter
+		{
+			get { return Eltern.Where(r => r.Relative.Geschlecht == Gender.Male).ToList(); }
+		}
+
+		public List<Relationship> Eltern
+		{
+			get { return ParentsCache.Get(this, WithRole<ElternRolle>); }
+		}
+
+		public IEnumerable<Relationship> Relationships
+		{
+			get { return relationships; }
+		}
 
 		/// <summary>
 		/// The ancestors by birth and everyone descending by birth from them or from this person,
@@ -103,22 +167,51 @@ namespace com.mivenia.family.businessobjects.person
 		/// <summary>
 		/// Relatives in the direct line: ancestors and descendants.
 		/// </summary>
-		public List<Relationship> DirekteVerwandte => Vorfahren.Concat(Nachkommen).ToList();
+		public List<Relationship> DirekteVerwandte
+		{
+			get { return Vorfahren.Concat(Nachkommen).ToList(); }
+		}
 
 		/// <summary>
 		/// Every relative linked to this person, with the siblings reached through the parents.
 		/// </summary>
-		public List<Relationship> CloseRelatives => relationships.Union(AllSiblings).ToList();
+		public List<Relationship> CloseRelatives
+		{
+			get { return relationships.Union(AllSiblings).ToList(); }
+		}
 
 		/// <summary>
 		/// The immediate family: parents, children, siblings and partners.
 		/// </summary>
-		public List<Relationship> NaheVerwandte => Eltern.Concat(Kinder).Concat(AllSiblings).Concat(WithRole<PartnerBase>()).ToList();
-		public List<Relationship> Vorfahren => Collect(Leiblich(Eltern), p => Leiblich(p.Eltern));
-		public List<Relationship> VorfahrenVaeterlicherseits => Collect(Leiblich(Vaeter), p => Leiblich(p.Eltern));
-		public List<Relationship> VorfahrenMuetterlicherseits => Collect(Leiblich(Muetter), p => Leiblich(p.Eltern));
-		public List<IPerson> Freunde => friends.ToList();
-		public List<PartnerRelationship> Partner => WithRole<PartnerBase>().Select(r => new PartnerRelationship(r)).ToList();
+		public List<Relationship> NaheVerwandte
+		{
+			get { return Eltern.Concat(Kinder).Concat(AllSiblings).Concat(WithRole<PartnerBase>()).ToList(); }
+		}
+
+		public List<Relationship> Vorfahren
+		{
+			get { return Collect(Leiblich(Eltern), p => Leiblich(p.Eltern)); }
+		}
+
+		public List<Relationship> VorfahrenVaeterlicherseits
+		{
+			get { return Collect(Leiblich(Vaeter), p => Leiblich(p.Eltern)); }
+		}
+
+		public List<Relationship> VorfahrenMuetterlicherseits
+		{
+			get { return Collect(Leiblich(Muetter), p => Leiblich(p.Eltern)); }
+		}
+
+		public List<IPerson> Freunde
+		{
+			get { return friends.ToList(); }
+		}
+
+		public List<PartnerRelationship> Partner
+		{
+			get { return WithRole<PartnerBase>().Select(r => new PartnerRelationship(r)).ToList(); }
+		}
 
 		/// <summary>
 		/// The linked siblings, and the other children of the parents: full siblings share all
@@ -142,13 +235,25 @@ namespace com.mivenia.family.businessobjects.person
 			}
 		}
 
-		public List<Relationship> Kinder => ChildrenCache.Get(this, WithRole<Kind>);
+		public List<Relationship> Kinder
+		{
+			get { return ChildrenCache.Get(this, WithRole<Kind>); }
+		}
 
-		public List<Relationship> StiefKinder => Kinder.Where(r => r.Role == Kind.StiefKindObjekt).ToList();
+		public List<Relationship> StiefKinder
+		{
+			get { return Kinder.Where(r => r.Role == Kind.StiefKindObjekt).ToList(); }
+		}
 
-		public List<Relationship> LeiblicheKinder => Kinder.Where(r => r.Role == Kind.Objekt).ToList();
+		public List<Relationship> LeiblicheKinder
+		{
+			get { return Kinder.Where(r => r.Role == Kind.Objekt).ToList(); }
+		}
 
-		public List<Relationship> Nachkommen => Collect(LeiblicheKinder, p => p.LeiblicheKinder);
+		public List<Relationship> Nachkommen
+		{
+			get { return Collect(LeiblicheKinder, p => p.LeiblicheKinder); }
+		}
 		#endregion
 
 		#region IPersonRouting
@@ -156,27 +261,42 @@ namespace com.mivenia.family.businessobjects.person
 		/// <summary>
 		/// Gibt ein Role Dictionary mit allen Eltern zurück.
 		/// </summary>
-		public IDictionary<IPersonRouting, RelationAttributes> Parents => Routing(Eltern, r => r.Role.RoleAttributes);
+		public IDictionary<IPersonRouting, RelationAttributes> Parents
+		{
+			get { return Routing(Eltern, r => r.Role.RoleAttributes); }
+		}
 
 		/// <summary>
 		/// Gibt ein Role Dicitonary mit allen Kindern zurück.
 		/// </summary>
-		public IDictionary<IPersonRouting, RelationAttributes> Children => Routing(Kinder, r => r.Role.RoleAttributes);
+		public IDictionary<IPersonRouting, RelationAttributes> Children
+		{
+			get { return Routing(Kinder, r => r.Role.RoleAttributes); }
+		}
 
 		/// <summary>
 		/// Gibt ein RoleDictionary mit allen Geschwister zurück.
 		/// </summary>
-		public IDictionary<IPersonRouting, RelationAttributes> Siblings => Routing(AllSiblings, r => r.Role.RoleAttributes);
+		public IDictionary<IPersonRouting, RelationAttributes> Siblings
+		{
+			get { return Routing(AllSiblings, r => r.Role.RoleAttributes); }
+		}
 
 		/// <summary>
 		/// Gibt ein IRoleDictionary mit allen Partnern zurück.
 		/// </summary>
-		public IDictionary<IPersonRouting, RelationAttributes> Partners => Routing(WithRole<PartnerBase>(), r => new RelationAttributes(false, false, r.Role.Ex || PartnerInfos.Of(r.Relative)?.IsExPartner == true));
+		public IDictionary<IPersonRouting, RelationAttributes> Partners
+		{
+			get { return Routing(WithRole<PartnerBase>(), r => new RelationAttributes(false, false, r.Role.Ex || (PartnerInfos.Of(r.Relative) != null && PartnerInfos.Of(r.Relative).IsExPartner))); }
+		}
 
 		/// <summary>
 		/// Gibt ein IRoleDictionary mit allen Freunden zurück.
 		/// </summary>
-		public IEnumerable<IPersonRouting> Friends => friends.Cast<IPersonRouting>().ToList();
+		public IEnumerable<IPersonRouting> Friends
+		{
+			get { return friends.Cast<IPersonRouting>().ToList(); }
+		}
 
 		#endregion
 
@@ -213,7 +333,8 @@ namespace com.mivenia.family.businessobjects.person
 			if (relationship.Role is PartnerBase && PartnerInfos.Of(relationship.Relative) == null)
 				PartnerInfos.Set(PartnerContext.Information(relationship.Relative, relationship.Role.Ex));
 			Touched();
-			RelationshipAdded?.Invoke(this, relationship);
+			if (RelationshipAdded != null)
+				RelationshipAdded(this, relationship);
 		}
 
 		public bool AddRelative(IPerson relative, RoleOfRelationship role)
@@ -243,7 +364,7 @@ namespace com.mivenia.family.businessobjects.person
 
 		public bool CanBeFriendOf(IPerson testPerson)
 		{
-			return new Friendship((ego, related) => ego.FindRelationshipWith(related)?.Role, this, testPerson).IsRelation();
+			return new Friendship((ego, related) => ego.FindRelationshipWith(related) == null ? null : ego.FindRelationshipWith(related).Role, this, testPerson).IsRelation();
 		}
 
 		public bool CanBeParentOf(IPerson testPerson, RelationRoleContext context)
@@ -331,7 +452,8 @@ namespace com.mivenia.family.businessobjects.person
 
 		public bool IsActivePartner(IPerson partner)
 		{
-			return PartnerInfos.Of(partner)?.IsActive == true;
+			var info = PartnerInfos.Of(partner);
+			return info != null && info.IsActive;
 		}
 
 		public bool IsAncestorOf(IPerson other)
@@ -430,7 +552,8 @@ namespace com.mivenia.family.businessobjects.person
 		{
 			if (!relationships.Contains(relationship))
 				return;
-			RelationshipRemoving?.Invoke(this, relationship);
+			if (RelationshipRemoving != null)
+				RelationshipRemoving(this, relationship);
 			relationships.Remove(relationship);
 			var relative = relationship.Relative;
 			if (relationship.Role is ElternRolle && relative.Id == MotherId)
@@ -489,12 +612,18 @@ namespace com.mivenia.family.businessobjects.person
 
 		#region Hilfsmethoden
 
-		private PartnerInformations PartnerInfos => partnerInformations ?? (partnerInformations = new PartnerInformations());
+		private PartnerInformations PartnerInfos
+		{
+			get { return partnerInformations ?? (partnerInformations = new PartnerInformations()); }
+		}
 
 		/// <summary>
 		/// An active partner before others, then the latest partnership.
 		/// </summary>
-		private PartnerInformation BestPartnerInformation => PartnerInfos.All.OrderByDescending(i => i.IsActive).ThenByDescending(i => i.Date.TimeStamp).FirstOrDefault();
+		private PartnerInformation BestPartnerInformation
+		{
+			get { return PartnerInfos.All.OrderByDescending(i => i.IsActive).ThenByDescending(i => i.Date.TimeStamp).FirstOrDefault(); }
+		}
 
 		private Relationship BiologicalParent(Gender gender)
 		{
@@ -580,7 +709,8 @@ namespace com.mivenia.family.businessobjects.person
 		{
 			ParentsCache.Forget(this);
 			ChildrenCache.Forget(this);
-			PersonRelationTouched?.Invoke(this);
+			if (PersonRelationTouched != null)
+				PersonRelationTouched(this);
 		}
 
 		#endregion
@@ -606,8 +736,15 @@ namespace com.mivenia.family.businessobjects.person
 			/// <summary>
 			/// Each switch is on where it is set here or in Person.Settings.
 			/// </summary>
-			internal static bool Checks => plausiChecks || Settings.PlausiChecksRelationEngine;
-			private static bool Fast => fastRelations || Settings.FastRelationEngine;
+			internal static bool Checks
+			{
+				get { return plausiChecks || Settings.PlausiChecksRelationEngine; }
+			}
+
+			private static bool Fast
+			{
+				get { return fastRelations || Settings.FastRelationEngine; }
+			}
 
 			/// <summary>
 			/// Links the relative to ego in the role, with its back-link. Returns false where the link

@@ -847,7 +847,11 @@ using Properties;
 				/// </summary>
 				private readonly IDictionary<IPerson, HashSet<IPerson>> visited = new Dictionary<IPerson, HashSet<IPerson>>();
 
-				public bool IsActive => this.processed.Count > 0;
+				public bool IsActive
+				{
+					get { return this.processed.Count > 0; }
+				}
+
 				/// <summary>
 				/// Nested struct that hides the outer Relationship type inside this controller; it
 				/// is a pair of ego and relative that stays fixed once built.

@@ -139,15 +139,18 @@ namespace com.mivenia.family.businessobjects.status
             change();
             if (errors != CountErrors)
             {
-                CountErrorsChangedEvent?.Invoke(CountErrors);
+                if (CountErrorsChangedEvent != null)
+                    CountErrorsChangedEvent(CountErrors);
             }
             if (warnings != CountWarnings)
             {
-                CountWarningsChangedEvent?.Invoke(CountWarnings);
+                if (CountWarningsChangedEvent != null)
+                    CountWarningsChangedEvent(CountWarnings);
             }
             if (informations != CountInformations)
             {
-                CountInformationsChangedEvent?.Invoke(CountInformations);
+                if (CountInformationsChangedEvent != null)
+                    CountInformationsChangedEvent(CountInformations);
             }
         }
     }

@@ -170,7 +170,7 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 		public string DateDisplay()
 		{
 			var pattern = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
-			return Format("d", Regex.Replace(pattern, "d+[^dMy]*|[^dMy]*d+$", ""), CultureInfo.CurrentCulture);
+			return Format("d", Regex.Replace(pattern, @"d+[^dMy]*|[^dMy]*d+\z", ""), CultureInfo.CurrentCulture);
 		}
 
 		public string GedcomDisplay()
@@ -232,7 +232,9 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 			DateTime from = At(this, coarser), to = At(otherTime, coarser);
 			if (to < from)
 			{
-				(from, to) = (to, from);
+				var earlier = to;
+				to = from;
+				from = earlier;
 			}
 			var years = to.Year - from.Year;
 			return to.AddYears(-years) < from ? years - 1 : years;

@@ -65,7 +65,7 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
         protected static int? YearsApart(IPerson ego, IPerson related)
         {
             var egoBirth = ego.Birth.EventTime;
-            var years = egoBirth?.YearsBetween(related.Birth.EventTime);
+            var years = egoBirth == null ? null : egoBirth.YearsBetween(related.Birth.EventTime);
             return egoBirth != null && egoBirth.LaterThan(related.Birth.EventTime) ? -years : years;
         }
 

@@ -49,8 +49,8 @@ namespace com.mivenia.family.businessobjects.person.routing
                 : from.Children.ContainsKey(to) ? (attributes.IsStep ? TypeOfEdge.StepChild : TypeOfEdge.Child)
                 : from.Siblings.ContainsKey(to) ? (attributes.IsStep ? TypeOfEdge.StepSibling : attributes.IsHalf ? TypeOfEdge.HalfSibling : TypeOfEdge.Sibling)
                 : from.Partners.ContainsKey(to) ? TypeOfEdge.Partner : TypeOfEdge.Friend;
-            this.distance = this.type is TypeOfEdge.Parent or TypeOfEdge.Child or TypeOfEdge.StepParent or TypeOfEdge.StepChild ? 1 : 0;
-            this.consanguiniy = this.type is TypeOfEdge.Parent or TypeOfEdge.Child or TypeOfEdge.Sibling or TypeOfEdge.HalfSibling ? 1 : 0;
+            this.distance = this.type == TypeOfEdge.Parent || this.type == TypeOfEdge.Child || this.type == TypeOfEdge.StepParent || this.type == TypeOfEdge.StepChild ? 1 : 0;
+            this.consanguiniy = this.type == TypeOfEdge.Parent || this.type == TypeOfEdge.Child || this.type == TypeOfEdge.Sibling || this.type == TypeOfEdge.HalfSibling ? 1 : 0;
         }
 
         /// <summary>
@@ -129,30 +129,53 @@ namespace com.mivenia.family.businessobjects.person.routing
             }
         }
 
-        private bool IsUnknown => this.to is IPersonData data && data.Geschlecht == Gender.Unknown;
+        private bool IsUnknown
+        {
+            get { return this.to is IPersonData data && data.Geschlecht == Gender.Unknown; }
+        }
 
-        private bool IsMale => this.to.IsMale && !this.IsUnknown;
+        private bool IsMale
+        {
+            get { return this.to.IsMale && !this.IsUnknown; }
+        }
 
-        private bool IsFemale => !this.to.IsMale && !this.IsUnknown;
+        private bool IsFemale
+        {
+            get { return !this.to.IsMale && !this.IsUnknown; }
+        }
 
         private ITypeDescription Description()
         {
             bool male = this.IsMale, female = this.IsFemale;
-            return this.type switch
+            switch (this.type)
             {
-                TypeOfEdge.Parent or TypeOfEdge.StepParent => new ParentDescription(male, female, this.distance),
-                TypeOfEdge.Child or TypeOfEdge.StepChild => new ChildDescription(male, female, this.distance),
-                TypeOfEdge.Partner => new PartnerDescription(male, female),
-                TypeOfEdge.ParentInLaw => new ParentInLawDescription(male, female),
-                TypeOfEdge.ChildInLaw => new ChildInLawDescription(male, female),
-                TypeOfEdge.SiblingInLaw => new SiblingInLawDescription(male, female),
-                TypeOfEdge.SchwippSchwager => new SchwippSchwagerDescription(male, female),
-                TypeOfEdge.Uncle => new UncleDescription(male, female, this.distance, this.consanguiniy),
-                TypeOfEdge.Nephew => new NephewDescription(male, female, this.distance, this.consanguiniy),
-                TypeOfEdge.Cousin => new CousinDescription(male, female, this.consanguiniy),
-                TypeOfEdge.Friend => new FriendDescription(male, female),
-                _ => new SiblingDescription(male, female),
-            };
+                case TypeOfEdge.Parent:
+                case TypeOfEdge.StepParent:
+                    return new ParentDescription(male, female, this.distance);
+                case TypeOfEdge.Child:
+                case TypeOfEdge.StepChild:
+                    return new ChildDescription(male, female, this.distance);
+                case TypeOfEdge.Partner:
+                    return new PartnerDescription(male, female);
+                case TypeOfEdge.ParentInLaw:
+                    return new ParentInLawDescription(male, female);
+                case TypeOfEdge.ChildInLaw:
+                    return new ChildInLawDescription(male, female);
+                case TypeOfEdge.SiblingInLaw:
+                    return new SiblingInLawDescription(male, female);
+                case TypeOfEdge.SchwippSchwager:
+                    return new SchwippSchwagerDescription(male, female);
+                case TypeOfEdge.Uncle:
+                    return new UncleDescription(male, female, this.distance, this.consanguiniy);
+                case TypeOfEdge.Nephew:
+                    return new NephewDescription(male, female, this.distance, this.consanguiniy);
+                case TypeOfEdge.Cousin:
+                    return new CousinDescription(male, female, this.consanguiniy);
+                case TypeOfEdge.Friend:
+                    return new FriendDescription(male, female);
+                default:
+                    return new SiblingDescription(male, female);
+            }
         }
     }
 }

@@ -59,14 +59,16 @@ namespace com.mivenia.family.businessobjects.person.routing
         /// </summary>
         private static Edge InLaw(IList<Edge> run)
         {
-            TypeOfEdge? type = (run[0].Type, run[1].Type) switch
-            {
-                (TypeOfEdge.Partner, TypeOfEdge.Parent) => TypeOfEdge.ParentInLaw,
-                (TypeOfEdge.Child, TypeOfEdge.Partner) => TypeOfEdge.ChildInLaw,
-                (TypeOfEdge.Partner, TypeOfEdge.Sibling) or (TypeOfEdge.Sibling, TypeOfEdge.Partner) => TypeOfEdge.SiblingInLaw,
-                (TypeOfEdge.SiblingInLaw, TypeOfEdge.Partner) or (TypeOfEdge.SiblingInLaw, TypeOfEdge.Sibling) => TypeOfEdge.SchwippSchwager,
-                _ => null,
-            };
+            TypeOfEdge first = run[0].Type, second = run[1].Type;
+            TypeOfEdge? type = null;
+            if (first == TypeOfEdge.Partner && second == TypeOfEdge.Parent)
+                type = TypeOfEdge.ParentInLaw;
+            else if (first == TypeOfEdge.Child && second == TypeOfEdge.Partner)
+                type = TypeOfEdge.ChildInLaw;
+            else if ((first == TypeOfEdge.Partner && second == TypeOfEdge.Sibling) || (first == TypeOfEdge.Sibling && second == TypeOfEdge.Partner))
+                type = TypeOfEdge.SiblingInLaw;
+            else if (first == TypeOfEdge.SiblingInLaw && (second == TypeOfEdge.Partner || second == TypeOfEdge.Sibling))
+                type = TypeOfEdge.SchwippSchwager;
             if (run.Count > 2 || type == null || run.Sum(e => e.Distance) > 1)
                 return null;
             var attributes = run[0].Type == TypeOfEdge.Partner ? run[0].Attributes : run[1].Attributes;

@@ -14,7 +14,7 @@ namespace com.mivenia.family.businessobjects.rules.person
     {
         public MaximumAgeDelta(string name, int limit, Func<IPerson, IEnumerable<IPerson>> relatives)
             : base(name, Severity.Warning, limit,
-                   person => relatives(person).Select(r => person.Birth.EventTime?.YearsBetween(r.Birth.EventTime) ?? 0).DefaultIfEmpty().Max())
+                   person => relatives(person).Select(r => (person.Birth.EventTime == null ? null : person.Birth.EventTime.YearsBetween(r.Birth.EventTime)) ?? 0).DefaultIfEmpty().Max())
         {
             EqualsAllowed = true;
         }

@@ -36,7 +36,7 @@ namespace com.mivenia.family.businessobjects.rules.person
         protected override bool IsValid(IPerson objectToValidate)
         {
             var dead = objectToValidate.IstVerstorben || objectToValidate.Age > _maximumAge;
-            return !dead || objectToValidate.Death?.EventTime?.HasValue == true;
+            return !dead || (objectToValidate.Death != null && objectToValidate.Death.EventTime != null && objectToValidate.Death.EventTime.HasValue);
         }
 
         public override void SetIntLimit(int i)

@@ -33,7 +33,7 @@ namespace com.mivenia.family.businessobjects.rules.person
 
         protected override bool IsValid(IPerson objectToValidate)
         {
-            return objectToValidate.Birth?.EventTime?.HasValue == true;
+            return objectToValidate.Birth != null && objectToValidate.Birth.EventTime != null && objectToValidate.Birth.EventTime.HasValue;
         }
 
         public override void SetIntLimit(int i)

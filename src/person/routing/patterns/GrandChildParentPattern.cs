@@ -28,7 +28,7 @@ namespace com.mivenia.family.businessobjects.person.routing.patterns
         public override bool IsMatch()
         {
             var type = this.Edges.First().Type;
-            return this.Count > 1 && type is TypeOfEdge.Parent or TypeOfEdge.Child && this.Edges.All(e => e.Type == type);
+            return this.Count > 1 && (type == TypeOfEdge.Parent || type == TypeOfEdge.Child) && this.Edges.All(e => e.Type == type);
         }
     }
 }

@@ -48,7 +48,7 @@ namespace com.mivenia.family.businessobjects.person.routing.patterns
             var sibling = this.Edges.Skip(ups.Count).FirstOrDefault();
             up = ups.Sum(e => e.Distance);
             down = downs.Sum(e => e.Distance);
-            return sibling != null && sibling.Type is TypeOfEdge.Sibling or TypeOfEdge.HalfSibling && downs.All(e => e.Type == TypeOfEdge.Child) ? sibling : null;
+            return sibling != null && (sibling.Type == TypeOfEdge.Sibling || sibling.Type == TypeOfEdge.HalfSibling) && downs.All(e => e.Type == TypeOfEdge.Child) ? sibling : null;
         }
 
         /// <summary>

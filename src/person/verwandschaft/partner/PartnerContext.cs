@@ -46,8 +46,8 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.partner
         internal static PartnerInformation Information(IPerson partner, bool ex)
         {
             var context = contexts.LastOrDefault();
-            ex = ex || context?.valid == false;
-            return new PartnerInformation(partner, context?.time, null, ex, context?.current ?? !ex);
+            ex = ex || (context != null && context.valid == false);
+            return new PartnerInformation(partner, context == null ? null : context.time, null, ex, context == null ? !ex : context.current ?? !ex);
         }
     }
 }
