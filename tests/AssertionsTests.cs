@@ -129,5 +129,26 @@ namespace Tests
 			kind.ClearRelationships();
 			Assert.Contains("no back-link from child: Kim Muster", Assert.Single(Run(new BackLinks(), mutter)).Text);
 		}
+
+		private class TrickleStream : System.IO.MemoryStream
+		{
+			public TrickleStream(byte[] data) : base(data) { }
+
+			public override int Read(byte[] buffer, int offset, int count)
+			{
+				return base.Read(buffer, offset, Math.Min(count, 2));
+			}
+		}
+
+		[Fact]
+		public void AStoredBlockReadInPiecesIsInflatedWholeAndATruncatedOneIsRefused()
+		{
+			int masked = 5 ^ 19722;
+			var block = new byte[] { 3, (byte)masked, (byte)(masked >> 8), 72, 97, 108, 108, 111 };
+			var output = new System.IO.MemoryStream();
+			Inflater.Decompress(new TrickleStream(block), output);
+			Assert.Equal("Hallo", System.Text.Encoding.ASCII.GetString(output.ToArray()));
+			Assert.Throws<System.IO.InvalidDataException>(() => Inflater.Decompress(new System.IO.MemoryStream(block, 0, 6), new System.IO.MemoryStream()));
+		}
 	}
 }

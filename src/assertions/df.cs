@@ -141,8 +141,7 @@ internal sealed class Inflater
             blockStart = input.Position;
             lastBlock = input.ReadBits(1) > 0;
             // The block type is a 4-bit field; only 1 (stored), 2 (fixed tables) and 8 (dynamic
-            // tables) are handled, and any other value leaves tables and counters from the
-            // previous block in place.
+            // tables) are handled, and any other value is rejected.
             blockType = input.ReadBits(4);
             if (blockType == 1)
             {
@@ -172,6 +171,10 @@ internal sealed class Inflater
                 tables = dc.bhn(literalCodes, distanceCodes);
                 blockEnded = false;
             }
+            else
+            {
+                throw new System.IO.InvalidDataException("Invalid block type in compressed data.");
+            }
             lastPosition = input.Position;
             return true;
         }
@@ -184,7 +187,7 @@ internal sealed class Inflater
                 if (storedRemaining > 0)
                 {
                     int chunk = System.Math.Min(count, storedRemaining);
-                    input.ReadBytes(buffer, offset, chunk);
+                    chunk = input.ReadBytes(buffer, offset, chunk);
                     window.Write(buffer, offset, chunk);
                     storedRemaining -= chunk;
                     count -= chunk;
@@ -473,12 +476,17 @@ internal sealed class Inflater
             bits = 0u;
         }
 
-        internal void ReadBytes(byte[] buffer, int offset, int count)
+        internal int ReadBytes(byte[] buffer, int offset, int count)
         {
             int read = stream.Read(buffer, offset, count);
             // Position is in bits; the byte count is shifted by 3 to match. Fewer bytes than
-            // requested may be read.
+            // requested may be read, and only those are returned; none means the data ended early.
+            if (read == 0)
+            {
+                throw new System.IO.InvalidDataException("Unexpected end of compressed data.");
+            }
             Position += read << 3;
+            return read;
         }
     }
 
@@ -508,11 +516,11 @@ internal sealed class Inflater
         internal void Write(byte[] bytes, int offset, int count)
         {
             TotalBytes = TotalBytes + count;
-            // A write as large as the window keeps only the first Size bytes and restarts at
+            // A write as large as the window keeps only the last Size bytes and restarts at
             // position 0.
             if (count >= Size)
             {
-                System.Array.Copy(bytes, offset, buffer, 0, Size);
+                System.Array.Copy(bytes, offset + count - Size, buffer, 0, Size);
                 position = 0;
                 return;
             }

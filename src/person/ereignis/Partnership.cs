@@ -17,8 +17,8 @@ namespace com.mivenia.family.businessobjects.person.ereignis
     public class Partnership : PersonEvent
     {
         /// <summary>
-        /// Partner fields have only getters here; Marriage assigns them through base PartnerA and
-        /// PartnerB.
+        /// Partner A is the person that the event is added to (AfterAdd); Partner B is set through
+        /// its property.
         /// </summary>
         private Person partnerA;
         private Person partnerB;
