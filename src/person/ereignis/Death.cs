@@ -38,9 +38,9 @@ namespace com.mivenia.family.businessobjects.person.ereignis
             {
                 foreach (var baseVal in base.Attributes)
                     yield return baseVal;
-                var tour = Attribute<string>("TodesUrsache");
-                tour.SetValue(TodesUrsache);
-                yield return tour;
+                var todesUrsacheAttrib = Attribute<string>("TodesUrsache");
+                todesUrsacheAttrib.SetValue(TodesUrsache);
+                yield return todesUrsacheAttrib;
             }
         }
     }

@@ -32,7 +32,7 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 			// timestamp alone is a full day.
 			var read = Read(technicalDate);
 			var parts = Regex.Matches(technicalDate ?? "", read.HasValue ? @"\d+|\p{L}+" : @"\d+");
-			this.precision = parts.Count == 0 ? (timeStamp.HasValue ? Precision.Day : Precision.None) : (Precision)Math.Min(parts.Count, 3);
+			this.precision = parts.Count == 0 ? (timeStamp.HasValue ? Precision.Day : Precision.None) : (Precision)Math.Min(parts.Count, (int)Precision.Day);
 			this.timeStamp = timeStamp ?? read ?? Parse(parts);
 			if (this.timeStamp == null)
 			{

@@ -122,18 +122,18 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 				// Because + binds tighter than ??, the fallback applies to the whole joined
 				// string, so a null ClassName just adds nothing. Trim then removes the newlines
 				// left by empty parts.
-				var tit = TitleDisplay + "\n" +
+				var title = TitleDisplay + "\n" +
 					TypeDisplay + "\n" +
 					ClassName ?? "";
-				tit = tit.Trim();
+				title = title.Trim();
 				// DateDisplay calls EventTime.DateDisplay() again on each read, and EventTime builds a
 				// new object every time.
 				if (!string.IsNullOrEmpty(DateDisplay))
 				{
-					tit = tit + "\n" +
+					title = title + "\n" +
 						DateDisplay;
 				}
-				return tit;
+				return title;
 			}
 		}
 
@@ -417,7 +417,7 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 		#region IComparable
 		public int CompareTo(object obj)
 		{
-			// Null, other types, empty events and an Unknown event type all compare as equal, so
+			// Null, other types, empty events and a NotDefined event type all compare as equal, so
 			// these never move during a sort.
 			if (obj == null)
 				return 0;
@@ -442,7 +442,7 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 		/// </summary>
 		internal bool IsMale(Person person)
 		{
-			var subject = (IPerson)person ?? Owner;
+			var subject = person ?? Owner;
 			return subject != null && subject.Geschlecht == Gender.Male;
 		}
 
@@ -458,7 +458,7 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 		{
 			get
 			{
-				// An event counts as real when its type is anything other than Unknown.
+				// An event counts as real when its type is anything other than NotDefined.
 				return EventType != EventType.NotDefined;
 			}
 		}

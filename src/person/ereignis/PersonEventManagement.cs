@@ -21,7 +21,7 @@ namespace com.mivenia.family.businessobjects.person.ereignis
         /// <summary>
         /// Factory delegate that maps an event type and time to a PersonEvent instance.
         /// </summary>
-        private static Func<EventType, IEventTime, PersonEvent> createPersonByEventType;
+        private static Func<EventType, IEventTime, PersonEvent> createPersonEventByEventType;
 
         /// <summary>
         /// Logger

@@ -12,7 +12,7 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.eltern.grossel
         /// <summary>
         /// A single instance; callers use Objekt.
         /// </summary>
-        private static readonly Grosseltern Geschwister = new Grosseltern();
+        private static readonly Grosseltern Grosselternteil = new Grosseltern();
 
         private Grosseltern()
         {
@@ -34,7 +34,7 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.eltern.grossel
 
         public override bool Ex { get; }
 
-        public static Grosseltern Objekt => Geschwister;
+        public static Grosseltern Objekt => Grosselternteil;
 
         public override string Genitiv(Gender gender)
         {

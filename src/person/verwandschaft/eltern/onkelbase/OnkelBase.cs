@@ -12,7 +12,7 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.eltern.onkelba
         /// <summary>
         /// A single instance used for every uncle relation.
         /// </summary>
-        private static readonly OnkelBase Kind = new OnkelBase();
+        private static readonly OnkelBase Onkel = new OnkelBase();
 
         private OnkelBase()
         {
@@ -34,7 +34,7 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.eltern.onkelba
 
         public override bool Ex { get; }
 
-        public static OnkelBase Objekt => Kind;
+        public static OnkelBase Objekt => Onkel;
 
         public override string Genitiv(Gender gender)
         {
