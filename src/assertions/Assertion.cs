@@ -83,7 +83,7 @@ namespace com.mivenia.family.businessobjects.assertions
 			}
 			else
 			{
-				((ILog)Logger ?? LoggingService.Log).DebugFormat("{0} {1}: {2}", severity, Name, text);
+				(Logger ?? LoggingService.Log).DebugFormat("{0} {1}: {2}", severity, Name, text);
 			}
 		}
 

@@ -7,8 +7,7 @@ namespace com.mivenia.family.businessobjects.assertions
     {
         string Name { get; }
         /// <summary>
-        /// Reports findings rather than throwing; the implementations shown record messages
-        /// instead.
+        /// Reports findings rather than throwing.
         /// </summary>
         void Assert(T objectToAssert);
     }

@@ -65,22 +65,22 @@ namespace com.mivenia.family.businessobjects.assertions.person
                     // Children with no resolved related person are skipped rather than reported.
                     if (child.Relative != null)
                     {
-                        IPerson children = child.Relative;
+                        IPerson childPerson = child.Relative;
 
                         // Every child is checked; a child of Unknown gender is named as "child".
-                        switch (children.Geschlecht)
+                        switch (childPerson.Geschlecht)
                         {
                             case com.mivenia.family.businessobjects.person.enums.Gender.Male:
-                                description = "son: " + children.Name;
-                                AssertLink(person, children.Id, RoleOfRelationship.Child, description);
+                                description = "son: " + childPerson.Name;
+                                AssertLink(person, childPerson.Id, RoleOfRelationship.Child, description);
                                 break;
                             case com.mivenia.family.businessobjects.person.enums.Gender.Female:
-                                description = "daughter: " + children.Name;
-                                AssertLink(person, children.Id, RoleOfRelationship.Child, description);
+                                description = "daughter: " + childPerson.Name;
+                                AssertLink(person, childPerson.Id, RoleOfRelationship.Child, description);
                                 break;
                             default:
-                                description = "child: " + children.Name;
-                                AssertLink(person, children.Id, RoleOfRelationship.Child, description);
+                                description = "child: " + childPerson.Name;
+                                AssertLink(person, childPerson.Id, RoleOfRelationship.Child, description);
                                 break;
                         }
                     }

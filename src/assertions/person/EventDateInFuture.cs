@@ -24,7 +24,7 @@ namespace com.mivenia.family.businessobjects.assertions.person
             // timestamp is reported.
             objectToAssert.PersonEvents.ForEachDo(personEvent =>
                 Check(objectToAssert, objectToAssert.Name + ": " + personEvent.Describe(), personEvent.EventTime,
-                    a => a == null || !a.HasValue || !a.TimeStamp.HasValue || a.TimeStamp <= DateTime.Now));
+                    time => time == null || !time.HasValue || !time.TimeStamp.HasValue || time.TimeStamp <= DateTime.Now));
         }
 
         protected override bool HasToAssert(IPerson objectToAssert)

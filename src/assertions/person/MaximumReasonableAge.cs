@@ -22,7 +22,7 @@ namespace com.mivenia.family.businessobjects.assertions.person
         {
             age = objectToAssert.Age;
             // Completed years from the birth to today, counted as Person.Age counts them.
-            ageFromBirth = objectToAssert.Birth.EventTime.NotNull(a => a.YearsSince());
+            ageFromBirth = objectToAssert.Birth.EventTime.NotNull(birth => birth.YearsSince());
 
             if (age != null)
             {

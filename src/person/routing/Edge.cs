@@ -19,7 +19,7 @@ namespace com.mivenia.family.businessobjects.person.routing
         /// <summary>
         /// Stored as an int; any value other than zero counts as consanguine.
         /// </summary>
-        private readonly int consanguiniy;
+        private readonly int consanguinity;
         private readonly IPersonRouting from;
         private readonly IPersonRouting to;
 
@@ -31,7 +31,7 @@ namespace com.mivenia.family.businessobjects.person.routing
             this.type = type;
             this.attributes = attributes;
             this.distance = distance;
-            this.consanguiniy = consanguinity;
+            this.consanguinity = consanguinity;
             this.from = from;
             this.to = to;
         }
@@ -50,7 +50,7 @@ namespace com.mivenia.family.businessobjects.person.routing
                 : from.Siblings.ContainsKey(to) ? (attributes.IsStep ? TypeOfEdge.StepSibling : attributes.IsHalf ? TypeOfEdge.HalfSibling : TypeOfEdge.Sibling)
                 : from.Partners.ContainsKey(to) ? TypeOfEdge.Partner : TypeOfEdge.Friend;
             this.distance = this.type == TypeOfEdge.Parent || this.type == TypeOfEdge.Child || this.type == TypeOfEdge.StepParent || this.type == TypeOfEdge.StepChild ? 1 : 0;
-            this.consanguiniy = this.type == TypeOfEdge.Parent || this.type == TypeOfEdge.Child || this.type == TypeOfEdge.Sibling || this.type == TypeOfEdge.HalfSibling ? 1 : 0;
+            this.consanguinity = this.type == TypeOfEdge.Parent || this.type == TypeOfEdge.Child || this.type == TypeOfEdge.Sibling || this.type == TypeOfEdge.HalfSibling ? 1 : 0;
         }
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace com.mivenia.family.businessobjects.person.routing
         public bool Consanguine
         {
             // Example: 0 gives false, and 1 or 2 both give true.
-            get { return this.consanguiniy != 0; }
+            get { return this.consanguinity != 0; }
         }
 
         /// <summary>
@@ -166,11 +166,11 @@ namespace com.mivenia.family.businessobjects.person.routing
                 case TypeOfEdge.SchwippSchwager:
                     return new SchwippSchwagerDescription(male, female);
                 case TypeOfEdge.Uncle:
-                    return new UncleDescription(male, female, this.distance, this.consanguiniy);
+                    return new UncleDescription(male, female, this.distance, this.consanguinity);
                 case TypeOfEdge.Nephew:
-                    return new NephewDescription(male, female, this.distance, this.consanguiniy);
+                    return new NephewDescription(male, female, this.distance, this.consanguinity);
                 case TypeOfEdge.Cousin:
-                    return new CousinDescription(male, female, this.consanguiniy);
+                    return new CousinDescription(male, female, this.consanguinity);
                 case TypeOfEdge.Friend:
                     return new FriendDescription(male, female);
                 default:

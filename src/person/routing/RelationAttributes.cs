@@ -13,8 +13,7 @@ namespace com.mivenia.family.businessobjects.person.routing
     public class RelationAttributes : SerializableObject
     {
         /// <summary>
-        /// These three flags have no setter in this class, so they keep their default of false
-        /// unless assigned elsewhere in it.
+        /// These three flags have no setter; only the constructor sets them.
         /// </summary>
         private bool bHalf;
         private bool bStep;

@@ -4,7 +4,7 @@ using com.mivenia.framework.common.validation;
 namespace com.mivenia.family.businessobjects.rules.person
 {
     /// <summary>
-    /// Missing date of death. This is the only person rule shown here that takes a numeric limit.
+    /// Missing date of death.
     /// </summary>
     public class MissingDateOfDeath : Rule<IPerson>
     {

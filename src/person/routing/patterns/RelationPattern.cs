@@ -11,7 +11,7 @@ namespace com.mivenia.family.businessobjects.person.routing.patterns
     internal abstract class RelationPattern
     {
         /// <summary>
-        /// Ordered edges that define the relationship; nothing in this class assigns it.
+        /// Ordered edges that define the relationship.
         /// </summary>
         private readonly IEnumerable<Edge> route;
 
