@@ -8,7 +8,7 @@ namespace com.mivenia.family.businessobjects.common
     /// </summary>
     public class BoSnapshot
     {
-        private const BindingFlags Properties = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        private const BindingFlags PropertyFlags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         private readonly IDictionary<string, object> values;
         private readonly IDictionary<string, System.Type> types;
@@ -21,7 +21,7 @@ namespace com.mivenia.family.businessobjects.common
         {
             values = new Dictionary<string, object>();
             types = new Dictionary<string, System.Type>();
-            foreach (var property in businessObject.GetType().GetProperties(Properties))
+            foreach (var property in businessObject.GetType().GetProperties(PropertyFlags))
             {
                 if (property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0)
                 {
@@ -39,7 +39,7 @@ namespace com.mivenia.family.businessobjects.common
             foreach (var value in values)
             {
                 businessObject.GetType().
-                    GetProperty(value.Key, Properties, null, types[value.Key], System.Type.EmptyTypes, null).
+                    GetProperty(value.Key, PropertyFlags, null, types[value.Key], System.Type.EmptyTypes, null).
                     SetValue(businessObject, value.Value);
             }
         }

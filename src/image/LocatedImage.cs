@@ -95,7 +95,7 @@ namespace com.mivenia.family.businessobjects.image
 	    public string ThumbnailPath { get { return mThumbnailPath; } set { mThumbnailPath = value; } }
 
 	    /// <summary>
-	    /// Read-only from outside; nothing shown here assigns it.
+	    /// Read-only from outside; nothing assigns it.
 	    /// </summary>
 	    public string ImagePath { get { return mImagePath; } }
 
@@ -109,7 +109,7 @@ namespace com.mivenia.family.businessobjects.image
 	    /// <summary>
 	    /// Receives the numeric image id and returns a string for that image.
 	    /// </summary>
-	    public delegate string GetImageDelegate(uint p0);
+	    public delegate string GetImageDelegate(uint imageId);
 
 		#endregion
 	}

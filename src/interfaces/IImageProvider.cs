@@ -10,7 +10,7 @@ namespace com.mivenia.family.businessobjects.interfaces
     public interface IImageProvider : INullable
     {
         /// <summary>
-        /// Paths and descriptions are separate sequences, presumably paired by position.
+        /// Paths and descriptions are separate sequences.
         /// </summary>
         IEnumerable<string> PhotoPathes { get; set; }
         IEnumerable<string> PhotoDescriptions { get; set; }

@@ -21,7 +21,7 @@ namespace com.mivenia.family.businessobjects.location
         void GetDegree(out double latitudeDegree, out double longitudeDegree);
 
         /// <summary>
-        /// The north and east flags carry the hemisphere, so degree values are presumably unsigned.
+        /// The north and east flags carry the hemisphere, so degree and minute values are unsigned.
         /// </summary>
         void GetDegreeMinute(out double latitudeDegree, out double latitudeMinute, out bool north, out double longitudeDegree, out double longitudeMinute, out bool east);
 

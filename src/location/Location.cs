@@ -19,7 +19,7 @@ namespace com.mivenia.family.businessobjects.location
 
 		#region Event to notify listeners of changes
 		/// <summary>
-		/// Raised only through NotifyChanged; the property setters shown here do not raise it.
+		/// Raised only through NotifyChanged; the property setters do not raise it.
 		/// </summary>
 		public event Action<Location> Changed;
 
@@ -82,9 +82,6 @@ namespace com.mivenia.family.businessobjects.location
 		public string Short { get { return _shortString; } private set { _shortString = value; } }
 
 		/// <summary>
-		/// Access to the list of LocationComponents
-		/// </summary>
-		/// <summary>
 		/// The components as one value, so that a snapshot holds and restores them.
 		/// </summary>
 		private LocationComponent[] ComponentsOfSnapshot
@@ -97,6 +94,9 @@ namespace com.mivenia.family.businessobjects.location
 			}
 		}
 
+		/// <summary>
+		/// Access to the list of LocationComponents
+		/// </summary>
 		public IList<LocationComponent> LocationComponents
 		{
 			get { return _locationComponents; }

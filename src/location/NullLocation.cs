@@ -17,7 +17,7 @@ namespace com.mivenia.family.businessobjects.location
 		public IEnumerable<string> PhotoDescriptions { get; set; }
 
 		/// <summary>
-		/// Private setters with no code assigning them, so these always stay null.
+		/// Private setters with no code assigning them, so these keep their defaults.
 		/// </summary>
 		public Silhouette Silhouette { get; private set; }
 

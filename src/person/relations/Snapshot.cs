@@ -8,7 +8,7 @@ namespace com.mivenia.family.businessobjects.person.relations
 {
     public class Snapshot
     {
-        private static readonly ILog log = LogAdapter.atg();
+        private static readonly ILog log = LogAdapter.GetLogOfCaller();
 
         /// <summary>
         /// The persons captured for this snapshot, resolved by id through the lookup below.

@@ -37,7 +37,7 @@ namespace com.mivenia.framework.common.logging
 		/// The log of the type whose code calls this method, e.g. from a static field initializer.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static ILog atg()
+		public static ILog GetLogOfCaller()
 		{
 			var caller = new StackFrame(1, false).GetMethod();
 			var type = caller == null ? null : caller.DeclaringType;
