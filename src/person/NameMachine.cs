@@ -88,7 +88,7 @@ namespace com.mivenia.family.businessobjects.person
                 // so countries without loaded names are left out.
                 foreach (Country item in Enum.GetValues(typeof(Country)))
                 {
-                    if (this.namesOrd.Any(a => a.Key.Equals(item.ToString(), StringComparison.Ordinal)))
+                    if (this.namesOrd.Any(entry => entry.Key.Equals(item.ToString(), StringComparison.Ordinal)))
                     {
                         yield return item.ToString();
                     }

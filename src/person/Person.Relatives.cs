@@ -157,10 +157,10 @@ namespace com.mivenia.family.businessobjects.person
 			{
 				Func<Person, IEnumerable<Relationship>> up = p => p.Eltern.Where(r => r.Role.Consanguine);
 				Func<Person, IEnumerable<Relationship>> down = p => p.Kinder.Where(r => r.Role.Consanguine);
-				var lst = Collect(up(this), up);
-				Collect(relationships.Where(r => r.Role.Consanguine).Concat(lst.SelectMany(r => down(r.Relative)).ToList()), lst, down);
-				lst.RemoveAll(r => r.Relative == this);
-				return lst;
+				var verwandte = Collect(up(this), up);
+				Collect(relationships.Where(r => r.Role.Consanguine).Concat(verwandte.SelectMany(r => down(r.Relative)).ToList()), verwandte, down);
+				verwandte.RemoveAll(r => r.Relative == this);
+				return verwandte;
 			}
 		}
 
@@ -657,14 +657,14 @@ namespace com.mivenia.family.businessobjects.person
 		/// Adds each relationship whose relative is not listed yet, then, from that relative on,
 		/// what <paramref name="next"/> gives for it.
 		/// </summary>
-		private static void Collect(IEnumerable<Relationship> from, ICollection<Relationship> lst, Func<Person, IEnumerable<Relationship>> next)
+		private static void Collect(IEnumerable<Relationship> from, ICollection<Relationship> collected, Func<Person, IEnumerable<Relationship>> next)
 		{
 			foreach (var relationship in from)
 			{
-				if (lst.Any(r => r.Relative == relationship.Relative))
+				if (collected.Any(r => r.Relative == relationship.Relative))
 					continue;
-				lst.Add(relationship);
-				Collect(next(relationship.Relative), lst, next);
+				collected.Add(relationship);
+				Collect(next(relationship.Relative), collected, next);
 			}
 		}
 
@@ -678,9 +678,9 @@ namespace com.mivenia.family.businessobjects.person
 
 		private static List<Relationship> Collect(IEnumerable<Relationship> from, Func<Person, IEnumerable<Relationship>> next)
 		{
-			var lst = new List<Relationship>();
-			Collect(from, lst, next);
-			return lst;
+			var collected = new List<Relationship>();
+			Collect(from, collected, next);
+			return collected;
 		}
 
 		private bool SetParent(IPerson parent, Action<Guid> setId)

@@ -46,7 +46,7 @@ using Properties;
 		/// </summary>
 		public const string ContextRelationCheck = "relationCheck";
 		public static ILogAdapter Logger;
-		#region Ereignisbehandlung  ???????????????????????????????????????????
+		#region Ereignisbehandlung
 		// Code-Analysis deaktiviert wegen FT-2467
 		[System.Diagnostics.CodeAnalysis.SuppressMessage( "Microsoft.Design", "CA1003" )]
 		public static event PersonCreated PersonCreated;
@@ -616,7 +616,7 @@ using Properties;
 		private Guid guid;
 		public override ObjectVersion Version
 		{
-			get { return new ObjectVersion(1, 0); }
+			get { return Serialization.LowSwampVersion; }
 		}
 
 		public override Guid Id
@@ -1088,8 +1088,8 @@ using Properties;
 				PersonRulesEngine.Add(new businessobjects.rules.person.MinimumParentAge(12));
 				PersonRulesEngine.Add(new businessobjects.rules.person.MaximumParentAge(businessobjects.rules.Rules.MaximumAgeFather, 80, Gender.Male));
 				PersonRulesEngine.Add(new businessobjects.rules.person.MaximumParentAge(businessobjects.rules.Rules.MaximumAgeMother, 60, Gender.Female));
-				PersonRulesEngine.Add(new businessobjects.rules.person.MaximumAgeDelta(businessobjects.rules.Rules.MaximumAgeDeltaSiblings, 40, person => person.AllSiblings.Select(r => (IPerson)r.Relative)));
-				PersonRulesEngine.Add(new businessobjects.rules.person.MaximumAgeDelta(businessobjects.rules.Rules.MaximumAgeDeltaPartners, 50, person => person.Partner.Select(r => (IPerson)r.Relative)));
+				PersonRulesEngine.Add(new businessobjects.rules.person.MaximumAgeDelta(businessobjects.rules.Rules.MaximumAgeDeltaSiblings, 40, person => person.AllSiblings.Select(r => r.Relative)));
+				PersonRulesEngine.Add(new businessobjects.rules.person.MaximumAgeDelta(businessobjects.rules.Rules.MaximumAgeDeltaPartners, 50, person => person.Partner.Select(r => r.Relative)));
 				initialized = true;
 			}
 		}

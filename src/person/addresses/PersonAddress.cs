@@ -31,9 +31,7 @@ namespace com.mivenia.family.businessobjects.person.addresses
 			{
 				// GetLocation must be assigned before this runs, and it must return a location for
 				// the id, or this line throws.
-				var obj = GetLocation (LocationId);
-				var locName = obj.Name;
-				return locName;	
+				return GetLocation (LocationId).Name;
 			}
 		}
 

@@ -112,7 +112,7 @@ namespace com.mivenia.family.businessobjects.person.ereignis
 
 		public override ObjectVersion Version
 		{
-			get { return new ObjectVersion(1, 0); }
+			get { return Serialization.LowSwampVersion; }
 		}
 
 		public override IEnumerable<IAttribute> Attributes

@@ -14,25 +14,21 @@ namespace com.mivenia.family.businessobjects.person.partners
 	/// </summary>
 	class PartnerInformations : SerializableObject
 	{
-		/// <summary>
-		/// This is never assigned in this class, so it stays null unless it is set in another part
-		/// of the class.
-		/// </summary>
 		static readonly NoRecursionPair<IPerson> recursionObject;
 
-		readonly List<PartnerInformation> parntnerInformations = new List<PartnerInformation>();
+		readonly List<PartnerInformation> partnerInformations = new List<PartnerInformation>();
 
 		internal IEnumerable<PartnerInformation> All
 		{
 			get
 			{
-				return parntnerInformations;
+				return partnerInformations;
 			}
 		}
 
 		internal PartnerInformation Of(IPerson partner)
 		{
-			return parntnerInformations.FirstOrDefault(i => i.Partner == partner);
+			return partnerInformations.FirstOrDefault(i => i.Partner == partner);
 		}
 
 		/// <summary>
@@ -41,12 +37,12 @@ namespace com.mivenia.family.businessobjects.person.partners
 		internal void Set(PartnerInformation information)
 		{
 			Remove(information.Partner);
-			parntnerInformations.Add(information);
+			partnerInformations.Add(information);
 		}
 
 		internal bool Remove(IPerson partner)
 		{
-			return parntnerInformations.RemoveAll(i => i.Partner == partner) > 0;
+			return partnerInformations.RemoveAll(i => i.Partner == partner) > 0;
 		}
 
 		public override ObjectVersion Version
@@ -69,7 +65,7 @@ namespace com.mivenia.family.businessobjects.person.partners
 		{
 			get
 			{
-				foreach (var inf in parntnerInformations)
+				foreach (var inf in partnerInformations)
 				{
 					// Each partner information is written as its own child node, in list order; an
 					// empty list writes nothing.

@@ -13,9 +13,6 @@ namespace com.mivenia.family.businessobjects.person.relationcheck
     {
         private readonly IPerson ego;
         private readonly IPerson related;
-        /// <summary>
-        /// Nothing in this class assigns it; subclasses must not assume it holds a value.
-        /// </summary>
         protected readonly IResourceManager resourceManager; 
 
         protected RelationCheck(IPerson ego, IPerson related)

@@ -61,7 +61,7 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft
 
         public override ObjectVersion Version
         {
-            get { return new ObjectVersion(1, 0); }
+            get { return Serialization.LowSwampVersion; }
         }
 
         public override IEnumerable<IAttribute> Attributes

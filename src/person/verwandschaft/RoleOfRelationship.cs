@@ -97,7 +97,7 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft
             return gender == Gender.Male ? male : gender == Gender.Female ? female : neutral ?? male + "/" + female;
         }
 
-        public override ObjectVersion Version => new ObjectVersion(1, 0);
+        public override ObjectVersion Version => Serialization.LowSwampVersion;
 
         /// <summary>
         /// The key names the role; the registry finds it again by this key.

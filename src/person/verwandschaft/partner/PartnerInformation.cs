@@ -67,7 +67,7 @@ namespace com.mivenia.family.businessobjects.person.verwandschaft.partner
         /// </summary>
         public IEventTime Date => DetermineEventTime(_eventDateTime);
 
-        public override ObjectVersion Version => new ObjectVersion(1, 0);
+        public override ObjectVersion Version => Serialization.LowSwampVersion;
 
         private static EventTime DetermineEventTime(DateTime? eventDateTime)
         {
